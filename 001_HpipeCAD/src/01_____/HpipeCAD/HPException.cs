@@ -1,0 +1,15 @@
+using System;
+
+namespace RaldaVel
+{
+    public class HPException : Exception
+    {
+        public HPException()
+        {
+        }
+
+        public HPException(string message) : base(message)
+        {
+        }
+    }
+}

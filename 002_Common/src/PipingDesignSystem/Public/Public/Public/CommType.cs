@@ -1,0 +1,157 @@
+using Public.Controls;
+
+namespace Public
+{
+    public enum ShowType
+    {
+        /// <summary>
+        /// 新增或复制
+        /// </summary>
+        ST_ForNormal = 0,
+        /// <summary>
+        /// 修改
+        /// </summary>
+        ST_ForModify = 1,
+        /// <summary>
+        /// 查看
+        /// </summary>
+        ST_ForSelect = 2
+    };
+
+    public enum CalculateType
+    {
+        CT_1_PipeWallThickCal = 0,
+        CT_2_BellowWallThickCal,
+        CT_3_AnchorAxialForceCal,
+        CT_4_AnchorVerticalStabilityCal,
+        CT_5_FrictionCal,
+        CT_6_TransLenAndAxialForceCal,
+        CT_7_BellowTransLenAndAxialForceCal,
+        CT_8_BellowLenElasticityCal,
+        CT_9_PipeHeatDisplacementCal,
+        CT_10_ThermalDisplacementType1Cal,
+        CT_11_ThermalDisplacementType2Cal,
+        CT_12_BellowHorSigmaCal,
+        CT_13_BellowVerDownSigmaCal,
+        CT_14_BellowVerUpSigmaCal,
+        CT_16_ALAModelCal,
+        CT_17_PRCIModelCal,
+        CT_18_T81ModelCal,
+        CT_19_PLCModelCal,
+        CT_21_DitchThermalElongationCal,
+        CT_22_DitchPushForceCal,
+        CT_23_CasingThermalElongationCal,
+        CT_24_CasingPushForceCal,
+        CT_25_CasingPullForceCal,
+        CT_26_InsulationCal
+    }
+
+    public enum NewNameType
+    {
+        NNT_ComParam = 0,
+        NNT_PipeSerial,
+        NNT_Material,
+        NNT_BellowRD,
+        NNT_WallThick
+    }
+
+    public enum CommandId
+    {
+        CI_DrawMainPipe = 0,//绘制主管段
+        CI_AddAttachment = 1,//添加附属物
+        CI_DrawCrossPipe = 2,//绘制交叉管段
+        CI_DrawCrossPipeManual = 3,//绘制交叉管段(面顶桩直接画)       
+        CI_DrawCurCrossPipe = 4,//绘制交叉管弯头
+        CI_DrawParaSubPipe = 5,//绘制伴管
+        CI_NodeDim = 6,//节点总长标注
+        CI_NodeDimEdit = 7,//节点总长调整
+        CI_MileageDim = 8,//桩号标注
+        CI_MileageEdit = 9,
+        CI_GHDim = 10,//高程标注
+        CI_CrossPipeDim = 11,//交叉管道标注
+        CI_CuttingSymbleDim = 12,//剖切符号标注
+        CI_CreateDim = 13,//自编标注创建
+        CI_DeleteDim = 14,//自编标注删除
+        CI_DeleteFrame = 15,//自编图框删除
+        CI_PipeDimMove = 16,//标注线位置调整
+        CI_AddLablePM = 17,//添加管线标签
+        CI_InsertFrame = 18,//插入图框
+        CI_CreateLayoutPM = 19,//生成图纸
+        CI_AddNodeTag = 20,//添加节点标志
+        CI_DelNodeTag = 21,//删除节点标志
+        CI_AddNode = 22,//添加节点标志
+        CI_AddNodeBat = 23,//批量添加节点标志
+        CI_MoveNode = 24,//移动节点位置
+        CI_DelNode = 25,//删除节点标志
+        CI_CreatePile = 26,//创建桩号点
+        CI_InsertPile = 27,//插入桩号点
+        CI_DelPile = 28,//删除桩号点
+        CI_MoveFitting = 29,//移动管件
+        CI_DelFitting = 30,//删除管件
+        CI_FlipFitting = 31,//翻转管件
+        CI_CopyFitting = 32,//复制管件
+        CI_ModifyPipeData = 33,//修改管道信息（半管线）
+        CI_WholePipeData = 34,//修改整管线
+        CI_DelPipe = 35,//删除管线
+        CI_EditCrossPipe = 36,//编辑交叉管道
+        CI_DelCrossPipe = 37,//删除交叉管道
+        CI_BreakPipeByFitting = 38,//管件拆分管道
+        CI_RecoverBreakedPipe = 39,//恢复管件拆分管道
+        CI_NorthPointer = 40,
+        CI_PipeWidth = 41,
+        CI_ImportPipe = 42,
+        CI_CreatePlunge = 43,
+        CI_CreateRoad3D = 44,
+        CI_CreateLandform = 45,
+        CI_OtherPipe3D = 46,
+        CI_MainPipe3D = 47,
+        CI_FilterLevels = 48,
+        CI_CreateZD = 49,
+        CI_ReloadZD = 50,
+        CI_EditZD = 51,
+        CI_GradientNeat = 52,
+        CI_AddCheckRoom = 53,//添加检查井
+        CI_MoveCheckRoom = 54,//移动检查井
+        CI_DelCheckRoom = 55,//删除检查井
+        CI_AddLabelZD = 56,
+        CI_Collision = 57,//碰撞检测
+        CI_CreateLayoutZD = 58,//生成图纸
+        CI_EditGroundZD = 59,
+        CI_AddNodeZJ = 60,//增加分界标志
+        CI_EditPlanningGroundline = 61, //编辑规划地线
+        CI_CreateLayoutHD = 62, //生成图纸
+        CI_EditSectionHD = 63, //编辑横断面
+        CI_BrowsePipeInfo = 64,//管道属性浏览
+        CI_ExportPipeJson = 65,
+        CI_ExportExcel = 66,
+        CI_PickLayer = 67,
+        CI_ReloadTemplate = 68,//重新绘制管道
+
+        CI_DrawMainPipeUndo = 1115,
+        CI_ZMCal = 1116,
+        CI_GGCal = 1117
+    }
+}
+
+namespace Public.Controls
+{
+    public enum NumberType
+    {
+        none = 0,
+        integer,
+        doubles
+    };
+
+    public enum InputSelection
+    {
+        character = 0,
+        number
+    };
+
+    public enum SymbolSelect
+    {
+        none = 0,
+        positive,
+        negative
+    };
+}
