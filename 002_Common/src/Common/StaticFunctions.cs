@@ -33,7 +33,7 @@ namespace Public
         /// 将三维点转换成二维点（只有X，Y）
         /// </summary>
         /// <returns></returns>
-        public static MxDrawPoint ConvertToPointXY(MxDrawPoint ptSrc)
+        public static MxDrawPoint ConvertToPointXY(this MxDrawPoint ptSrc)
         {
             var ptDst = (MxDrawPoint)new MxDrawXLib.MxDrawPoint();
             ptDst.x = ptSrc.x;
@@ -56,7 +56,7 @@ namespace Public
             return mxPt;
         }
 
-        public static Point3D[] GetdevDeptPoints(IList<MxDrawPoint> mxpts)
+        public static Point3D[] GetdevDeptPoints(this IList<MxDrawPoint> mxpts)
         {
             Point3D[] devpts = new Point3D[mxpts.Count];
             for (int i = 0; i < mxpts.Count; i++)

@@ -2326,7 +2326,7 @@ namespace CalService
             jcc.projectData.Values["Rbr"] = Rbr.ToString("F4");
             jcc.projectData.Values["Rts"] = _Rs.ToString("F4");
             jcc.projectData.Values["Rtr"] = _Rr.ToString("F4");
-            jcc.projectData.Values["Rc"] = Rt.ToString("F4");
+            jcc.projectData.Values["Rc"] = Rc.ToString("F4");
             jcc.projectData.Values["A"] = A.ToString("F4");
             jcc.projectData.Values["Vs"] = VsCap.ToString("F4");
             jcc.projectData.Values["qs"] = qs.ToString("F4");

@@ -54,3 +54,15 @@ namespace Public.Controls
         }
     }
 }
+
+namespace Public.Controls
+{
+    using System.ComponentModel;
+
+    /// <summary>
+    /// MostValue在属性窗口中展开为最小值、最大值
+    /// </summary>
+    public class MostValueConverter : ExpandableObjectConverter
+    {
+    }
+}

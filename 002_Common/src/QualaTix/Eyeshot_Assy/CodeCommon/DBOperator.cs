@@ -107,7 +107,7 @@ namespace Public
         {
             string strdbPath;
             //连接材料库
-            string strdbMaterial = Application.StartupPath + "\\db\\Material.db";
+            string strdbMaterial = Application.StartupPath + "\\db\\Common.db";
             if (!File.Exists(strdbMaterial))
             {
                 MessageBox.Show("数据库文件【" + strdbMaterial + "】未找到！");

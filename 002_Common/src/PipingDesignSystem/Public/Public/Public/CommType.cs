@@ -20,30 +20,30 @@ namespace Public
 
     public enum CalculateType
     {
-        CT_1_PipeWallThickCal = 0,
-        CT_2_BellowWallThickCal,
-        CT_3_AnchorAxialForceCal,
-        CT_4_AnchorVerticalStabilityCal,
-        CT_5_FrictionCal,
-        CT_6_TransLenAndAxialForceCal,
-        CT_7_BellowTransLenAndAxialForceCal,
-        CT_8_BellowLenElasticityCal,
-        CT_9_PipeHeatDisplacementCal,
-        CT_10_ThermalDisplacementType1Cal,
-        CT_11_ThermalDisplacementType2Cal,
-        CT_12_BellowHorSigmaCal,
-        CT_13_BellowVerDownSigmaCal,
-        CT_14_BellowVerUpSigmaCal,
-        CT_16_ALAModelCal,
-        CT_17_PRCIModelCal,
-        CT_18_T81ModelCal,
-        CT_19_PLCModelCal,
-        CT_21_DitchThermalElongationCal,
-        CT_22_DitchPushForceCal,
-        CT_23_CasingThermalElongationCal,
-        CT_24_CasingPushForceCal,
-        CT_25_CasingPullForceCal,
-        CT_26_InsulationCal
+        PipeWallThickCal = 0,
+        BellowWallThickCal,
+        AnchorAxialForceCal,
+        AnchorVerticalStabilityCal,
+        FrictionCal,
+        TransLenAndAxialForceCal,
+        BellowTransLenAndAxialForceCal,
+        BellowLenElasticityCal,
+        PipeHeatDisplacementCal,
+        ThermalDisplacementType1Cal,
+        ThermalDisplacementType2Cal,
+        BellowHorSigmaCal,
+        BellowVerDownSigmaCal,
+        BellowVerUpSigmaCal,
+        ALAModelCal,
+        PRCIModelCal,
+        T81ModelCal,
+        PLCModelCal,
+        DitchThermalElongationCal,
+        DitchPushForceCal,
+        CasingThermalElongationCal,
+        CasingPushForceCal,
+        CasingPullForceCal,
+        InsulationCal
     }
 
     public enum NewNameType
@@ -131,27 +131,4 @@ namespace Public
         CI_ZMCal = 1116,
         CI_GGCal = 1117
     }
-}
-
-namespace Public.Controls
-{
-    public enum NumberType
-    {
-        none = 0,
-        integer,
-        doubles
-    };
-
-    public enum InputSelection
-    {
-        character = 0,
-        number
-    };
-
-    public enum SymbolSelect
-    {
-        none = 0,
-        positive,
-        negative
-    };
 }
