@@ -238,7 +238,7 @@ namespace RaldaVel
             txbDist = FormHelper.AddRow(this, "里程(m)", new TextBox() { Text = "1" }, ref y);
             txbElevation = FormHelper.AddRow(this, "标高(m)", new TextBox() { Text = "1" }, ref y);
             txbBaseSize = FormHelper.AddRow(this, "基本尺寸(mm)", new TextBox() { Text = "0" }, ref y);
-            txbSize = FormHelper.AddRow(this, "尺寸(如500或800x600)", new TextBox() { Text = "500" }, ref y);
+            txbSize = FormHelper.AddRow(this, "尺寸(D或BxH)", new TextBox() { Text = "500" }, ref y);
             txbThickness = FormHelper.AddRow(this, "壁厚(mm)", new TextBox() { Text = "0" }, ref y);
 
             btnNext = new Button() { Text = "下一个", Location = new Point(12, y + 8), Size = new Size(62, 25) };

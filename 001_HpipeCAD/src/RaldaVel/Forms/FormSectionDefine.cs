@@ -112,6 +112,7 @@ namespace RaldaVel
         #region 界面
         private void InitializeComponent()
         {
+            ClientSize = new Size(784, 480);
             lblPath = new Label() { Location = new Point(12, 10), Size = new Size(760, 20) };
             dgvSections = new DataGridView() { Location = new Point(12, 35), Size = new Size(560, 400) };
             dgvSections.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -134,7 +135,6 @@ namespace RaldaVel
             Text = "横断面定义";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(784, 480);
             Load += (s, e) => { if (dgvSections.DataSource == null) LoadSections(); };
         }
 
@@ -143,6 +143,10 @@ namespace RaldaVel
         /// </summary>
         private void SetHeaders()
         {
+            foreach (DataGridViewColumn col in dgvSections.Columns)
+            {
+                col.Width = 60;
+            }
             string[,] headers = { { "Type", "断面类型" }, { "Diameter", "DN" }, { "Bt", "壁厚" }, { "Dgw", "工作管外径" }, { "Dw", "外护管外径" } };
             for (int i = 0; i < headers.GetLength(0); i++)
             {
