@@ -8,9 +8,13 @@ using System.ComponentModel;
 
 namespace Public.Controls
 {
-	public enum InputSelection { none, number, character };
-	public enum SymbolSelect { none, negative, positive };
-	public enum NumberType { none, integer, doubles };
+	public enum InputSelection { none, number, character,
+		None = none, No = none, Number = number, Numbers = number, Num = number, OnlyNum = number, OnlyNumeric = number, Yes = number, Character = character };
+	public enum SymbolSelect { none, negative, positive,
+		None = none, Any = none, All = none, Both_symbol = none, Select = none, Symbol = none, StandardSymbol = none,
+		Positive = positive, OnlyPositive = positive, OnlyAffirm = positive, Plus = positive };
+	public enum NumberType { none, integer, doubles,
+		None = none, Int = integer, Integer = integer, PositiveInt = integer, Double = doubles, Decimal = doubles, Float = doubles, YES = doubles };
 
 	public class SigTextBox : TextBox
 	{
