@@ -6,7 +6,7 @@ using static RaldaVel.DatePara;
 using Public;
 using Newtonsoft.Json;
 using Public.Controls;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 namespace RaldaVel
 {
     /// <summary>

@@ -4,20 +4,12 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using System.Data.OleDb;
 using DevExpress.XtraEditors.Repository;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 
 namespace RaldaVel
 {
-    public class piperun
+    public partial class piperun
     {
-        public double FP1,FP2,FF1,FF2,HA,HR,HAS,HRS,HA1,HA2,HR1,HR2,HAS1,HAS2;
-        public double Angle { get; set; }
-        public double alfa { get; set; }
-        public double t1 { get; set; }
-        public double t0 { get; set; }
-        private double SJXS;
-        public pipeBracket bra;
-        public List<PipeCalBCQ> pipes;
 
         private void CalcT_27b(int type)
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ZMRunPipeBase;
+using static RaldaVel.ZMRunPipeBase;
 
 namespace RaldaVel
 {

@@ -9,11 +9,10 @@ namespace RaldaVel
     using DevExpress.XtraTab;
     using devDept.Geometry;
     using FEMSolverLinker;
-    using JEPipe;
     using MxDrawXLib;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using RunPipeBase;
+    using static RaldaVel.RunPipeBase;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -22,7 +21,6 @@ namespace RaldaVel
     using System.Linq;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using ZRDesign;
 
     public partial class FrmZMCal : RibbonForm
     {

@@ -1,11 +1,9 @@
-using FEA_Public;
 using FEAModel;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
 
 using System.Data;
-using DRARORO.UI.frmMain;
 using Login;
 using CalService;
 

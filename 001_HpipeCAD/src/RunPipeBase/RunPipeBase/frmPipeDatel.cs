@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Public;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 
 namespace RaldaVel
 {

@@ -1,4 +1,4 @@
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 using System;
 using System.Linq;
 

@@ -4,7 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 
 namespace RaldaVel
 {

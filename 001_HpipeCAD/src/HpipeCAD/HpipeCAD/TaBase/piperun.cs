@@ -4,24 +4,8 @@ using System.Linq;
 
 namespace RaldaVel
 {
-   public class piperun
+   public partial class piperun
     {
-        public string nodeNum{ get; set; }
-        public double Fr { get; set; }
-        public double FP1;
-        public double FP2;
-        public double FK2;
-        public double FF1;
-        public double FF2;
-        public double alfa { get; set; }
-        public double t1 { get; set; }
-        public double HA;
-        public double HR;
-        public double HAS;
-        public double HRS;
-        public pipeBracket bra;
-        public List<PipeCalBCQ> pipes;
-        private double SJXS;
         private void CalcF_5a(int type)
         {
             double xht=pipes[0].XHTemp;

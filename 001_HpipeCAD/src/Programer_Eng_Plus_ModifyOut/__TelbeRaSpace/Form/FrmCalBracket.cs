@@ -1,6 +1,6 @@
 using Public;
 using Public.Controls;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 using Public.Controls;
 namespace RaldaVel
 {

@@ -4,16 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using PipeMeshGenerator;
-using RunPipeBase;
-using DatabaseModel.Pipe;
-using RaldaVel.ServerLogic;
-using RaldaVel.ServerLogic.RunLoop;
-using RaldaVel.ProjectDataSaver;
-using RaldaVel.ServerLogic.INP;
+using static RaldaVel.RunPipeBase;
 using Public;
 using Public.Controls;
-using RaldaVel.Tools.Common.INP;
 
 namespace RaldaVel
 {

@@ -6,11 +6,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ZJIn;
 using System.Drawing;
 using devDept.Geometry;
 using DevExpress.XtraTab;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 
 
 

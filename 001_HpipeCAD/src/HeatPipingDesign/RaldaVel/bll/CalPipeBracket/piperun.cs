@@ -1,4 +1,3 @@
-using IXRANO.BLL.CalService;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,28 +5,8 @@ using System.Linq;
 
 namespace RaldaVel
 {
-    public class piperun
+    public partial class piperun
     {
-        public string nodeNum { get; set; }
-        public double Fr { get; set; }
-        public double alfa { get; set; }
-        public double t1 { get; set; }
-        public pipeBracket bra;
-        public List<PipeCalBCQ> pipes;
-
-        public double FP1;
-        public double FP2;
-        public double FK1;
-        public double FK2;
-        public double FF1;
-        public double FF2;
-        double SJXS;
-
-        public double HA;
-        public double HR;
-        public double HAS;
-        public double HRS;
-
         void Calc_6b(int type)
         {
             double Lx1, Lx2, Fkx1, Fkx2, A1, A2, d;

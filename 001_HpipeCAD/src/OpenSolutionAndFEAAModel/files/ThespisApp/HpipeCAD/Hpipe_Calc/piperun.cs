@@ -1,15 +1,9 @@
 using CalService;
-using HpipeCAD;
 using Newtonsoft.Json;
 using Public;
-using SQLiteDatabase;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
-using decisionDlg;
-using cal1;
-using calForce;
-using fea;
 
 namespace RaldaVel{
     public partial class piperun{//用于设计计算的管

@@ -1,5 +1,5 @@
 using Public.Controls;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 using System;
 using System.Collections.Generic;
 using System.Data;

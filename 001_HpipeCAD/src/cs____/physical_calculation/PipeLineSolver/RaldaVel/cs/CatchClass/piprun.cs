@@ -1,5 +1,4 @@
-using HEC.FEM;
-using RunPipeBase;
+using static RaldaVel.RunPipeBase;
 using System;
 using System.Linq;
 
