@@ -26,6 +26,7 @@ namespace RaldaVel
         public double LC { get; set; }
         public double angle { get; set; }
         public double HoriZ { get; set; }
+        public int flag { get; set; }
         public double DN { get; set; }
 
         public MxDrawXLib.MxDrawPoint position = new MxDrawXLib.MxDrawPointClass();
@@ -101,6 +102,7 @@ namespace RaldaVel
         public string nodeNum { set; get; }
         public double DN { set; get; }
         public string startNode { set; get; }
+        public string PipeName { set; get; }
 
         public object SoilModel { set; get; }
         public int SoilModelType = -1;
@@ -113,6 +115,7 @@ namespace RaldaVel
     public class FFBase
     {
         public double DN;
+        public string PipeName;
         public double WHGT;
 
         public double WaterLevel;
@@ -229,6 +232,7 @@ namespace RaldaVel
             
         }
 
+        public int index { get; set; }
         public string name { get; set; }
         /// <summary>
         /// 单元长度
@@ -325,6 +329,7 @@ namespace RaldaVel
     /// </summary>
     public class PipeBaseTZM
     {
+        public string Name;
         public double DN;
         public int DoType;
         public double Do;
@@ -371,6 +376,7 @@ namespace RaldaVel
     {
         public string nodeNum;
         public string Pipes;
+        public string PipeName;
 
         public double Lc;
         public double L;
@@ -393,6 +399,7 @@ namespace RaldaVel
         public double A_G;
         public double Fc_G;
         public int isSet_G;
+        public int status_G;
 
         public string BCQModel_G = "";
         public string Fact_G = "";

@@ -447,19 +447,19 @@ namespace RaldaVel
                     {
                         this.gridThickCal.Rows[index].Cells[2].Value = "无缝管";
                         this.gridThickCal.Rows[index].Cells[3].Value = "20#";
-                        double thkM = mrQDInfo.ThkM1;
+                        string thkM = mrQDInfo.ThkM1;
                     }
                     else if (ZMnode.PipeNodes[i].DN > 600.0)
                     {
                         this.gridThickCal.Rows[index].Cells[2].Value = "螺旋焊缝管";
                         this.gridThickCal.Rows[index].Cells[3].Value = "Q235B";
-                        double num3 = mrQDInfo.ThkM2;
+                        string num3 = mrQDInfo.ThkM2;
                     }
                     else
                     {
                         this.gridThickCal.Rows[index].Cells[2].Value = "无缝管";
                         this.gridThickCal.Rows[index].Cells[3].Value = "20#";
-                        double num4 = mrQDInfo.ThkM1;
+                        string num4 = mrQDInfo.ThkM1;
                     }
                     PipeBaseTZM pipe = new PipeBaseTZM();
                     pipe.DN = ZMnode.PipeNodes[i].DN;

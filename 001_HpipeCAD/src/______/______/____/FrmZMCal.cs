@@ -84,7 +84,7 @@ namespace RaldaVel
             fb.SetDBOperation(dbProject);
             if (fb.ShowDialog() == DialogResult.OK)
             {
-                double bcqE = fb.BCQ_E;
+                PipeBCQZM bcqE = fb.BCQ_E;
                 #region 刷新补偿器列表
                 gridBCQCal.Rows.Clear();
                 foreach (var d in PipeBCQZM.pipeBCQZMs)
@@ -146,7 +146,7 @@ namespace RaldaVel
             //设置文件类型    
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                Reports.richEdit.SaveDocument(sfd.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
+                ReportsZM.richEdit.SaveDocument(sfd.FileName, DevExpress.XtraRichEdit.DocumentFormat.Doc);
             }
             sfd.Dispose();
         }
@@ -433,7 +433,7 @@ namespace RaldaVel
                 CalZMnodes = new List<CalZMnode>();
                 foreach (Calpipe Cpipe in Calpipes)
                 {
-                    bool flag = Cpipe.flag;
+                    int flag = Cpipe.flag;
                     int lineSegment = Cpipe.PipeNodes.Count - 1;
                     double HTemp = ZMRunPipeBase.PipeBase.HTemp;
                     double LTemp = ZMRunPipeBase.PipeBase.LTemp;
