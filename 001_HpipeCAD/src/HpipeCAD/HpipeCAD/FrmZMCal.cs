@@ -9,11 +9,10 @@ namespace RaldaVel
     using DevExpress.XtraTab;
     using devDept.Geometry;
     using FEMSolverLinker;
-    using JEPipe;
     using MxDrawXLib;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using RunPipeBase;
+    using static RaldaVel.RunPipeBase;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -22,7 +21,6 @@ namespace RaldaVel
     using System.Linq;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using ZRDesign;
 
     public partial class FrmZMCal : RibbonForm
     {
@@ -449,19 +447,19 @@ namespace RaldaVel
                     {
                         this.gridThickCal.Rows[index].Cells[2].Value = "无缝管";
                         this.gridThickCal.Rows[index].Cells[3].Value = "20#";
-                        double thkM = mrQDInfo.ThkM1;
+                        string thkM = mrQDInfo.ThkM1;
                     }
                     else if (ZMnode.PipeNodes[i].DN > 600.0)
                     {
                         this.gridThickCal.Rows[index].Cells[2].Value = "螺旋焊缝管";
                         this.gridThickCal.Rows[index].Cells[3].Value = "Q235B";
-                        double num3 = mrQDInfo.ThkM2;
+                        string num3 = mrQDInfo.ThkM2;
                     }
                     else
                     {
                         this.gridThickCal.Rows[index].Cells[2].Value = "无缝管";
                         this.gridThickCal.Rows[index].Cells[3].Value = "20#";
-                        double num4 = mrQDInfo.ThkM1;
+                        string num4 = mrQDInfo.ThkM1;
                     }
                     PipeBaseTZM pipe = new PipeBaseTZM();
                     pipe.DN = ZMnode.PipeNodes[i].DN;
