@@ -16,17 +16,50 @@ namespace devDept.Eyeshot.Entities
         internal double Param;
     }
 
-    public class Mesh
+    public class Mesh : Entity
     {
         public enum natureType { Plain, Smooth }
+        public enum edgeStyleType { Sharp, Shaded, FreeEdgesShadowed }
 
         public natureType NatureType { get; set; }
+        public edgeStyleType EdgeStyle { get; set; }
         public Geometry.Point3D[] Vertices { get; set; }
         public Geometry.IndexTriangle[] Triangles { get; set; }
 
         public Mesh(Geometry.Point3D[] vertices, Geometry.IndexTriangle[] triangles, natureType nature)
         {
             Vertices = vertices; Triangles = triangles; NatureType = nature;
+        }
+
+        public Mesh(Geometry.Point3D[] vertices, Geometry.IndexTriangle[] triangles) : this(vertices, triangles, natureType.Plain) { }
+
+        public Solid ConvertToSolid()
+        {
+            return new Solid(this);
+        }
+
+        public override void TransformBy(Geometry.Transformation t)
+        {
+            foreach (var p in Vertices) p.TransformBy(t);
+        }
+
+        /// <summary>a mesh through rows of points, each row joined to the next by triangles</summary>
+        internal static Mesh FromRows(IList<Geometry.Point3D[]> rows, natureType nature)
+        {
+            var pts = new List<Geometry.Point3D>();
+            var tris = new List<Geometry.IndexTriangle>();
+            for (int r = 0; r < rows.Count; r++)
+            {
+                int a = pts.Count, b = r > 0 ? a - rows[r - 1].Length : 0;
+                if (r > 0)
+                    for (int i = 0; i + 1 < Math.Min(rows[r].Length, rows[r - 1].Length); i++)
+                    {
+                        tris.Add(new Geometry.IndexTriangle(b + i, b + i + 1, a + i + 1));
+                        tris.Add(new Geometry.IndexTriangle(b + i, a + i + 1, a + i));
+                    }
+                pts.AddRange(rows[r]);
+            }
+            return new Mesh(pts.ToArray(), tris.ToArray(), nature);
         }
 
         /// <summary>the triangles the segment passes through, nearest to its start first</summary>

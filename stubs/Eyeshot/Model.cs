@@ -1,0 +1,381 @@
+// Stand-in for devDept Eyeshot's Model control and the types its designer code and callers use
+// (an outside 3D library that cannot be had here). Written from the callers: a plain WinForms control that keeps
+// the entities, layers, blocks and materials the code gives it and draws nothing more than a plain control.
+// Designer settings (toolbar, grid, camera, icons...) are taken and ignored. Unlock changes nothing.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+
+namespace devDept.Graphics
+{
+    public enum projectionType { Perspective }
+    public enum backgroundStyleType { LinearGradient }
+    public enum colorThemeType { Auto }
+
+    public class BackgroundSettings
+    {
+        public BackgroundSettings(params object[] designerArgs) { }
+    }
+
+    public class Material
+    {
+        public Material(Color color) { }
+    }
+}
+
+namespace devDept.Eyeshot
+{
+    public enum displayType { Rendered, Wireframe }
+    public enum viewType { Trimetric }
+    public enum actionType { SelectByPick }
+    public enum mouseButtonsZPR { Left, Middle }
+    public enum modifierKeys { None, Shift, Control }
+    public enum rotationType { Trackball }
+    public enum rotationCenterType { CursorLocation }
+    public enum zoomStyleType { AtCursorLocation }
+    public enum coordinateSystemPositionType { BottomLeft, TopRight }
+    public enum originSymbolStyleType { Ball }
+
+    public class Environment : Control, ISupportInitialize
+    {
+        public class SelectionChangedEventArgs : EventArgs { }
+
+        public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public class Model : Environment
+    {
+        public Model()
+        {
+            Entities = new EntityList(this);
+        }
+
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        public EntityList Entities { get; }
+        public LayerKeyedCollection Layers { get; } = new LayerKeyedCollection();
+        public List<Viewport> Viewports { get; } = new List<Viewport>();
+        public Dictionary<string, Graphics.Material> Materials { get; } = new Dictionary<string, Graphics.Material>();
+        public Dictionary<string, Block> Blocks { get; } = new Dictionary<string, Block>();
+        public Camera Camera { get; } = new Camera();
+        public ProgressBar ProgressBar { get; set; }
+        public Grid Grid { get; } = new Grid();
+        public OriginSymbol OriginSymbol { get; } = new OriginSymbol();
+        public WireframeSettings Wireframe { get; } = new WireframeSettings();
+        public displayType DisplayMode { get; set; }
+        public bool ShowVertices { get; set; }
+        public actionType ActionMode { get; set; }
+
+        /// <summary>the library's licence call: the stand-in needs none and changes nothing</summary>
+        public void Unlock(string key) { }
+
+        public void AdjustNearAndFarPlanes() { }
+
+        public void ZoomFit() { }
+
+        public void Clear()
+        {
+            Entities.Clear();
+        }
+
+        /// <summary>runs the work unit at once</summary>
+        public void StartWork(WorkUnit work)
+        {
+            work.DoWork();
+        }
+    }
+
+    public class EntityList : List<Entity>
+    {
+        private readonly Model model;
+
+        internal EntityList(Model model)
+        {
+            this.model = model;
+        }
+
+        public void Add(Entity entity, string layerName, Color color)
+        {
+            entity.Color = color;
+            entity.ColorMethod = colorMethodType.byEntity;
+            entity.LayerName = layerName;
+            Add(entity);
+        }
+
+        public void Add(Entity entity, int layerIndex, Color color)
+        {
+            Add(entity, model.Layers[layerIndex].Name, color);
+        }
+
+        public void AddRange(IEnumerable<Entity> entities, string layerName)
+        {
+            foreach (var e in entities.ToList())
+            {
+                e.LayerName = layerName;
+                Add(e);
+            }
+        }
+
+        public void AddRange(IEnumerable<Entity> entities, Color color)
+        {
+            AddRange(entities, 0, color);
+        }
+
+        public void AddRange(IEnumerable<Entity> entities, int layerIndex, Color color)
+        {
+            foreach (var e in entities.ToList()) Add(e, layerIndex, color);
+        }
+
+        public void DeleteSelected()
+        {
+            RemoveAll(e => e.Selected);
+        }
+    }
+
+    public class Layer
+    {
+        internal Layer() { }
+
+        internal string Name;
+        public bool Locked { get; set; }
+    }
+
+    public class LayerKeyedCollection
+    {
+        private readonly List<Layer> layers = new List<Layer> { new Layer { Name = "Default" } };
+
+        internal LayerKeyedCollection() { }
+
+        public Layer this[string name] => layers.First(l => l.Name == name);
+
+        internal Layer this[int index] => layers[index];
+
+        public bool Contains(string name)
+        {
+            return layers.Any(l => l.Name == name);
+        }
+
+        public void Add(string name)
+        {
+            layers.Add(new Layer { Name = name });
+        }
+    }
+
+    public class Block
+    {
+        public List<Entity> Entities { get; } = new List<Entity>();
+    }
+
+    public abstract class WorkUnit
+    {
+        public abstract void DoWork();
+    }
+
+    public class WorkCompletedEventArgs : EventArgs
+    {
+        public WorkUnit WorkUnit { get; }
+
+        internal WorkCompletedEventArgs(WorkUnit work)
+        {
+            WorkUnit = work;
+        }
+    }
+
+    public class WireframeSettings
+    {
+        internal WireframeSettings() { }
+
+        public bool ShowEdges { get; set; }
+    }
+
+    public class Camera
+    {
+        public enum navigationType { Examine }
+        public enum perspectiveFitType { Accurate }
+
+        public Camera(params object[] designerArgs) { }
+
+        public Graphics.projectionType ProjectionMode { get; set; }
+    }
+
+    public class Grid
+    {
+        public Grid(params object[] designerArgs) { }
+
+        public bool Visible { get; set; } = true;
+    }
+
+    public class OriginSymbol
+    {
+        public OriginSymbol(params object[] designerArgs) { }
+
+        public bool Visible { get; set; } = true;
+        public Font LabelFont { get; set; }
+    }
+
+    public class CoordinateSystemIcon
+    {
+        public CoordinateSystemIcon(params object[] designerArgs) { }
+
+        public Font LabelFont { get; set; }
+    }
+
+    public class ViewCubeIcon
+    {
+        public ViewCubeIcon(params object[] designerArgs) { }
+
+        public Font Font { get; set; }
+        public Quaternion InitialRotation { get; set; }
+    }
+
+    public class Legend { }
+
+    public class Viewport
+    {
+        public class SavedViewsManager
+        {
+            public SavedViewsManager(int count) { }
+        }
+
+        public Viewport(params object[] designerArgs) { }
+
+        public CoordinateSystemIcon CoordinateSystemIcon { get; set; }
+        public Legend[] Legends { get; set; }
+        public OriginSymbol OriginSymbol { get; set; }
+        public ViewCubeIcon ViewCubeIcon { get; set; }
+    }
+
+    public class ToolBar
+    {
+        public enum positionType { HorizontalTopCenter }
+
+        public ToolBar(params object[] designerArgs) { }
+    }
+
+    public class ToolBarButton
+    {
+        public enum styleType { PushButton, ToggleButton }
+    }
+
+    public class CancelToolBarButton : ToolBarButton { public CancelToolBarButton(params object[] designerArgs) { } }
+    public class HomeToolBarButton : ToolBarButton { public HomeToolBarButton(params object[] designerArgs) { } }
+    public class MagnifyingGlassToolBarButton : ToolBarButton { public MagnifyingGlassToolBarButton(params object[] designerArgs) { } }
+    public class ZoomWindowToolBarButton : ToolBarButton { public ZoomWindowToolBarButton(params object[] designerArgs) { } }
+    public class ZoomToolBarButton : ToolBarButton { public ZoomToolBarButton(params object[] designerArgs) { } }
+    public class PanToolBarButton : ToolBarButton { public PanToolBarButton(params object[] designerArgs) { } }
+    public class RotateToolBarButton : ToolBarButton { public RotateToolBarButton(params object[] designerArgs) { } }
+    public class ZoomFitToolBarButton : ToolBarButton { public ZoomFitToolBarButton(params object[] designerArgs) { } }
+
+    public class ProgressBar
+    {
+        public enum styleType { Circular }
+
+        public ProgressBar(params object[] designerArgs) { }
+    }
+
+    public class MouseButton { public MouseButton(params object[] designerArgs) { } }
+    public class RotateSettings { public RotateSettings(params object[] designerArgs) { } }
+    public class ZoomSettings { public ZoomSettings(params object[] designerArgs) { } }
+    public class PanSettings { public PanSettings(params object[] designerArgs) { } }
+    public class NavigationSettings { public NavigationSettings(params object[] designerArgs) { } }
+}
+
+namespace devDept.Eyeshot.Translators
+{
+    public abstract class ReadFileAsync : WorkUnit
+    {
+        public Entity[] Entities { get; protected set; } = new Entity[0];
+    }
+
+    /// <summary>reads the vertices (v) and faces (f) of a Wavefront OBJ file into one mesh</summary>
+    public class ReadOBJ : ReadFileAsync
+    {
+        private readonly string fileName;
+
+        public ReadOBJ(string fileName)
+        {
+            this.fileName = fileName;
+        }
+
+        public override void DoWork()
+        {
+            if (!File.Exists(fileName)) return;
+            var pts = new List<Point3D>();
+            var tris = new List<IndexTriangle>();
+            foreach (var line in File.ReadAllLines(fileName))
+            {
+                var f = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (f.Length >= 4 && f[0] == "v")
+                    pts.Add(new Point3D(Num(f[1]), Num(f[2]), Num(f[3])));
+                else if (f.Length >= 4 && f[0] == "f")
+                    for (int i = 3; i < f.Length; i++)
+                        tris.Add(new IndexTriangle(Index(f[1]), Index(f[i - 1]), Index(f[i])));
+            }
+            Entities = new Entity[] { new Mesh(pts.ToArray(), tris.ToArray()) };
+        }
+
+        private static double Num(string s) => double.Parse(s, CultureInfo.InvariantCulture);
+
+        private static int Index(string s) => int.Parse(s.Split('/')[0]) - 1;
+    }
+
+    /// <summary>writes the meshes of the model to a Wavefront OBJ file</summary>
+    public class WriteOBJ : WorkUnit
+    {
+        private readonly Model model;
+        private readonly string fileName;
+
+        public WriteOBJ(Model model, string fileName, bool ascii)
+        {
+            this.model = model;
+            this.fileName = fileName;
+        }
+
+        public override void DoWork()
+        {
+            using (var w = new StreamWriter(fileName))
+            {
+                int offset = 1;
+                foreach (var mesh in model.Entities.OfType<Mesh>())
+                {
+                    foreach (var p in mesh.Vertices)
+                        w.WriteLine(string.Format(CultureInfo.InvariantCulture, "v {0} {1} {2}", p.X, p.Y, p.Z));
+                    foreach (var t in mesh.Triangles)
+                        w.WriteLine("f {0} {1} {2}", t.V1 + offset, t.V2 + offset, t.V3 + offset);
+                    offset += mesh.Vertices.Length;
+                }
+            }
+        }
+    }
+}
+
+namespace devDept.Eyeshot.Triangulation
+{
+    /// <summary>Delaunay triangulation in plan (hands on to UtilityEx.Triangulate)</summary>
+    public class Delaunay
+    {
+        private readonly Point3D[] points;
+
+        public Delaunay(Point3D[] points)
+        {
+            this.points = points;
+        }
+
+        public void Triangulate(out Point3D[] vertices, out IndexTriangle[] triangles)
+        {
+            Mesh mesh = UtilityEx.Triangulate(points, Mesh.natureType.Plain);
+            vertices = mesh.Vertices;
+            triangles = mesh.Triangles;
+        }
+    }
+}
