@@ -416,10 +416,16 @@ namespace AxMxDrawXLib
         // ---- painting: lines, polylines, arcs, circles, texts, blocks (outlines), plainly
         static readonly Color[] aci = { Color.White, Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue, Color.Magenta, Color.White };
 
-        Color ColorOf(MxDrawEntity e)
+        /// <summary>by block (0), and layer 0 inside a block, take the block's colour</summary>
+        Color ColorOf(MxDrawEntity e, Color? parent)
         {
             int c = e.color;
-            if (c == 256 || c == 0) c = db.GetLayerTable().GetAt(e.Layer)?.color ?? 7;
+            if (c == 0 && parent != null) return parent.Value;
+            if (c == 256 || c == 0)
+            {
+                if (parent != null && e.Layer == "0") return parent.Value;
+                c = db.GetLayerTable().GetAt(e.Layer)?.color ?? 7;
+            }
             return c >= 1 && c < aci.Length ? aci[c] : Color.LightGray;
         }
 
@@ -432,19 +438,42 @@ namespace AxMxDrawXLib
             foreach (var e in db.CurrentSpace().ents.Concat(preview).ToList())
             {
                 if (!e.visible || db.GetLayerTable().GetAt(e.Layer)?.off == true) continue;
-                var col = twinkling.Contains(e.ObjectID) || e.highlighted ? Color.Orange : ColorOf(e);
-                if (e is MxDrawText t && !(t is MxDrawAttribute a && a.invisible)) { PaintText(g, t, col); continue; }
-                using (var pen = new Pen(col, e is MxDrawPolyline pl && pl.width / scale > 1 ? (float)(pl.width / scale) : 1f))
+                Paint(g, e, null, twinkling.Contains(e.ObjectID) || e.highlighted ? Color.Orange : ColorOf(e, null), 0);
+            }
+        }
+
+        /// <summary>one entity under a block transform (none at the top)</summary>
+        void Paint(Graphics g, MxDrawEntity e, MxDrawMatrix3d m, Color col, int depth)
+        {
+            if (e is MxDrawAttributeDefinition || (e is MxDrawAttribute a && a.invisible)) return;
+            if (e is MxDrawText t)
+            {
+                var c = new MxDrawText();
+                c.CopyText(t);
+                if (m != null) c.TransformBy(m);
+                PaintText(g, c, col);
+            }
+            else if (e is MxDrawBlockReference br)
+            {
+                var btr = br.BlockTableRecord;
+                if (btr != null && depth < 8)
                 {
+                    var bm = br.BlockTransform;
+                    if (m != null) bm.m = MxDrawMatrix3d.Mul(m.m, bm.m);
+                    foreach (var inner in btr.ents) Paint(g, inner, bm, ColorOf(inner, col), depth + 1);
+                }
+                foreach (var at in br.attrs) Paint(g, at, m, col, depth);
+            }
+            else
+            {
+                double w = e is MxDrawPolyline pl ? pl.width * (m == null ? 1 : m.Scale) / scale : 0;
+                using (var pen = new Pen(col, w > 1 ? (float)w : 1f))
                     foreach (var s in e.Segs())
                     {
                         var pts = new List<double[]>();
-                        s.Tessellate(pts);
+                        (m == null ? s : s.Transform(m)).Tessellate(pts);
                         if (pts.Count >= 2) g.DrawLines(pen, pts.Select(p => ToScreen(p[0], p[1])).ToArray());
                     }
-                }
-                if (e is MxDrawBlockReference br)
-                    foreach (var at in br.attrs) if (!at.invisible) PaintText(g, at, col);
             }
         }
 

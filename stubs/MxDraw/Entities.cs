@@ -805,6 +805,32 @@ namespace MxDrawXLib
         }
     }
 
+    /// <summary>a hatch pattern over closed boundary loops; the loops are what is kept and drawn</summary>
+    public class MxDrawHatch : MxDrawEntity
+    {
+        internal string pattern = "SOLID";
+        internal double patternScale = 1, patternAngle;
+        internal List<List<double[]>> loops = new List<List<double[]>>();
+
+        internal override string DxfName { get { return "HATCH"; } }
+        public string PatternName { get { return pattern; } set { pattern = value; } }
+        public double PatternScale { get { return patternScale; } set { patternScale = value; } }
+        public double PatternAngle { get { return patternAngle; } set { patternAngle = value; } }
+        public void AppendLoop(MxDrawPoints points) { loops.Add(points.pts.Select(p => new[] { p.x, p.y }).ToList()); }
+
+        internal override void Segs(List<Seg> s)
+        {
+            foreach (var l in loops)
+                for (int i = 0; i < l.Count; i++) s.Add(new Seg(l[i][0], l[i][1], l[(i + 1) % l.Count][0], l[(i + 1) % l.Count][1]));
+        }
+
+        public override void TransformBy(MxDrawMatrix3d m)
+        {
+            foreach (var l in loops) foreach (var p in l) { m.Apply(p[0], p[1], 0, out double x, out double y, out _); p[0] = x; p[1] = y; }
+            patternScale *= m.Scale; patternAngle += m.RotAngle;
+        }
+    }
+
     public class MxDrawPointEntity : MxDrawEntity
     {
         internal MxDrawPoint pos = MxDrawPoint.P(0, 0);

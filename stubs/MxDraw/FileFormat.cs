@@ -43,6 +43,7 @@ namespace MxDrawXLib
             ContractResolver = new FieldResolver(),
             Formatting = Formatting.Indented,
             ObjectCreationHandling = ObjectCreationHandling.Replace,
+            NullValueHandling = NullValueHandling.Ignore,
         };
 
         /// <summary>Windows paths (backslashes) work on this file system too</summary>

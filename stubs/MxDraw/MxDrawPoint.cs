@@ -46,7 +46,7 @@ namespace MxDrawXLib
             return DistanceTo(pt) <= tol;
         }
 
-        internal static MxDrawPoint P(double x, double y, double z = 0) { return new MxDrawPointClass { x = x, y = y, z = z }; }
+        internal static MxDrawPoint P(double x, double y, double z = 0) { return new MxDrawPoint { x = x, y = y, z = z }; }
         internal MxDrawPoint Copy() { return P(x, y, z); }
     }
 
