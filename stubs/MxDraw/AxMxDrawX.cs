@@ -17,7 +17,7 @@ namespace AxMxDrawXLib
         public _DMxDrawXEvents_ImplementCommandEventEvent(int id) { iCommandId = id; }
     }
 
-    /// <summary>lType: 1 left button down, 3 right button up, 4 left double-click; lRet = 1 stops the default action</summary>
+    /// <summary>lType: 3 right button up, 4 left double-click; lRet = 1 stops the default action</summary>
     public class _DMxDrawXEvents_MouseEventEvent
     {
         public int lType, lRet;
@@ -90,6 +90,7 @@ namespace AxMxDrawXLib
         string fileName = "";
         readonly Dictionary<string, int> commands = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         readonly Stack<string> running = new Stack<string>();
+        Tuple<string, int> pending;
         readonly HashSet<long> twinkling = new HashSet<long>();
         object customEventParam;
 
@@ -245,11 +246,14 @@ namespace AxMxDrawXLib
             Run(commands.FirstOrDefault(c => c.Value == id).Key ?? id.ToString(), id);
         }
 
+        /// <summary>a command asked for while another waits for the user cancels that one and runs after it</summary>
         void Run(string name, int id)
         {
+            if (waiting) { pending = Tuple.Create(name, id); Input.Enqueue(MxDrawInput.Cancel()); return; }
             running.Push(name);
             try { ImplementCommandEvent?.Invoke(this, new _DMxDrawXEvents_ImplementCommandEventEvent(id)); }
             finally { running.Pop(); Changed(); }
+            if (running.Count == 0 && pending != null) { var p = pending; pending = null; Run(p.Item1, p.Item2); }
         }
 
         public bool IsRuningCommand(ref string name)
