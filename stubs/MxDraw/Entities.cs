@@ -165,8 +165,9 @@ namespace MxDrawXLib
             double best = double.MaxValue;
             for (int i = 0; i < s.Count; i++)
             {
-                double tt = s[i].Closest(pt.x, pt.y, ext && (s.Count == 1 || (i == 0 || i == s.Count - 1)));
-                if (ext && s.Count > 1) { if (i == 0 && tt > 1) tt = 1; if (i == s.Count - 1 && tt < 0) tt = 0; if (i > 0 && i < s.Count - 1) tt = Math.Max(0, Math.Min(1, tt)); }
+                double tt = s[i].Closest(pt.x, pt.y, ext);   // extension only before the start and after the end
+                if (i > 0 && tt < 0) tt = 0;
+                if (i < s.Count - 1 && tt > 1) tt = 1;
                 s[i].At(tt, out double x, out double y);
                 double d = (x - pt.x) * (x - pt.x) + (y - pt.y) * (y - pt.y);
                 if (d < best - 1e-18) { best = d; idx = i; t = tt; }
