@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.XtraEditors;
 using System.Data.OleDb;
-using DevExpress.XtraEditors.Repository;
 using static RaldaVel.RunPipeBase;
 
 namespace RaldaVel

@@ -10,7 +10,6 @@ using FEMSolverLinker;
 using System.Windows.Forms;
 using FEAModel;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.Utils;
 

@@ -5,7 +5,6 @@ namespace RaldaVel
     using DevExpress.XtraBars.Docking;
     using DevExpress.XtraBars.Ribbon;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraTab;
     using devDept.Geometry;
     using FEMSolverLinker;

@@ -1,8 +1,5 @@
-using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.Layout;
-using DevExpress.XtraSplashScreen;
 using Login;
 using Newtonsoft.Json;
 using System.Collections.Generic;

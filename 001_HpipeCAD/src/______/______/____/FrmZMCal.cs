@@ -1,6 +1,5 @@
 using CJJT81;
 using CalService;
-using DevExpress.XtraBars.Docking2010;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,8 +2,6 @@ using CalService;
 using Newtonsoft.Json;
 using Public;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.Repository;
 
 namespace RaldaVel{
     public partial class piperun{//用于设计计算的管

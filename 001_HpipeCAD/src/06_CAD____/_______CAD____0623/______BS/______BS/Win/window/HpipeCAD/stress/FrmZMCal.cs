@@ -1,6 +1,5 @@
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 using MxDrawXLib;
 using Newtonsoft.Json;
 using System;
