@@ -12,6 +12,7 @@ namespace Public
             {CommandId.CI_AddAttachment,"AddAttachment"},               //添加附件
             {CommandId.CI_DrawCrossPipe,"DrawCrossPipe"},               //添加交叉管道
             {CommandId.CI_DrawCrossPipeManual,"DrawCrossPipeManual"},   //手动交叉管道
+            {CommandId.CI_DrawCurCrossPipe,"DrawCurCrossPipe"},         //绘制当前交叉管道
             {CommandId.CI_DrawParaSubPipe,"DrawParaSubPipe"},           //绘制并行管道
 
             {CommandId.CI_NodeDim,"NodeDim"},                           //生成节点标注
@@ -106,5 +107,15 @@ namespace Public
             {CommandId.CI_ZMCal,"ZMCal" },                              //桩密计算
             {CommandId.CI_GGCal,"GGCal"},                               //工工计算
         };
+
+        static StaticDefines()
+        {
+            //其余命令(清空纵断、导出json及右键判断所用名称)以枚举名为命令名
+            foreach (CommandId id in System.Enum.GetValues(typeof(CommandId)))
+            {
+                if (!UserCommands.ContainsKey(id))
+                    UserCommands[id] = id.ToString();
+            }
+        }
     }
 }
