@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Public;
-using ShowLogin;
+using Login;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

@@ -10,7 +10,6 @@ using devDept.Eyeshot;
 
 using devDept.Graphics;
 using Public;
-using devDept.Data;
 using Login;
 using devDept.Geometry;
 using System.Linq;

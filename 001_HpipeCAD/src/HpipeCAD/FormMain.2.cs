@@ -16,10 +16,6 @@ using devDept.Geometry;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Graphics;
-using devDept.Serialization;
-// status bar
-using Msg = CommonLib.Message.Msg;
-using WaittingMessage = CommonLib.Message.Message;
 
 using Login;
 using FEMSolverLinker;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Public;
-using DataBase;
 using System.Data.SqlClient;
 using MxDrawXLib;
 using System.Diagnostics;

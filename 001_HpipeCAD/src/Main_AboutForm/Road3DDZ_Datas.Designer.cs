@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MxDrawXLib;
 using AxMxDrawXLib;
-using REHelper;
 using Newtonsoft.Json;
 
 namespace RaldaVel

@@ -1,5 +1,3 @@
-using FEM.Model;
-using Pipes.Dwg;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -7,11 +5,8 @@ using System.Windows.Media.Media3D;
 using System.Linq;
 using System.Windows.Ink;
 using System.Windows.Media;
-using Pipes.EqualPipes;
 using devDept.Geometry;
-using Pipes.Objects;
 using Point = System.Windows.Point;
-using Acad;
 
 namespace RaldaVel
 {
@@ -38,7 +33,7 @@ namespace RaldaVel
             VerticalDiameter = 0;
 
         }
-        public Pipes.Objects.Node PipeNode { get; set; }
+        public Node PipeNode { get; set; }
         /// <summary>
         /// 设计地面标高
         /// </summary>
@@ -64,7 +59,7 @@ namespace RaldaVel
             {
                 if (PipeNode.section.name == "蒸汽直埋")
                 {
-                    return "DN" + PipeNode.section.diameter.ToString() + "/DN" + (Pipes.Pipes.dwgPipes.definedSections.GetSectionDiameterByDw(PipeNode.section)).ToString();
+                    return "DN" + PipeNode.section.diameter.ToString() + "/DN" + (Pipes.dwgPipes.definedSections.GetSectionDiameterByDw(PipeNode.section)).ToString();
                 }
                 return "DN" + PipeNode.section.diameter.ToString();
             }
@@ -107,7 +102,7 @@ namespace RaldaVel
 
 
 
-        public void CalcSectionLevel(Pipes.Objects.Node prevNode)
+        public void CalcSectionLevel(Node prevNode)
         {
             if (this.PipeNode.h1 > 900000)
             {
@@ -142,7 +137,7 @@ namespace RaldaVel
 
         }
 
-        public void CalcSectionLevel_0910(Pipes.Objects.Node prevNode)
+        public void CalcSectionLevel_0910(Node prevNode)
         {
             if (this.PipeNode.h1 > 900000)
             {

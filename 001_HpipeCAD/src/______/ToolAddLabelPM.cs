@@ -1,4 +1,3 @@
-using Label;
 using MxDrawXLib;
 using System;
 using System.Collections.Generic;

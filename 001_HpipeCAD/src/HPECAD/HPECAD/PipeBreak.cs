@@ -1,10 +1,7 @@
 using AxMxDrawXLib;
-using htmocx;
 using RaldaVel;
 using Login;
-using Manage_Drawing;
 using MxDrawXLib;
-using MyPipeCalculate;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -16,7 +16,7 @@ namespace RaldaVel
         {
             var db = m_mxdraw.GetDatabase() as MxDrawDatabase;
             var dbt = db.GetBlockTable();
-            var mr = dbt.CurrentSpace();
+            var mr = db.CurrentSpace();
             var layerPipeLine = m_pipes.layer["管沟线"];
             var insert = 100.0;
             foreach (var pipe in m_pipes.pipes)

@@ -1,6 +1,5 @@
 using AxMxDrawXLib;
 using DevExpress.XtraBars;
-using FEMMeshing;
 using FEMSolverLinker;
 using MxDrawXLib;
 using Public;
@@ -9,8 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static RaldaVel.Settings.PlotSetting;
-using static RaldaVel.StressResult;
 
 namespace RaldaVel
 {

@@ -4,7 +4,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using MxDrawXLib;
-using Pipes;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;

@@ -52,7 +52,7 @@ namespace RaldaVel
                 return;
             }
 
-            int pipeObjId = line.ObjectID;
+            int pipeObjId = (int)line.ObjectID;
 
             // 当前数据库
             MxDrawDatabase db = (MxDrawDatabase)this.dwgview.GetDatabase();

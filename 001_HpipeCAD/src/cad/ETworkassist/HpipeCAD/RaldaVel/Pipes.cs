@@ -1,8 +1,6 @@
-using Datas;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using VectorMath;
 
 
 namespace RaldaVel

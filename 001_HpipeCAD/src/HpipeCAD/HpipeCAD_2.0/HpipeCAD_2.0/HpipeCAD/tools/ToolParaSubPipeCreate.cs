@@ -97,7 +97,7 @@ namespace RaldaVel
 
             CVector3d rightV = null;
 
-            CPoint3d connect = spi.nodes[0].vertex.position;
+            CPoint3d connect = new CPoint3d(spi.nodes[0].vertex.position);
 
             if (index > 0)
 

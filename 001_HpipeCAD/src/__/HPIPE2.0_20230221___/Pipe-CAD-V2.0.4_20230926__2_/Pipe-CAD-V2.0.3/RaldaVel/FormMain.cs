@@ -18,18 +18,11 @@ using RaldaVel.Properties;
 using System.Windows.Threading;
 using System.Windows;
 using System.Runtime.InteropServices;
-using ShowLogin;
 using DevExpress.XtraBars.Ribbon;
-using ProFrameCalNet;
-using PipePlane;
 using CalService;
-using 横剖面管道;
-using 平面数据管理;
 using System.Data;
 using System.Data.SQLite;
-using XYCal.有限元计算分析;
 using System.Runtime.CompilerServices;
-using XYCal;
 using System.Diagnostics.Eventing.Reader;
 
 namespace RaldaVel
