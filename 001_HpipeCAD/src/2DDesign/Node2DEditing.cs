@@ -581,9 +581,9 @@ namespace RaldaVel
                 Node node = pipe.nodes[i];
                 MxDrawPoint pt1 = preNode.vertex.position.ConvertToPointXY();
                 MxDrawPoint pt2 = node.vertex.position.ConvertToPointXY();
-                double len1 = pt1.DistanceTo(pt);
+                double dist1 = pt1.DistanceTo(pt);
                 double len2 = pt2.DistanceTo(pt);
-                if (MathX.IsEqual(pt1.DistanceTo(pt2), len1 + len2, 0.01))
+                if (MathX.IsEqual(pt1.DistanceTo(pt2), dist1 + len2, 0.01))
                 {
                     index = i;
                     userNode = node;

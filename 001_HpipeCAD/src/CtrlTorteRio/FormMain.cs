@@ -343,7 +343,7 @@ namespace RaldaVel
             var zdList = Pipes.dwgPipes.finalZDs;
             zdList.Clear();
 
-            FormZDLayouts frm = new FormZDLayouts();
+            FormZDLayoutSetting frm = new FormZDLayoutSetting();
             frm.dwgview = dwgview;
             dwgview.ZoomAll();
             if (frm.ShowDialog() == DialogResult.OK)

@@ -437,10 +437,10 @@ namespace RaldaVel
                 nextNode = pipe.nodes[n];
 
                 double totalLen = StaticFunctions.ConvertToPointXY(preNode.vertex.position).DistanceTo(StaticFunctions.ConvertToPointXY(nextNode.vertex.position));
-                double curLen = StaticFunctions.ConvertToPointXY(preNode.vertex.position).DistanceTo(StaticFunctions.ConvertToPointXY(pt));
+                double curDist = StaticFunctions.ConvertToPointXY(preNode.vertex.position).DistanceTo(StaticFunctions.ConvertToPointXY(pt));
                 double nextLen = StaticFunctions.ConvertToPointXY(nextNode.vertex.position).DistanceTo(StaticFunctions.ConvertToPointXY(pt));
 
-                if (MathX.IsEqual(totalLen, curLen + nextLen, 0.01))
+                if (MathX.IsEqual(totalLen, curDist + nextLen, 0.01))
                 {
                     locateNode = nextNode;
                     break;

@@ -2,7 +2,6 @@ using AxMxDrawXLib;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 using MxDrawXLib;
 using System;
 using System.Collections.Generic;

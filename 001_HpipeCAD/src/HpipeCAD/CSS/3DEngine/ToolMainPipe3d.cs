@@ -1566,11 +1566,11 @@ namespace RaldaVel
                     if (nd1.checkrooms.Count > 0)
                     {
                         double maxlft = 0;
-                        foreach (CheckRoom ct in nd1.checkrooms)
+                        foreach (CheckRoom crm in nd1.checkrooms)
                         {
-                            if (ct.right > maxlft)
+                            if (crm.right > maxlft)
                             {
-                                maxlft = ct.right;
+                                maxlft = crm.right;
                             }
                         }
                         pt1 = pt1 + vt * maxlft;
@@ -1578,11 +1578,11 @@ namespace RaldaVel
                     if (nd2.checkrooms.Count > 0)
                     {
                         double maxrght = 0;
-                        foreach (CheckRoom ct in nd2.checkrooms)
+                        foreach (CheckRoom crm in nd2.checkrooms)
                         {
-                            if (ct.left > maxrght)
+                            if (crm.left > maxrght)
                             {
-                                maxrght = ct.left;
+                                maxrght = crm.left;
                             }
                         }
                         pt2 = pt2 - vt * maxrght;

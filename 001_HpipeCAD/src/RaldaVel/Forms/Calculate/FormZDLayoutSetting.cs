@@ -1,4 +1,3 @@
-using DevExpress.Data.Helpers;
 using MxDrawXLib;
 using System;
 using System.Collections.Generic;
