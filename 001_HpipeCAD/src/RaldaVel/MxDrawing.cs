@@ -126,8 +126,9 @@ namespace RaldaVel
 
         private MxDrawText DrawText(MxPoint pt, string text, double height, double angle, Hor hor, Ver ver, double widthFactor)
         {
+            //水平对齐：左 0、中 1、右 2 (同 DXF 72 组码)
             MCAD_McHorizontalAlignment h = hor == Hor.LEFT ? MCAD_McHorizontalAlignment.mcHorizontalAlignmentLeft
-                : hor == Hor.MIDDLE ? MCAD_McHorizontalAlignment.mcHorizontalAlignmentCenter : MCAD_McHorizontalAlignment.mcHorizontalAlignmentRight;
+                : hor == Hor.MIDDLE ? MCAD_McHorizontalAlignment.mcHorizontalAlignmentCenter : (MCAD_McHorizontalAlignment)2;
             MCAD_McVerticalAlignment v = ver == Ver.TOP ? MCAD_McVerticalAlignment.mcVerticalAlignmentTop
                 : ver == Ver.MIDDLE ? MCAD_McVerticalAlignment.mcVerticalAlignmentMiddle : MCAD_McVerticalAlignment.mcVerticalAlignmentBottom;
             MxDrawText txt = SetProp(curspace.AddText(pt.X, pt.Y, text, height, angle, h, v));
