@@ -884,6 +884,11 @@ namespace MxDrawXLib
             return AppendEntity(new MxDrawCircle { center = MxDrawPoint.P(x, y), radius = r });
         }
 
+        public MxDrawEllipse AddEllipse(double cx, double cy, double majorX, double majorY, double radiusRatio)
+        {
+            return AppendEntity(new MxDrawEllipse { center = MxDrawPoint.P(cx, cy), ax = majorX, ay = majorY, ratio = radiusRatio });
+        }
+
         public MxDrawText AddText(double x, double y, string text, double height, double rotation,
             MCAD_McHorizontalAlignment hAlign = MCAD_McHorizontalAlignment.mcHorizontalAlignmentLeft, MCAD_McVerticalAlignment vAlign = MCAD_McVerticalAlignment.McVerticalAlignment_kBaseline)
         {

@@ -41,6 +41,8 @@ namespace MxDrawXLib
             x += v.x; y += v.y; z += v.z;
         }
 
+        public void Sum(MxDrawVector3d v) { Add(v); }
+
         public bool IsEqualTo(MxDrawPoint pt, double tol = 1e-10)
         {
             return DistanceTo(pt) <= tol;

@@ -18,6 +18,7 @@ namespace RaldaVel
     public static class MathX
     {
         public const double EPS = 1E-06;
+        public const double PI = Math.PI;
         public static bool IsZero(double val, double tol = 1E-06)
         {
             return Math.Abs(val) < tol;
