@@ -494,7 +494,12 @@ namespace RaldaVel
 
         private void bbiHelp_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\用户使用手册.pdf");
+            string manual = System.IO.Path.Combine(Application.StartupPath, "用户使用手册.pdf");
+            //Mono下由桌面的默认程序打开
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + manual + "\"");
+            else
+                Process.Start(manual);
         }
 
         private void bbiAbout_ItemClick(object sender, ItemClickEventArgs e)
