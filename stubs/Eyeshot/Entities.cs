@@ -30,6 +30,9 @@ namespace devDept.Eyeshot.Entities
 
         public virtual void TransformBy(Transformation t) { }
 
+        /// <summary>the lines the plain control draws (and picks) for this entity</summary>
+        internal virtual IEnumerable<Point3D[]> Outline() => Enumerable.Empty<Point3D[]>();
+
         public void Translate(double dx, double dy, double dz)
         {
             TransformBy(Transformation.Translation(dx, dy, dz));
@@ -67,6 +70,8 @@ namespace devDept.Eyeshot.Entities
         }
 
         internal virtual Point3D[] GetPoints() => points;
+
+        internal override IEnumerable<Point3D[]> Outline() => new[] { GetPoints() };
 
         public static Curve CubicSplineInterpolation(IList<Point3D> pts, bool closed)
         {
@@ -247,6 +252,8 @@ namespace devDept.Eyeshot.Entities
             foreach (var p in Contour) p.TransformBy(t);
         }
 
+        internal override IEnumerable<Point3D[]> Outline() => new[] { Closed(new Vector3D()) };
+
         private Point3D[] Closed(Vector3D shift)
         {
             return Contour.Concat(Contour.Take(1)).Select(p => p + shift).ToArray();
@@ -290,6 +297,8 @@ namespace devDept.Eyeshot.Entities
             foreach (var row in Rows)
                 foreach (var p in row) p.TransformBy(t);
         }
+
+        internal override IEnumerable<Point3D[]> Outline() => Rows;
     }
 
     /// <summary>a solid made by extruding or sweeping a profile along a path: keeps both</summary>
@@ -306,6 +315,8 @@ namespace devDept.Eyeshot.Entities
         {
             Profile.TransformBy(t); Path.TransformBy(t);
         }
+
+        internal override IEnumerable<Point3D[]> Outline() => Path.Outline();
     }
 
     public class Solid : Entity
@@ -321,6 +332,8 @@ namespace devDept.Eyeshot.Entities
         {
             Mesh.TransformBy(t);
         }
+
+        internal override IEnumerable<Point3D[]> Outline() => Mesh.Outline();
     }
 
     /// <summary>an insertion of a named block of the model, kept with its placement</summary>

@@ -43,6 +43,9 @@ namespace devDept.Eyeshot.Entities
             foreach (var p in Vertices) p.TransformBy(t);
         }
 
+        internal override IEnumerable<Geometry.Point3D[]> Outline() =>
+            Triangles.Select(t => new[] { Vertices[t.V1], Vertices[t.V2], Vertices[t.V3], Vertices[t.V1] });
+
         /// <summary>a mesh through rows of points, each row joined to the next by triangles</summary>
         internal static Mesh FromRows(IList<Geometry.Point3D[]> rows, natureType nature)
         {

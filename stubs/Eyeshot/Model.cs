@@ -2,6 +2,7 @@
 // (an outside 3D library that cannot be had here). Written from the callers: a plain WinForms control that keeps
 // the entities, layers, blocks and materials the code gives it and draws nothing more than a plain control.
 // Designer settings (toolbar, grid, camera, icons...) are taken and ignored. Unlock changes nothing.
+// It paints its entities plainly seen from above, and in SelectByPick mode a click selects the entity drawn there.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,7 +35,7 @@ namespace devDept.Eyeshot
 {
     public enum displayType { Rendered, Wireframe }
     public enum viewType { Trimetric }
-    public enum actionType { SelectByPick }
+    public enum actionType { None, SelectByPick }
     public enum mouseButtonsZPR { Left, Middle }
     public enum modifierKeys { None, Shift, Control }
     public enum rotationType { Trackball }
@@ -58,6 +59,9 @@ namespace devDept.Eyeshot
         public Model()
         {
             Entities = new EntityList(this);
+            DoubleBuffered = true;
+            ResizeRedraw = true;
+            BackColor = Color.White;
         }
 
         public event SelectionChangedEventHandler SelectionChanged;
@@ -80,6 +84,48 @@ namespace devDept.Eyeshot
         public void Unlock(string key) { }
 
         public void AdjustNearAndFarPlanes() { }
+
+        /// <summary>the top view fitted to the control: world extents -> client pixels</summary>
+        private PointF ToScreen(Point3D p)
+        {
+            var pts = Entities.SelectMany(e => e.Outline()).SelectMany(l => l).ToList();
+            if (pts.Count == 0) return PointF.Empty;
+            double x0 = pts.Min(q => q.X), y0 = pts.Min(q => q.Y), x1 = pts.Max(q => q.X), y1 = pts.Max(q => q.Y);
+            double scale = Math.Min((Width - 20) / Math.Max(x1 - x0, 1e-9), (Height - 20) / Math.Max(y1 - y0, 1e-9));
+            return new PointF((float)(10 + (p.X - x0) * scale), (float)(Height - 10 - (p.Y - y0) * scale));
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            foreach (var ent in Entities)
+                using (var pen = new Pen(ent.Selected ? Color.Orange : Color.FromArgb(255, ent.Color), ent.Selected ? 3 : 1))
+                    foreach (var line in ent.Outline().Where(l => l.Length > 1))
+                        e.Graphics.DrawLines(pen, line.Select(ToScreen).ToArray());
+        }
+
+        /// <summary>picks the entity drawn nearest the click (within 5 pixels) and tells SelectionChanged</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (ActionMode != actionType.SelectByPick) return;
+            Func<PointF, PointF, double> dist = (a, b) =>
+            {
+                double dx = b.X - a.X, dy = b.Y - a.Y, len = dx * dx + dy * dy;
+                double t = len > 0 ? Math.Max(0, Math.Min(1, ((e.X - a.X) * dx + (e.Y - a.Y) * dy) / len)) : 0;
+                return Math.Sqrt(Math.Pow(e.X - a.X - t * dx, 2) + Math.Pow(e.Y - a.Y - t * dy, 2));
+            };
+            var hit = Entities.Select(ent => new
+            {
+                ent,
+                d = ent.Outline().Select(l => l.Select(ToScreen).ToArray())
+                    .SelectMany(l => l.Zip(l.Skip(1), dist)).DefaultIfEmpty(double.MaxValue).Min()
+            }).Where(h => h.d <= 5).OrderBy(h => h.d).FirstOrDefault();
+            if (hit == null) return;
+            hit.ent.Selected = true;
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+            Invalidate();
+        }
 
         public void ZoomFit() { }
 

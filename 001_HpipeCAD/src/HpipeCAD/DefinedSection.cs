@@ -79,6 +79,7 @@ namespace RaldaVel
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                Sections = new List<HDSection>();
             }
         }
         public void Save(string path)

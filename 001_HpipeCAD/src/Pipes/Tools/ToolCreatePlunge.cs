@@ -114,7 +114,7 @@ namespace RaldaVel
                     arPlunges.Add(plunge);
                 }
                 FormPlunge frmPlunge = new FormPlunge(arPlunges);
-                if(frmPlunge.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if(copyPline != null && frmPlunge.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     CreatePlunge(gndEntity, copyPline, arPlunges);
                 }

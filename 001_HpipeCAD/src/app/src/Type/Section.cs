@@ -77,7 +77,7 @@ namespace RaldaVel
                 secType = SecType.顶管加直埋;
             if (this.name == "不通行管沟" || this.name.Contains("不通行管沟@"))
                 secType = SecType.不通行管沟;
-            if (this.name == "通行管沟" || this.name.Contains("通行管沟@"))
+            else if (this.name == "通行管沟" || this.name.Contains("通行管沟@"))
                 secType = SecType.通行管沟;
             if (this.name == "暗挖管沟" || this.name.Contains("暗挖管沟@"))
                 secType = SecType.暗挖管沟;
