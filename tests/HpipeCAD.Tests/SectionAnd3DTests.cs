@@ -11,6 +11,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using MxDrawXLib;
 using Newtonsoft.Json;
+using Public;
 using RaldaVel;
 using Xunit;
 
@@ -25,7 +26,7 @@ namespace HpipeCAD.Tests
         static SectionAnd3DTests() => UseFreshSettings();
 
         static void UseFreshSettings() =>
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hd3d_cfg_" + Guid.NewGuid().ToString("N"))).FullName);
+            System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "hd3d_cfg_" + Guid.NewGuid().ToString("N"))).FullName);
 
         static FormMain Start()
         {
@@ -153,16 +154,18 @@ namespace HpipeCAD.Tests
             plan.Input.Enqueue(MxDrawInput.Point(0, 0));
             plan.Input.Enqueue(MxDrawInput.Point(20, 0));
             plan.Input.Enqueue(MxDrawInput.Cancel());
+            object[] read = null;
             Ui.Answer<FormPlunge>(f =>
             {
                 var row = Ui.Field<DataGridView>(f, "dgvPlunges").Rows[0];
-                Assert.Equal(new object[] { "100", "102" }, new[] { row.Cells[1].Value, row.Cells[2].Value });
+                read = new[] { row.Cells[1].Value, row.Cells[2].Value };
                 row.Cells[1].Value = "50";
                 row.Cells[2].Value = "54";
                 f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
             });
             Ui.Call(form, "bbiPlunge_ItemClick", null, null);
 
+            Assert.Equal(new object[] { "100", "102" }, read);               // the levels found at the two points
             var added = Texts(plan, "HPC_新增地面高").OrderBy(t => t.Position.x).ToList();
             Assert.Equal(new[] { 0.0, 5, 10, 15 }, added.Select(t => t.Position.x));
             Assert.Equal(new[] { "50.000", "51.000", "52.000", "53.000" }, added.Select(t => t.TextString));
@@ -178,10 +181,11 @@ namespace HpipeCAD.Tests
             var plan = Plan(form);
             plan.Input.Enqueue(MxDrawInput.Point(0, 0));
             plan.Input.Enqueue(MxDrawInput.Cancel());
-            bool asked = false;
-            Ui.Answer<FormPlunge>(f => { asked = true; f.Close(); });
+            bool asked = false, done = false;
+            Ui.Answer(f => f is FormPlunge && !done, f => { asked = true; f.Close(); });
             Ui.Call(form, "bbiPlunge_ItemClick", null, null);
             Application.DoEvents();
+            done = true;
             Assert.False(asked);
             Assert.Empty(Texts(plan, "HPC_新增地面高"));
             form.Close();
@@ -212,9 +216,6 @@ namespace HpipeCAD.Tests
             var a = AddPipe("A", 0, 0, 30, 0, 30, 30);
             var b = AddPipe("B", 10, 35, 40, 35);
             b.nodes[0].checkrooms.Add(new CheckRoom());
-            var plan = Plan(form);
-            var dash = plan.GetDatabase().CurrentSpace().AddLine(15, -10, 15, 10);
-            a.nodes[0].crosses.Add(new Cross { offset = 15, elevation = 97, size = "500", dashline = new ObjectId(dash.ObjectID) });
             // the profile of A, as the calculation server would give it
             var json = new JsonPipe { baseScale = 0.001, GndLineType = 0, needReCal = true };
             var gnd = Ui.Field<Point3D[]>(form, "g_Pts").ToList();
@@ -230,6 +231,10 @@ namespace HpipeCAD.Tests
             typeof(FormMain).GetMethod("CreateZD", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null,
                 new[] { typeof(string), typeof(Pipe), typeof(bool) }, null).Invoke(form, new object[] { new CalZDData().cal(JsonConvert.SerializeObject(json)), a, true });
 
+            var plan = Plan(form);
+            // a crossing on A, found after its profile
+            var dash = plan.GetDatabase().CurrentSpace().AddLine(15, -10, 15, 10);
+            a.nodes[0].crosses.Add(new Cross { offset = 15, elevation = 97, size = "500", dashline = new ObjectId(dash.ObjectID) });
             Ui.Call(form, "bbiMainPipe3D_ItemClick", null, null);
             var view3d = View3d(form);
             var pipeEnts = view3d.Entities.Where(e => e.LayerName == "pipe").ToList();
@@ -251,7 +256,7 @@ namespace HpipeCAD.Tests
             Assert.Equal(new[] { pick }, view3d.Entities.Where(e => e.Selected));
             var data = (PipeData)pick.EntityData;
             Assert.Equal("A", data.name);
-            Assert.Equal(30, data.L, 6);
+            Assert.Equal(Math.Sqrt(30 * 30 + 3 * 3), data.L, 6);                            // the slope of the ground, 100 + 0.1x
             string tip = Ui.Field<Control>(Ui.Field<ToolTip>(form, "ttMsg"), "tooltip_window").Text;
             Assert.Contains("管线编号： A", tip);
             Assert.Contains("公称直径：200mm", tip);
@@ -263,25 +268,30 @@ namespace HpipeCAD.Tests
         {
             UseFreshSettings();
             var form = Start();
+            Func<string, BarCheckItem> item = name => Ui.Field<BarCheckItem>(form, name);
             var vert = Ui.Field<SplitContainer>(form, "splitContainerVert");
-            Ui.Field<BarCheckItem>(form, "bciShow3DView").PerformClick();
+            var hori = Ui.Field<SplitContainer>(form, "splitContainerHori");
+            item("bciShow3DView").PerformClick();
             Assert.False(vert.Panel1Collapsed || vert.Panel2Collapsed);                     // plan and 3D side by side
-            Ui.Field<BarCheckItem>(form, "bciShowPMView").PerformClick();
+            item("bciShowPMView").PerformClick();
             Assert.True(vert.Panel1Collapsed);
             Assert.False(vert.Panel2Collapsed);                                             // 3D only
-            Ui.Field<BarCheckItem>(form, "bciShowModelPM").PerformClick();
-            Assert.Equal(Ui.Field<BarCheckItem>(form, "bciShowModelPM").Checked, Plan(form).ShowModelBar);
-            Ui.Field<BarCheckItem>(form, "bciPmZdPar").PerformClick();
-            Assert.Equal(!Ui.Field<BarCheckItem>(form, "bciPmZdPar").Checked, Ui.Field<BarCheckItem>(form, "bciPmZdHori").Checked);
-            bool par = Ui.Field<BarCheckItem>(form, "bciPmZdPar").Checked;
+            item("bciShowPMView").PerformClick();
+            item("bciShowZDView").PerformClick();
+            Assert.False(vert.Panel1Collapsed || vert.Panel2Collapsed || hori.Panel1Collapsed || hori.Panel2Collapsed);
+            item("bciShowModelPM").PerformClick();
+            Assert.Equal(item("bciShowModelPM").Checked, Plan(form).ShowModelBar);
+            item("bciPmZdPar").PerformClick();
+            Assert.Equal(!item("bciPmZdPar").Checked, item("bciPmZdHori").Checked);
+            Assert.Equal(item("bciPmZdHori").Checked ? Orientation.Vertical : Orientation.Horizontal, hori.Orientation);
+            bool par = item("bciPmZdPar").Checked;
             form.Close();
 
             form = Ui.MainWindow();
-            vert = Ui.Field<SplitContainer>(form, "splitContainerVert");
-            Assert.True(Ui.Field<BarCheckItem>(form, "bciShow3DView").Checked);
-            Assert.False(Ui.Field<BarCheckItem>(form, "bciShowPMView").Checked);
-            Assert.Equal(par, Ui.Field<BarCheckItem>(form, "bciPmZdPar").Checked);
-            Assert.True(vert.Panel1Collapsed);
+            hori = Ui.Field<SplitContainer>(form, "splitContainerHori");
+            Assert.True(item("bciShow3DView").Checked && item("bciShowZDView").Checked && item("bciShowPMView").Checked);
+            Assert.Equal(par, item("bciPmZdPar").Checked);
+            Assert.False(hori.Panel2Collapsed);
             form.Close();
         }
 
