@@ -18,6 +18,8 @@ namespace HpipeCAD.Tests
             var form = Ui.MainWindow();
             var free = new[] { "用户管理", "文件及设置", "平面标注", "横剖面", "视图选项", "帮助" };
             Assert.Equal(free, Pages(form));
+            var plan = Ui.Field<AxMxDrawXLib.AxMxDrawX>(form, "dwgview");
+            Assert.True(plan.Visible && plan.Height > 100, "plan view not shown");
 
             Ui.Field<BarButtonItem>(form, "bbiUserLogIn").PerformClick();
             Assert.False(FormMain.userprofile.islogin);

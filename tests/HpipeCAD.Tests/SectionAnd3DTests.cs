@@ -272,7 +272,7 @@ namespace HpipeCAD.Tests
             var vert = Ui.Field<SplitContainer>(form, "splitContainerVert");
             var hori = Ui.Field<SplitContainer>(form, "splitContainerHori");
             item("bciShow3DView").PerformClick();
-            Assert.False(vert.Panel1Collapsed || vert.Panel2Collapsed);                     // plan and 3D side by side
+            Assert.False(vert.Panel1Collapsed || vert.Panel2Collapsed || hori.Panel1Collapsed);  // plan and 3D side by side
             item("bciShowPMView").PerformClick();
             Assert.True(vert.Panel1Collapsed);
             Assert.False(vert.Panel2Collapsed);                                             // 3D only

@@ -427,7 +427,7 @@ namespace RaldaVel
                         {
                             this.splitContainerVert.Panel1Collapsed = false;
                             this.splitContainerVert.Panel2Collapsed = false;
-                            this.splitContainerHori.Panel1Collapsed = true;
+                            this.splitContainerHori.Panel1Collapsed = false;
                             this.splitContainerHori.Panel2Collapsed = true;
                         }
 
@@ -445,7 +445,7 @@ namespace RaldaVel
                         {
                             this.splitContainerVert.Panel1Collapsed = false;
                             this.splitContainerVert.Panel2Collapsed = true;
-                            this.splitContainerHori.Panel1Collapsed = true;
+                            this.splitContainerHori.Panel1Collapsed = false;
                             this.splitContainerHori.Panel2Collapsed = true;
                         }
                     }
@@ -465,7 +465,7 @@ namespace RaldaVel
                         {
                             this.splitContainerVert.Panel1Collapsed = true;
                             this.splitContainerVert.Panel2Collapsed = false;
-                            this.splitContainerHori.Panel1Collapsed = true;
+                            this.splitContainerHori.Panel1Collapsed = false;
                             this.splitContainerHori.Panel2Collapsed = true;
                         }
                     }
@@ -482,7 +482,7 @@ namespace RaldaVel
                         {
                             this.splitContainerVert.Panel1Collapsed = false;
                             this.splitContainerVert.Panel2Collapsed = true;
-                            this.splitContainerHori.Panel1Collapsed = true;
+                            this.splitContainerHori.Panel1Collapsed = false;
                             this.splitContainerHori.Panel2Collapsed = true;
                         }
                     }
