@@ -443,6 +443,7 @@ namespace RaldaVel
 
         private void bbiCalZM_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            dwgview.DoCommand((Int16)CommandId.CI_ZMCal);
         }
 
         private void bbiCustomEntity_ItemClick_1(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media.Media3D;
 using System.Linq;
-using System.Windows.Ink;
 using System.Windows.Media;
 using devDept.Geometry;
 using Point = System.Windows.Point;

@@ -84,7 +84,7 @@ namespace RaldaVel
             this.gridThickCal.CellDoubleClick += this.gridThickCal_CellDoubleClick;
             this.listT = new ListBox();
 
-            this.gridFF = NewGrid("gridFF", "管段", "DN", "外护管外径(mm)");
+            this.gridFF = NewGrid("gridFF", "管段", "DN", "外护管外径(mm)", "土壤模型", "最大摩擦力(N/m)", "最小摩擦力(N/m)");
             this.gridFF.CellDoubleClick += this.gridFF_CellDoubleClick;
 
             this.gridZD = NewGrid("gridZD", "节点", "里程(m)", "平面转角(°)", "备注", "空间转角(°)");

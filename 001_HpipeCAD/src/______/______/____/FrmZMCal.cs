@@ -313,6 +313,7 @@ namespace RaldaVel
             List<string> nodeList = new List<string>();
             gridFF.Rows.Clear();
             PipeFF.FFs.Clear();
+            FFBase.FFBases.Clear();
             for (int i = 0; i < ZMnode.PipeNodes.Count - 1; i++)
             {
                 int index = gridFF.Rows.Add();
@@ -324,6 +325,7 @@ namespace RaldaVel
                 pf.DN = ZMnode.PipeNodes[i].DN;
                 pf.nodeNum = ZMnode.PipeNodes[i].name + "~" + ZMnode.PipeNodes[i + 1].name;
                 pf.startNode = ZMnode.PipeNodes[i].name;
+                pf.PipeName = pf.startNode;
                 PipeFF.FFs.Add(pf);
             }
         }
@@ -615,11 +617,11 @@ namespace RaldaVel
         private void gridFF_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             double DN = Convert.ToDouble(gridFF.CurrentRow.Cells[1].Value.ToString());
-            PipeFF pt = PipeFF.FFs.Where(u => u.DN == DN).ToList()[0];
+            PipeFF pt = PipeFF.FFs[gridFF.CurrentRow.Index];
             int index = PipeFF.FFs.IndexOf(pt);
             FrmPipeFF fq = new FrmPipeFF(pt);
             fq.SetDBOperation(dbProject);
-            fq.ShowDialog();
+            if (fq.ShowDialog() == DialogResult.OK) CalFF(pt, index);
         }
 
         void removeDate()
