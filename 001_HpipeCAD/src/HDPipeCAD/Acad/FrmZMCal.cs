@@ -198,7 +198,7 @@ namespace RaldaVel
                         sp.KV = pfffb.Cv;
                         sp.Xb = pfffb.Xb;
                         sp.SpringSpacing = pfffb.SpringSpacing;
-                        PipeBaseTZM pptzm = PipeBaseTZM.PipeTQs.Where(p => p.Name == cpipe.PipeNodes[i - 1].name).ToList()[0];
+                        PipeBaseTZM pptzm = PipeBaseTZM.PipeTQs.Where(p => p.DN == cpipe.PipeNodes[i - 1].DN).ToList()[0];
 
                         dDo[i - 1] = pptzm.Do;
                         dt[i - 1] = pptzm.t;

@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using RaldaVel;
+using Xunit;
+
+namespace HpipeCAD.Tests
+{
+    /// <summary>直埋热水计算 (FrmZMCal): the job through its ribbon handlers, then the rules it rests on</summary>
+    public class CalculationTests
+    {
+        // DN200 (casing 315) from anchor J1 over a 90° bend J2 and an axial compensator J3 to anchor J4; 130 °C, 1.6 MPa
+        const string PipeJson = "{\"pipe\":{\"medium\":\"热水\",\"temperature\":130,\"pressure\":1.6,\"nodes\":[" +
+            "{\"name\":\"J1\",\"vertex\":{\"position\":{\"x\":0,\"y\":0,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}," +
+            "{\"name\":\"J2\",\"vertex\":{\"position\":{\"x\":80,\"y\":0,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[]}," +
+            "{\"name\":\"J3\",\"vertex\":{\"position\":{\"x\":80,\"y\":50,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"轴向型补偿器\",\"offset\":0}]}," +
+            "{\"name\":\"J4\",\"vertex\":{\"position\":{\"x\":80,\"y\":100,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}]," +
+            "\"currentGndLine\":[" + "GROUND" + "]}}";
+
+        readonly string dir = Path.Combine(Path.GetTempPath(), "zm_" + Guid.NewGuid().ToString("N"));
+
+        static void Click(FrmZMCal zm, string item) => Ui.Field<BarButtonItem>(zm, item).PerformClick();
+
+        static void Ok(Form f, string handler) => Ui.Call(f, handler, null, EventArgs.Empty);
+
+        static void Set(Form f, string box, string text) => Ui.Field<Control>(f, box).Text = text;
+
+        /// <summary>answers the next open/save file dialog with `path`</summary>
+        static void AnswerFile(string path) => Ui.Answer(f => f.GetType().Name == "DialogForm", f =>
+        {
+            var dialog = Ui.Field<FileDialog>(f, "owner");
+            ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+        });
+
+        static DataGridView Grid(FrmZMCal zm, string name) => Ui.Field<DataGridView>(zm, name);
+
+        static string Cell(FrmZMCal zm, string grid, int row, int col) => Convert.ToString(Grid(zm, grid).Rows[row].Cells[col].Value);
+
+        static void DoubleClick(FrmZMCal zm, string grid, int row)
+        {
+            Grid(zm, grid).CurrentCell = Grid(zm, grid).Rows[row].Cells[0];
+            Ui.Call(zm, grid + "_CellDoubleClick", null, null);
+        }
+
+        /// <summary>the main window's 直埋热水 (behind sign-in: its handler), the pipe read, base parameters, wall thickness 6 mm</summary>
+        FrmZMCal OpenWithThickness()
+        {
+            Directory.CreateDirectory(dir);
+            string json = Path.Combine(dir, "pipe.json");
+            File.WriteAllText(json, PipeJson.Replace("GROUND", string.Join(",", Enumerable.Range(0, 19).Select(i => "{\"x\":" + i * 10 + ",\"y\":0,\"z\":10}"))));
+            var main = Ui.MainWindow();
+            Ui.Call(main, "bbiCalZM_ItemClick", null, null);
+            var zm = Ui.Field<FrmZMCal>(main, "ZMCalInfo");
+            Assert.True(zm.Visible);
+
+            AnswerFile(json);
+            Click(zm, "barReadData");
+            Ui.Answer<FrmBasParaSetZM>(f => { Set(f, "txtHTemp", "130"); Set(f, "txtLTemp", "10"); Set(f, "txtAZTemp", "10"); Ok(f, "bntSure_Click"); });
+            Click(zm, "barBasePara");
+            Click(zm, "barThickCal");
+            Ui.Answer<FrmNodeTZM>(f => { Ui.Field<ComboBox>(f, "comT").SelectedIndex = 0; Ok(f, "butSure_Click"); });
+            DoubleClick(zm, "gridThickCal", 0);
+            return zm;
+        }
+
+        [Fact]
+        public void DirectBuriedJobRunsFromThePipeFileToTheReport()
+        {
+            var zm = OpenWithThickness();
+            Assert.Equal(new[] { "0.00", "80.00", "130.00", "180.00" }, Enumerable.Range(0, 4).Select(r => Cell(zm, "gridBaseData", r, 4)));
+            Assert.Equal("90.00", Cell(zm, "gridBaseData", 1, 5));
+            // CalminT = P Do / (2 [s] phi + 0.8 P) = 1.6*219/(2*131.26*1 + 1.28) = 1.33
+            var pt = PipeBaseTZM.PipeTQs[0];
+            Assert.Equal(1.33, pt.CalminT);
+            Assert.Equal(6, pt.t);
+
+            var early = Ui.AnswerMessage();
+            Click(zm, "barWTCal");
+            Assert.Equal("请先进行驻点计算", early());
+
+            Click(zm, "barFFCal");
+            for (int r = 0; r < 3; r++)
+            {
+                Ui.Answer<FrmPipeFF>(f => Ok(f, "butSure_Click"));
+                DoubleClick(zm, "gridFF", r);
+            }
+            // CJJ/T81: Fmax = 0.4 ((1+K0)/2 pi Dc sv + G - pi/4 Dc^2 rho g) = 7596.6 N/m (sv = 1800*9.81*1.5)
+            Assert.Equal("7596.60", Cell(zm, "gridFF", 0, 4));
+            Assert.Equal("3798.30", Cell(zm, "gridFF", 2, 5));
+
+            Click(zm, "barSoilParaCal");
+            Ui.Answer<FrmBCQSZM>(f => Ok(f, "btnSure_Click"));
+            Click(zm, "barZDCal");
+            Assert.Equal(new[] { "J1", "J2", "J3", "J4" }, CalZMnode.CalZMnodes_ZD.Select(n => n.name));
+            // Na = A (alpha E dT - 0.3 Pd Di / 2 delta) = 4014.9 mm2 * (1.14e-5*181000*120 - 0.3*27.6) = 960.9 kN
+            Assert.Equal(960.89, CalZMnode.CalZMnodes_ZD[0].ZFmax, 2);
+
+            Click(zm, "barMGCal");
+            Assert.Equal(new[] { "J1-J2", "0.96", "1.50", "稳定" }, new[] { 0, 4, 5, 6 }.Select(c => Cell(zm, "gridMG", 0, c)));
+
+            // elbow stand-in: bt + pt/2 = 2772.57 + 28.40/2 against 3 [s] = 393.78
+            Click(zm, "barWTCal");
+            Assert.Equal(new[] { "J2", "393.78(未通过)", "2786.77" }, new[] { 0, 4, 5 }.Select(c => Cell(zm, "gridWT", 0, c)));
+
+            // Delta l = l (alpha dT - Fmin l / 2EA) = 80 (1.14e-5*120 - 3798.3*80/(2*181000*4014.9)) = 92.71 mm
+            Ui.Answer<FrmNodeWY>(f => { f.nodestr = "J2"; f.DialogResult = DialogResult.OK; });
+            Click(zm, "barWYCal");
+            Assert.Equal("92.71", Cell(zm, "gridWY", 0, 2));
+
+            Click(zm, "barBCQCal");
+            Assert.Equal("轴向外压波纹补偿器", Cell(zm, "gridBCQCal", 0, 4));
+
+            Click(zm, "barViewReport");
+            string doc = Path.Combine(dir, "report.doc");
+            AnswerFile(doc);
+            Click(zm, "barSaveReport");
+            Assert.Contains("J2", File.ReadAllText(doc));
+            zm.Owner?.Close();
+        }
+
+        [Fact]
+        public void FrictionFollowsTheChosenSoilModel()
+        {
+            var zm = OpenWithThickness();
+            Click(zm, "barFFCal");
+            string[] models = new string[3];
+            for (int r = 0; r < 3; r++)
+            {
+                int model = r;
+                Ui.Answer<FrmPipeFF>(f => { Ui.Field<ComboBox>(f, "comSoilModel").SelectedIndex = model; Ok(f, "butSure_Click"); });
+                DoubleClick(zm, "gridFF", r);
+                models[r] = Cell(zm, "gridFF", r, 3);
+            }
+            Assert.Equal(new[] { "CJJ/T81", "ALA", "修正T81" }, models);
+            var ff = PipeFF.FFs;
+            Assert.Equal(2 * ff[0].dFmin, ff[0].dFmax, 6);          // CJJ/T81: mu 0.4 and 0.2
+            Assert.Equal(ff[1].dFmin, ff[1].dFmax);                  // ALA: one axial resistance
+            Assert.Equal(ff[0].dFmax, ff[2].dFmax, 6);               // modified T81: same axial friction as CJJ/T81
+            Assert.Equal(3, FFBase.FFBases.Count);
+        }
+    }
+}
