@@ -44,6 +44,7 @@ namespace MxDrawXLib
             Formatting = Formatting.Indented,
             ObjectCreationHandling = ObjectCreationHandling.Replace,
             NullValueHandling = NullValueHandling.Ignore,
+            DateParseHandling = DateParseHandling.None,
         };
 
         /// <summary>Windows paths (backslashes) work on this file system too</summary>
@@ -68,7 +69,7 @@ namespace MxDrawXLib
         {
             try
             {
-                var root = JObject.Parse(File.ReadAllText(FsPath(path)));
+                var root = JObject.Load(new JsonTextReader(new StringReader(File.ReadAllText(FsPath(path)))) { DateParseHandling = DateParseHandling.None });
                 if ((string)root["format"] != Magic) return null;
                 return root["data"].ToObject<DbData>(JsonSerializer.Create(settings));
             }

@@ -310,7 +310,7 @@ namespace RaldaVel
             if (connect != null)
             {
                 stream.Write("connect");
-                stream.Write(connect.parent.GetHashCode().ToString());
+                stream.Write(connect.parent.horizonal[0].GetHandle(db));
                 int index = connect.parent.FindNodeIndex(connect);
                 stream.Write(index);
             }

@@ -792,7 +792,7 @@ namespace RaldaVel
                 stream.Write(item.z);
             }
             // Pipes ---------------------------------------------------------------
-            stream.Write(pipes.Count);
+            stream.Write(pipes.FindAll(p => p != null && p.nodes.Count >= 2).Count);
             foreach (Pipe pipe in pipes)
             {
                 if (pipe == null || pipe.nodes.Count < 2)
