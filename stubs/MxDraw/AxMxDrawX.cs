@@ -299,8 +299,23 @@ namespace AxMxDrawXLib
 
         public object Cal(string name) { return Call(name, ""); }
 
-        /// <summary>viewports are not kept: the layout shows its own entities</summary>
-        public object CallEx(string name, MxDrawResbuf args) { return new MxDrawResbufClass(); }
+        /// <summary>
+        /// viewports into the current layout: "Mx_CreateViewPort" (sheet corner, sheet corner, model corner, model corner);
+        /// "Mx_CreateViewPort2" (sheet corner, sheet width, the four corners of the model window)
+        /// </summary>
+        public object CallEx(string name, MxDrawResbuf args)
+        {
+            var pts = Enumerable.Range(0, args.Count).Select(i => args.AtObject(i)).OfType<MxDrawPoint>().ToArray();
+            if (name == "Mx_CreateViewPort" && pts.Length == 4)
+                DrawEntity(new MxDrawViewport { sheet = new[] { pts[0], pts[1] }, view = new[] { pts[2], pts[3] } });
+            else if (name == "Mx_CreateViewPort2" && pts.Length == 5)
+            {
+                double w = args.AtDouble(1), mw = pts[1].DistanceTo(pts[4]), mh = pts[1].DistanceTo(pts[2]);
+                var corner = MxDrawPoint.P(pts[0].x + w, pts[0].y + (mw > 0 ? w * mh / mw : 0));
+                DrawEntity(new MxDrawViewport { sheet = new[] { pts[0], corner }, view = pts.Skip(1).ToArray() });
+            }
+            return new MxDrawResbufClass();
+        }
 
         internal void RaiseDynWorldDraw(MxDrawCustomEntity ent, MxDrawPoint pt, bool commit)
         {

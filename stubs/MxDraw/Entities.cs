@@ -842,6 +842,21 @@ namespace MxDrawXLib
         public override void TransformBy(MxDrawMatrix3d m) { pos.TransformBy(m); }
     }
 
+    /// <summary>a layout viewport: its rectangle on the sheet and the model-space window it shows</summary>
+    internal class MxDrawViewport : MxDrawEntity
+    {
+        internal MxDrawPoint[] sheet, view;
+
+        internal override string DxfName { get { return "VIEWPORT"; } }
+        internal override void Segs(List<Seg> s)
+        {
+            var a = sheet[0]; var b = sheet[1];
+            foreach (var q in new[] { new[] { a.x, a.y, b.x, a.y }, new[] { b.x, a.y, b.x, b.y }, new[] { b.x, b.y, a.x, b.y }, new[] { a.x, b.y, a.x, a.y } })
+                s.Add(new Seg(q[0], q[1], q[2], q[3]));
+        }
+        public override void TransformBy(MxDrawMatrix3d m) { foreach (var p in sheet) p.TransformBy(m); }
+    }
+
     public interface IMxDrawBlockTableRecord
     {
         MxDrawBlockTableRecordIterator NewIterator();

@@ -179,7 +179,7 @@ namespace RaldaVel
                         for (int k = 0; k < selection.Count; k++)
                         {
                             MxDrawPolyline poly = selection.Item(k) as MxDrawPolyline;
-                            ObjectId polyId = new ObjectId(poly.ObjectID);
+                            ObjectId polyId = poly == null ? null : new ObjectId(poly.ObjectID);
                             if (poly != null && m_pipes.id2pipe.ContainsKey(polyId))
                             {
                                 MxDrawPoint closest = poly.GetClosestPointTo2(target, false);

@@ -22,7 +22,7 @@ namespace RaldaVel
             this.m_pipes = data;
             this.m_mxdraw = ctrl;
             
-            SortedList<string, Pipe> slPipes = new SortedList<string, Pipe>();
+            SortedList<string, Pipe> slPipes = new SortedList<string, Pipe>(Comparer<string>.Create((a, b) => a.CompareTo(b) <= 0 ? -1 : 1));  //同名管线都列出
             foreach (Pipe pipe in this.m_pipes.pipes)
             {
                 if (pipe.connect != null)
@@ -83,7 +83,7 @@ namespace RaldaVel
             }
 
             //创建一个Excel
-            Excel.Application application = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            Excel.Application application = new Excel.Application();  //CLSID 00024500-0000-0000-C000-000000000046 的激活在此处不可用
             Excel.Worksheet workSheet = application.Workbooks.Add(Type.Missing).ActiveSheet as Excel.Worksheet;
             workSheet.Name = "弯头";
             application.Visible = true;

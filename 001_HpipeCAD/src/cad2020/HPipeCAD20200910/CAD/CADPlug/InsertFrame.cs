@@ -262,7 +262,8 @@ namespace RaldaVel
                 }
                 else if (c == '/')
                 {
-                    op += c;
+                    if (op != null) { left = (Convert.ToDouble(left) / Convert.ToDouble(right)).ToString(); right = null; }  //多个'/'依次相除
+                    op = "/";
                 }
                 else
                 {
