@@ -61,6 +61,8 @@ namespace HpipeCAD.Tests
 
         void Drawing(bool frames = true)
         {
+            // the frame dialog is one per process and a main window closed by an earlier test disposes it
+            typeof(InsertFrame).GetField("insertFrame", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             form = Ui.MainWindow();
             cad = Ui.Field<AxMxDrawX>(form, "dwgview");
             cad.MakeCurrentOcx();
