@@ -303,6 +303,7 @@ namespace RaldaVel
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
+            bgJsonResult = null;
             try
             {
                 string retstring = StaticFunctions.HttpPost(httpUrl + "hpipe/cad/cal", bgJsonSource, userprofile.token);

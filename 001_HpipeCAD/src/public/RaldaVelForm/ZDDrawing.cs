@@ -402,7 +402,8 @@ namespace RaldaVel
                             Dw = childStartNode.section.dw / 1000.0,
                             Type = "DN" + childStartNode.section.diameter.ToString(),
                             // 分支水平管中心线与主气管起点终点连线的左右
-                            UpOfMainPipe = LeftOfLine(childEndNode.vertex.position, childStartNode.vertex.position, pipe.nodes[i + 1].vertex.position),
+                            UpOfMainPipe = i + 1 < pipe.nodes.Count ? LeftOfLine(childEndNode.vertex.position, childStartNode.vertex.position, pipe.nodes[i + 1].vertex.position)
+                                : !LeftOfLine(childEndNode.vertex.position, childStartNode.vertex.position, pipe.nodes[i - 1].vertex.position),
                         };
                         if (childStartNode.leftBottomLevel != 0)
                         {

@@ -128,12 +128,14 @@ namespace RaldaVel
                     else
                     {
                         MessageBox.Show(res.msg.ToString());
+                        return false;
                     }
                     
                 }
                 else
                 {
                     MessageBox.Show("连接服务器失败,请稍后重试！");
+                    return false;
                 }
                 return true;
             }
@@ -160,7 +162,7 @@ namespace RaldaVel
             {
                 string jsonObject = JsonConvert.SerializeObject(pipe);
                 CalService.CalZDData calData = new CalService.CalZDData();
-                string postResult = Public.StaticFunctions.HttpPost("http://203.0.113.10:8089/Home/CalNodeGroundLevel", jsonObject);
+                string postResult = Public.StaticFunctions.HttpPost(FormMain.httpUrl + "Home/CalNodeGroundLevel", jsonObject);
                 desGroundLevel = JsonConvert.DeserializeObject<double>(postResult);
                 return true;
             }

@@ -186,6 +186,10 @@ namespace RaldaVel
             frmProgress.ShowDialog();
 
             string json = bgJsonResult;
+            if (json == null)
+            {
+                return;
+            }
             CreateZD(json, pipe, theJson.needReCal);
 
             bool initDesignGndLevel = true;
