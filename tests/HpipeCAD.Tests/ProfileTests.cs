@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using AxMxDrawXLib;
+using MxDrawXLib;
+using Public;
+using RaldaVel;
+using Xunit;
+
+namespace HpipeCAD.Tests
+{
+    /// <summary>profile (纵断) jobs through the main window, with the calculation server stand-in running in the test</summary>
+    public class ProfileTests : IDisposable
+    {
+        readonly HttpListener server = CalServer.Server.Start(FreePort());
+        readonly FormMain form;
+        readonly AxMxDrawX plan, zd;
+        Pipe main;
+
+        public ProfileTests()
+        {
+            FormMain.httpUrl = server.Prefixes.First();
+            Pipes.dwgPipes = new Pipes();   // a fresh program's drawing data
+            form = Ui.MainWindow();
+            plan = Ui.Field<AxMxDrawX>(form, "dwgview");
+            zd = Ui.Field<AxMxDrawX>(form, "dwgViewZD");
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            if (server.IsListening) server.Stop();
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        static double Plane(double x, double y) => 100 + 0.01 * x + 0.02 * y;
+
+        static void Run(AxMxDrawX ctl, CommandId id, params MxDrawInput[] input)
+        {
+            foreach (var i in input) ctl.Input.Enqueue(i);
+            ctl.DoCommand((int)id);
+            Application.DoEvents();
+        }
+
+        /// <summary>a pipe built the way DrawMainPipe builds one: a polyline on the pipe layer, its Pipe and Nodes registered in Pipes.dwgPipes</summary>
+        Pipe DrawPipe(string name, string[] names, params double[] xy)
+        {
+            var pts = new MxDrawPoints();
+            for (int i = 0; i < xy.Length; i += 2) pts.Add(xy[i], xy[i + 1], 0);
+            var pline = ((MxDrawDatabase)plan.GetDatabase()).CurrentSpace().AddPolyline2(pts, 0);
+            pline.Layer = Pipes.dwgPipes.layer["热力管道"];
+            var pipe = new Pipe { name = name, medium = "热水", temperature = 130, pressure = 1.6 };
+            pipe.horizonal.Add(new ObjectId(pline.ObjectID));
+            for (int i = 0; i < names.Length; i++)
+            {
+                var node = new Node { name = names[i], h1 = 1500, material = "Q235B", parent = pipe, vertex = new Vertex(pts.Item(i), 0) };
+                node.section = new Section { name = "热水直埋", diameter = 200, dw = 315 };
+                pipe.nodes.Add(node);
+            }
+            Pipes.dwgPipes.pipes.Add(pipe);
+            Pipes.dwgPipes.id2pipe.Add(new ObjectId(pline.ObjectID), pipe);
+            return pipe;
+        }
+
+        /// <summary>main pipe J1(0,0)-J2(100,0)-J3(100,100) (a bend at J2, a crossing 30 m after J1, a branch at the last node)
+        /// over ground points z = 100 + 0.01x + 0.02y made into the terrain by 现状地形; then 生成纵断 through its ribbon handler</summary>
+        void CreateProfile()
+        {
+            main = DrawPipe("G1", new[] { "J1", "J2", "J3" }, 0, 0, 100, 0, 100, 100);
+            var branch = DrawPipe("G1-1", new[] { "J3", "J3-1" }, 100, 100, 150, 150);
+            main.nodes[2].children.Add(branch);
+            branch.connect = main.nodes[2];
+            main.nodes[0].crosses.Add(new Cross { name = "雨水", type = "600", elevationType = "管顶", offset = 30, elevation = 99 });
+            var space = ((MxDrawDatabase)plan.GetDatabase()).CurrentSpace();
+            for (int x = -50; x <= 250; x += 50)
+                for (int y = -50; y <= 250; y += 50)
+                    space.AddText(x, y, Plane(x, y).ToString("0.00"), 1, 0).Layer = "地面高程";
+            Run(plan, CommandId.CI_CreateLandform, MxDrawInput.Pick(50, 50));
+            plan.Input.Enqueue(MxDrawInput.Pick(50, 0));
+            plan.Input.Enqueue(MxDrawInput.Enter());
+            Ui.Call(form, "bbiCreateZD_ItemClick", null, null);
+        }
+
+        List<ZDNode> Profile() => Ui.Field<List<ZDNode>>(Pipes.dwgPipes.pipe2ZD[main], "nodes");
+
+        string[] Texts()
+        {
+            var list = new List<string>();
+            for (var it = ((MxDrawDatabase)zd.GetDatabase()).CurrentSpace().NewIterator(); !it.Done(); it.Step(true, true))
+                if (it.GetEntity() is MxDrawText t) list.Add(t.TextString);
+            return list.ToArray();
+        }
+
+        /// <summary>a pick on the middle of the first text of node i's block in the profile</summary>
+        MxDrawInput NodeAt(int i)
+        {
+            var map = Ui.Field<Dictionary<long, int>>(Pipes.dwgPipes.pipe2ZD[main], "id2NodeIndex");
+            var b = (MxDrawBlockReference)zd.ObjectIdToObject(map.First(kv => kv.Value == i).Key);
+            var it = b.BlockTableRecord.NewIterator();
+            while (!(it.GetEntity() is MxDrawText)) it.Step(true, true);
+            it.GetEntity().GetBoundingBox(out MxDrawPoint lo, out MxDrawPoint hi);
+            return MxDrawInput.Pick((lo.x + hi.x) / 2, (lo.y + hi.y) / 2);
+        }
+
+        [Fact]
+        public void CreateProfileGivesStationsLevelsAndGradientsOfTheHandCalculation()
+        {
+            CreateProfile();
+
+            // mileage = plan length; ground on the plane; pipe bottom = ground - 1.5 m cover - 0.315 m casing
+            var nodes = Profile();
+            Assert.Equal(new[] { 0.0, 100, 200 }, nodes.Select(n => n.Mileage));
+            Assert.Equal(new[] { 100.0, 101, 103 }, nodes.Select(n => n.CurrentGroundLevel), new Tol(1e-9));
+            Assert.Equal(new[] { 98.185, 99.185, 101.185 }, nodes.Select(n => n.Sec2.BottomLevel), new Tol(1e-9));
+            Assert.Equal(new[] { 0.01, 0.02 }, nodes.Take(2).Select(n => n.Gradient), new Tol(1e-9));
+            Assert.Equal(new[] { 100.0, 101, 103 }, main.nodes.Select(n => n.designGroundLevel), new Tol(1e-9));   // calNodeGroundLevel
+            Assert.Single(Ui.Field<System.Collections.IList>(Pipes.dwgPipes.pipe2ZD[main], "branchPipes"));
+            Assert.Single(Ui.Field<System.Collections.IList>(Pipes.dwgPipes.pipe2ZD[main], "crossPipes"));
+            Assert.Contains("200.000", Texts());
+            Assert.Contains("103.000", Texts());
+
+            // server not running: the code's own message, the profile stays
+            server.Stop();
+            var msg = Ui.AnswerMessage();
+            plan.Input.Enqueue(MxDrawInput.Pick(50, 0));
+            plan.Input.Enqueue(MxDrawInput.Enter());
+            Ui.Call(form, "bbiCreateZD_ItemClick", null, null);
+            Assert.Equal("连接服务器失败,请稍后重试！", msg());
+            Assert.Equal(3, Profile().Count);
+        }
+
+        [Fact]
+        public void ProfileEditingJobsChangeTheProfile()
+        {
+            CreateProfile();
+
+            // 管段数据: an empty field is refused; a gradient of 10.123‰ from J1 moves J2 to 98.185 + 1.0123
+            Run(zd, CommandId.CI_EditZD, NodeAt(0));
+            var edit = FormZDEdit.getInstance();
+            var gradient = Ui.Field<TextBox>(edit, "txbGradient");
+            gradient.Text = "";
+            var msg = Ui.AnswerMessage();
+            Ui.Call(edit, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Contains("坡度", msg());
+            Ui.Field<CheckBox>(edit, "chkUseGradient").Checked = true;
+            edit.Gradient = 10.123;
+            Ui.Call(edit, "btnOK_Click", null, EventArgs.Empty);
+            Assert.Equal(99.1973, Profile()[1].Sec1.BottomLevel, 9);
+
+            // 坡度圆整: the gradient rounds to 10‰ and J2 follows it
+            Ui.Answer<FormZDEditRange>(f => f.DialogResult = DialogResult.OK);
+            Run(zd, CommandId.CI_GradientNeat);
+            Assert.Equal(0.010, Profile()[0].Gradient, 9);
+            Assert.Equal(99.185, Profile()[1].Sec1.BottomLevel, 9);
+
+            // 检查室 增加 at J2
+            Ui.Answer<FormCheckRoom>(f => f.DialogResult = DialogResult.OK);
+            Run(zd, CommandId.CI_AddCheckRoom, NodeAt(1));
+            Assert.Equal(2.5, main.nodes[1].checkrooms.Single().left);
+
+            // 节点 增加 40 m after J1: a node at mileage 40 in plan and profile
+            Ui.Answer<FormZDAddNode>(f => { f.Offset = 40; f.DialogResult = DialogResult.OK; });
+            Run(zd, CommandId.CI_AddNode, NodeAt(0));
+            Assert.Equal(new[] { 0.0, 40, 100, 200 }, Profile().Select(n => n.Mileage));
+            Assert.Equal(40, main.nodes[1].vertex.position.x, 6);
+
+            // 节点 删除 it again
+            Run(zd, CommandId.CI_DelNode, NodeAt(1));
+            Assert.Equal(new[] { 0.0, 100, 200 }, Profile().Select(n => n.Mileage));
+        }
+
+        static string Post(string url, string body, string contentType, out HttpStatusCode status)
+        {
+            var req = (HttpWebRequest)WebRequest.Create(url);
+            req.Method = body == null ? "GET" : "POST";
+            req.ContentType = contentType;
+            req.Headers.Add("Authorization", "Bearer ");
+            if (body != null) { var b = Encoding.UTF8.GetBytes(body); req.GetRequestStream().Write(b, 0, b.Length); }
+            HttpWebResponse resp;
+            try { resp = (HttpWebResponse)req.GetResponse(); } catch (WebException e) { resp = (HttpWebResponse)e.Response; }
+            status = resp.StatusCode;
+            using (var r = new StreamReader(resp.GetResponseStream())) return r.ReadToEnd();
+        }
+
+        [Fact]
+        public void ServerAnswersNodeGroundLevelsAndReportsFailuresInTheClientsEnvelope()
+        {
+            string url = server.Prefixes.First();
+            var one = new JsonPipe();
+            one.jsonNodes.Add(new JsonNode { position = new devDept.Geometry.Point3D(100, 0, 0) });
+            for (int x = -50; x <= 250; x += 50)
+                for (int y = -50; y <= 250; y += 50)
+                    one.gndPts.g_Pts = (one.gndPts.g_Pts ?? new devDept.Geometry.Point3D[0]).Concat(new[] { new devDept.Geometry.Point3D(x, y, Plane(x, y)) }).ToArray();
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(one);
+
+            var rec = Newtonsoft.Json.JsonConvert.DeserializeObject<ReCordData>(StaticFunctions.HttpPost(url + "hpipe/cad/calNodeGroundLevel", json, null));
+            Assert.Equal("0", rec.code);
+            Assert.Equal(101, Newtonsoft.Json.JsonConvert.DeserializeObject<double>(rec.data.ToString()), 9);
+            Assert.Equal(101, Newtonsoft.Json.JsonConvert.DeserializeObject<double>(StaticFunctions.HttpPost(url + "Home/CalNodeGroundLevel", json)), 9);
+
+            rec = Newtonsoft.Json.JsonConvert.DeserializeObject<ReCordData>(StaticFunctions.HttpPost(url + "hpipe/cad/cal", "{not json", null));
+            Assert.Equal("1", rec.code);
+            Assert.Equal("纵断计算失败", rec.msg);
+
+            Post(url + "hpipe/cad/cal", null, null, out HttpStatusCode status);
+            Assert.Equal(HttpStatusCode.MethodNotAllowed, status);
+            Post(url + "hpipe/cad/other", "{}", "application/json", out status);
+            Assert.Equal(HttpStatusCode.NotFound, status);
+        }
+    }
+}
