@@ -603,7 +603,7 @@ namespace RaldaVel
                 CalZMnode nod2 = CalZMnode.CalZMnodes_ZD.Where(u => u.LC >= BCQZM.Lc).OrderBy(u => u.LC).First();
                 BCQZM.Pipes = nod1.name + "-" + nod2.name;
                 double BCQZM_LC = nod2.LC - nod1.LC;
-                BCQZM.Lc = BCQZM_LC;
+                BCQZM.L = BCQZM_LC;
                 BCQZM.Angle = nod.angle;
 
                 int index = gridBCQCal.Rows.Add();

@@ -51,6 +51,7 @@ namespace RaldaVel
                 int n1 = 0;
                 int n2 = 0;
                 this.CalZMnodes = new System.Collections.Generic.List<CalZMnode>();
+                models.Clear();
 
 
                 foreach (var item in this.Calpipes)
@@ -119,6 +120,7 @@ namespace RaldaVel
 
 
                     model = new Model();
+                    models.Add(model);
                     model.loadCase = new LoadCase() { t1 = ZMRunPipeBase.PipeBase.HTemp, t0 = ZMRunPipeBase.PipeBase.LTemp, Pd = ZMRunPipeBase.PipeBase.SJPre };
 
 

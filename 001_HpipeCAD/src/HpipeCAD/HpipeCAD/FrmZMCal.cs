@@ -29,6 +29,7 @@ namespace RaldaVel
         private List<CalZMnode> CalZMnodes = new List<CalZMnode>();
         private static FrmZMCal dlgZMCal;
         private Model model;
+        private List<Model> models = new List<Model>();
         private IContainer components;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn5;
         private ContextMenuStrip conBCQMenu;

@@ -35,7 +35,7 @@ namespace CJJT81
         /// </summary>
         public INode CenterNode { get {
                 var nodes = FEMBeam.TrunkNodes;
-                return nodes[nodes.Count / 2+1];
+                return nodes[nodes.Count / 2];
             } }
         /// <summary>
         /// 单元集合

@@ -95,6 +95,7 @@ namespace RaldaVel
                     pipeBCQZM.Kx_G = Convert.ToDouble(gridBCQCal.Rows[i].Cells[6].Value);
                     pipeBCQZM.Fc_G = Convert.ToDouble(gridBCQCal.Rows[i].Cells[8].Value);
                     pipeBCQZM.L = GlobleDefines.DNFc[pipeBCQZM.DN];
+                    pipeBCQZM.PipeName = ZMnode.PipeNodes.Last(u => u.LC <= pipeBCQZM.Lc).name;
                     PipeBCQZM.pipeBCQZMs.Add(pipeBCQZM);
                 }
                 this.DialogResult = DialogResult.OK;

@@ -265,7 +265,7 @@ namespace RaldaVel
                 double rr = gridBaseData.Rows[e.RowIndex].Cells[11].Value == null ? 1.5 : 
                     Convert.ToDouble(gridBaseData.Rows[e.RowIndex].Cells[11].Value);
                 string nodenum = gridBaseData.Rows[e.RowIndex].Cells[0].Value.ToString();
-                ZMnode pnode = ZMnode.PipeNodes.Where(u => u.name==nodenum).ToList()[0];
+                ZMnode pnode = ZMnode.PipeNodes.Where(u => u.index.ToString()==nodenum).ToList()[0];
                 int index = ZMnode.PipeNodes.IndexOf(pnode);
                 pnode.rr = rr;
                 ZMnode.PipeNodes[index] = pnode;
@@ -282,7 +282,7 @@ namespace RaldaVel
 
         private void FrmZMCal_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Calnode.PipeNodes.Clear();
+            ZMnode.PipeNodes.Clear();
             e.Cancel = true;
             this.Hide();
         }
@@ -474,7 +474,7 @@ namespace RaldaVel
                     double[] R0_0 = new double[lineSegment];
                     double[] XL1 = new double[lineSegment - 1];
 
-                    double[] BX_A = new double[2];    //补偿器有效截面积
+                    double[] BX_A = new double[lineSegment];    //补偿器有效截面积
                     int A_index = 0;
                     List<xlpipe> tempxlPipes = new List<xlpipe>();
                     List<string> xnames = new List<string>();
@@ -579,7 +579,7 @@ namespace RaldaVel
                         }
                         for (int n1 = 0; n1 < NNN.Length; n1++)
                         {
-                            NNN[n1] = model.GetDeltald(X1[n1] - 1, X2[n1]);
+                            NNN[n1] = models[Calpipes.IndexOf(Cpipe)].GetDeltald(X1[n1] - 1, X2[n1]);
                         }
                         for (int n2 = 0; n2 < NNN.Length; n2++)
                         {

@@ -390,7 +390,7 @@ namespace RaldaVel
                 double backBulge = pline.GetBulgeAt(back - 1);
                 double backStartWidth;
                 double backEndWidth;
-                pline.GetWidthsAt(front, out backStartWidth, out backEndWidth);
+                pline.GetWidthsAt(back, out backStartWidth, out backEndWidth);
                 pline.SetPointAt(front, backPoint);
                 pline.SetBulgeAt(front, -backBulge);
                 pline.SetWidthsAt(front, backEndWidth, backStartWidth);
