@@ -169,7 +169,7 @@ namespace RaldaVel
         private void bntCancel_Click(object sender, EventArgs e)
         {
             this.Hide();
-            this.Owner.Show(this.Owner.Owner);
+            this.Owner?.Show(this.Owner.Owner);
         }
 
         /// <summary>
@@ -200,7 +200,12 @@ namespace RaldaVel
             this.bra.umin2 = Convert.ToDouble(this.comumin2.Text);
             if (dbOper.SavepipeBracket(this.bra))
             {
-                ((FrmGGCal)this.Owner).InitBraData(this.bra, this.rowid);
+                (this.Owner as FrmGGCal ?? FrmGGCal.getInstance()).InitBraData(this.bra, this.rowid);
+                if (this.Owner == null)
+                {
+                    this.DialogResult = DialogResult.OK;
+                    return;
+                }
                 this.Hide();
                 this.Owner.Show(this.Owner.Owner);
             }
@@ -424,6 +429,10 @@ namespace RaldaVel
         /// <param name="e">The event arguments.</param>
         private void FrmCalBracket_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (this.Owner == null)
+            {
+                return;
+            }
             e.Cancel = true;
             this.Hide();
             if (!this.Owner.Visible)

@@ -30,6 +30,8 @@ namespace RaldaVel
             {
                 pipeBracket pn = pipeBracket.pipeBrackets[index];
                 fc.bra = pn;
+                fc.rowid = index;
+                fc.SetDBOperation(dbProject);
                 DialogResult rs = fc.ShowDialog();
                 if (rs == DialogResult.OK)
                 {
@@ -49,6 +51,43 @@ namespace RaldaVel
         {
             AddControlToPage(TabMG);
             pipeBracket.pipeBrackets.Clear();
+            Calnode.PipeNodes = ZMnode.PipeNodes.Select(u => ZMnode.TransReflection<ZMnode, Calnode>(u)).ToList();
+            PipeBase.SJPre = ZMRunPipeBase.PipeBase.SJPre;
+            for (int i = 0; i < ZMnode.PipeNodes.Count; i++)
+            {
+                if (ZMnode.PipeNodes[i].fits.Any(u => u.name == "固定支架"))
+                {
+                    pipeBracket bra = new pipeBracket();
+                    bra.SNum = ZMnode.PipeNodes[i].name;
+                    bra.BCQType = 0;
+                    bra.BCQs1 = GetBraPipe(i - 1, i);
+                    bra.BCQs2 = GetBraPipe(i, i + 1);
+                    bra.NodeName = bra.BCQs1.name + "," + bra.BCQs2.name;
+                    pipeBracket.pipeBrackets.Add(bra);
+                }
+            }
+            InitBraCalGrid();
+        }
+
+        /// <summary>
+        /// 支架一侧的管段：长度、管径、管段上补偿器的刚度和有效面积、计算温度和线膨胀系数(mm/m℃)
+        /// </summary>
+        private PipeCalBCQ GetBraPipe(int i1, int i2)
+        {
+            ZMnode n1 = ZMnode.PipeNodes[Math.Max(i1, 0)];
+            ZMnode n2 = ZMnode.PipeNodes[Math.Min(i2, ZMnode.PipeNodes.Count - 1)];
+            PipeCalBCQ p = new PipeCalBCQ() { name = n1.name + "-" + n2.name, DN = n1.DN, L = n2.LC - n1.LC };
+            PipeBCQZM bcq = PipeBCQZM.pipeBCQZMs.FirstOrDefault(u => u.PipeName == n1.name && n1 != n2);
+            if (bcq != null)
+            {
+                p.BCQName = bcq.BCQName;
+                p.BCQG.Kx = p.BCQH.Kx = bcq.Kx_G;
+                p.BCQG.A = p.BCQH.A = bcq.A_G;
+            }
+            p.GSTemp = p.HSTemp = ZMRunPipeBase.PipeBase.HTemp;
+            p.XHTemp = ZMRunPipeBase.PipeBase.LTemp;
+            p.GSPZXS = p.HSPZXS = PipeBaseTZM.PipeTQs.Where(u => u.DN == p.DN).Select(u => u.PZXS * 1000).FirstOrDefault();
+            return p;
         }
 
         private void InitBraCalGrid()
