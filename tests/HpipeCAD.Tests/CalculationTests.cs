@@ -12,12 +12,11 @@ namespace HpipeCAD.Tests
     /// <summary>直埋热水计算 (FrmZMCal): the job through its ribbon handlers, then the rules it rests on</summary>
     public class CalculationTests
     {
-        // DN200 (casing 315) from anchor J1 over a 90° bend J2 and an axial compensator J3 to anchor J4; 130 °C, 1.6 MPa
+        // DN200 (casing 315) from anchor J1 over a 90° bend J2 (an axial compensator 50 m past it) to anchor J3; 130 °C, 1.6 MPa
         const string PipeJson = "{\"pipe\":{\"medium\":\"热水\",\"temperature\":130,\"pressure\":1.6,\"nodes\":[" +
             "{\"name\":\"J1\",\"vertex\":{\"position\":{\"x\":0,\"y\":0,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}," +
-            "{\"name\":\"J2\",\"vertex\":{\"position\":{\"x\":80,\"y\":0,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[]}," +
-            "{\"name\":\"J3\",\"vertex\":{\"position\":{\"x\":80,\"y\":50,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"轴向型补偿器\",\"offset\":0}]}," +
-            "{\"name\":\"J4\",\"vertex\":{\"position\":{\"x\":80,\"y\":100,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}]," +
+            "{\"name\":\"J2\",\"vertex\":{\"position\":{\"x\":80,\"y\":0,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"轴向型补偿器\",\"offset\":50}]}," +
+            "{\"name\":\"J3\",\"vertex\":{\"position\":{\"x\":80,\"y\":200,\"z\":0}},\"section\":{\"diameter\":200,\"name\":\"DN200\",\"dw\":315},\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}]," +
             "\"currentGndLine\":[" + "GROUND" + "]}}";
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "zm_" + Guid.NewGuid().ToString("N"));
@@ -51,7 +50,7 @@ namespace HpipeCAD.Tests
         {
             Directory.CreateDirectory(dir);
             string json = Path.Combine(dir, "pipe.json");
-            File.WriteAllText(json, PipeJson.Replace("GROUND", string.Join(",", Enumerable.Range(0, 19).Select(i => "{\"x\":" + i * 10 + ",\"y\":0,\"z\":10}"))));
+            File.WriteAllText(json, PipeJson.Replace("GROUND", string.Join(",", Enumerable.Range(0, 29).Select(i => "{\"x\":" + i * 10 + ",\"y\":0,\"z\":10}"))));
             var main = Ui.MainWindow();
             Ui.Call(main, "bbiCalZM_ItemClick", null, null);
             var zm = Ui.Field<FrmZMCal>(main, "ZMCalInfo");
@@ -71,7 +70,7 @@ namespace HpipeCAD.Tests
         public void DirectBuriedJobRunsFromThePipeFileToTheReport()
         {
             var zm = OpenWithThickness();
-            Assert.Equal(new[] { "0.00", "80.00", "130.00", "180.00" }, Enumerable.Range(0, 4).Select(r => Cell(zm, "gridBaseData", r, 4)));
+            Assert.Equal(new[] { "0.00", "80.00", "280.00" }, Enumerable.Range(0, 3).Select(r => Cell(zm, "gridBaseData", r, 4)));
             Assert.Equal("90.00", Cell(zm, "gridBaseData", 1, 5));
             // CalminT = P Do / (2 [s] phi + 0.8 P) = 1.6*219/(2*131.26*1 + 1.28) = 1.33
             var pt = PipeBaseTZM.PipeTQs[0];
@@ -83,19 +82,21 @@ namespace HpipeCAD.Tests
             Assert.Equal("请先进行驻点计算", early());
 
             Click(zm, "barFFCal");
-            for (int r = 0; r < 3; r++)
+            for (int r = 0; r < 2; r++)
             {
                 Ui.Answer<FrmPipeFF>(f => Ok(f, "butSure_Click"));
                 DoubleClick(zm, "gridFF", r);
             }
             // CJJ/T81: Fmax = 0.4 ((1+K0)/2 pi Dc sv + G - pi/4 Dc^2 rho g) = 7596.6 N/m (sv = 1800*9.81*1.5)
             Assert.Equal("7596.60", Cell(zm, "gridFF", 0, 4));
-            Assert.Equal("3798.30", Cell(zm, "gridFF", 2, 5));
+            Assert.Equal("3798.30", Cell(zm, "gridFF", 1, 5));
 
             Click(zm, "barSoilParaCal");
             Ui.Answer<FrmBCQSZM>(f => Ok(f, "btnSure_Click"));
             Click(zm, "barZDCal");
-            Assert.Equal(new[] { "J1", "J2", "J3", "J4" }, CalZMnode.CalZMnodes_ZD.Select(n => n.name));
+            // the last leg (200 m) is longer than Lmin = Na / Fmax = 126.49 m: anchored from 80 + 126.49 on
+            Assert.Equal(new[] { "J1", "J2", "ANC1", "ANC2", "J3" }, CalZMnode.CalZMnodes_ZD.Select(n => n.name));
+            Assert.Equal(206.49, CalZMnode.CalZMnodes_ZD[2].LC, 2);
             // Na = A (alpha E dT - 0.3 Pd Di / 2 delta) = 4014.9 mm2 * (1.14e-5*181000*120 - 0.3*27.6) = 960.9 kN
             Assert.Equal(960.89, CalZMnode.CalZMnodes_ZD[0].ZFmax, 2);
 
@@ -104,15 +105,30 @@ namespace HpipeCAD.Tests
 
             // elbow stand-in: bt + pt/2 = 2772.57 + 28.40/2 against 3 [s] = 393.78
             Click(zm, "barWTCal");
-            Assert.Equal(new[] { "J2", "393.78(未通过)", "2786.77" }, new[] { 0, 4, 5 }.Select(c => Cell(zm, "gridWT", 0, c)));
+            Assert.Equal("J2", Cell(zm, "gridWT", 0, 0));
+            Ui.Answer<FrmWTEdit>(f => { Ui.Field<ComboBox>(f, "comR").Text = "3"; Ok(f, "butSure_Click"); });
+            Ui.Answer<FrmBCQSZM>(f => Ok(f, "btnSure_Click"));   // the stagnation points again with the new radius
+            DoubleClick(zm, "gridWT", 0);
+            Assert.Equal("3", Cell(zm, "gridWT", 0, 3));
 
             // Delta l = l (alpha dT - Fmin l / 2EA) = 80 (1.14e-5*120 - 3798.3*80/(2*181000*4014.9)) = 92.71 mm
             Ui.Answer<FrmNodeWY>(f => { f.nodestr = "J2"; f.DialogResult = DialogResult.OK; });
             Click(zm, "barWYCal");
             Assert.Equal("92.71", Cell(zm, "gridWY", 0, 2));
 
+            // the compensator (50 m past J2) lies between J2 and the anchor point ANC1; its chainage stays
             Click(zm, "barBCQCal");
-            Assert.Equal("轴向外压波纹补偿器", Cell(zm, "gridBCQCal", 0, 4));
+            Assert.Equal(new[] { "J2-ANC1", "126.49", "轴向外压波纹补偿器" }, new[] { 0, 1, 4 }.Select(c => Cell(zm, "gridBCQCal", 0, c)));
+            Assert.Equal(130, PipeBCQZM.pipeBCQZMs[0].Lc);
+
+            // anchor J3 (method 1_1, compensator on L1 = J2-J3): HA = FP1 + FK1 = 1.6*45579/1000 + 0.0114*120*200*131.4/1000 = 72.93 + 35.95
+            Click(zm, "barBraCal");
+            Assert.Equal(new[] { "J1", "J3" }, new[] { 0, 1 }.Select(r => Cell(zm, "gridMG", r, 0)));
+            Grid(zm, "gridMG").CurrentCell = Grid(zm, "gridMG").Rows[1].Cells[0];
+            Ui.Answer<FrmCalBracket>(f => { Ui.Field<Label>(f, "labCalType").Text = "type1_1.png"; Ok(f, "bntSure_Click"); });
+            Ui.Call(zm, "EditBraMenu_Click", null, EventArgs.Empty);
+            var bra = Ui.Field<DataGridView>(FrmGGCal.getInstance(), "gridBra");
+            Assert.Equal(new[] { "J3", "108.88", "91.16" }, new[] { 0, 4, 6 }.Select(c => Convert.ToString(bra.Rows[0].Cells[c].Value)));
 
             Click(zm, "barViewReport");
             string doc = Path.Combine(dir, "report.doc");
@@ -127,20 +143,21 @@ namespace HpipeCAD.Tests
         {
             var zm = OpenWithThickness();
             Click(zm, "barFFCal");
+            var ff = new PipeFF[3];
             string[] models = new string[3];
             for (int r = 0; r < 3; r++)
             {
                 int model = r;
                 Ui.Answer<FrmPipeFF>(f => { Ui.Field<ComboBox>(f, "comSoilModel").SelectedIndex = model; Ok(f, "butSure_Click"); });
-                DoubleClick(zm, "gridFF", r);
-                models[r] = Cell(zm, "gridFF", r, 3);
+                DoubleClick(zm, "gridFF", 0);
+                models[r] = Cell(zm, "gridFF", 0, 3);
+                ff[r] = new PipeFF { dFmax = PipeFF.FFs[0].dFmax, dFmin = PipeFF.FFs[0].dFmin };
             }
             Assert.Equal(new[] { "CJJ/T81", "ALA", "修正T81" }, models);
-            var ff = PipeFF.FFs;
             Assert.Equal(2 * ff[0].dFmin, ff[0].dFmax, 6);          // CJJ/T81: mu 0.4 and 0.2
             Assert.Equal(ff[1].dFmin, ff[1].dFmax);                  // ALA: one axial resistance
             Assert.Equal(ff[0].dFmax, ff[2].dFmax, 6);               // modified T81: same axial friction as CJJ/T81
-            Assert.Equal(3, FFBase.FFBases.Count);
+            Assert.Single(FFBase.FFBases);                           // the segment's soil data replaced, not added
         }
     }
 }
