@@ -45,19 +45,25 @@ namespace HpipeCAD.Tests
             Ui.Call(zm, grid + "_CellDoubleClick", null, null);
         }
 
-        /// <summary>the main window's 直埋热水 (behind sign-in: its handler), the pipe read, base parameters, wall thickness 6 mm</summary>
-        FrmZMCal OpenWithThickness()
+        /// <summary>the main window's 直埋热水 (behind sign-in: its handler) and the pipe read</summary>
+        FrmZMCal Open(string pipe = PipeJson)
         {
             Directory.CreateDirectory(dir);
             string json = Path.Combine(dir, "pipe.json");
-            File.WriteAllText(json, PipeJson.Replace("GROUND", string.Join(",", Enumerable.Range(0, 29).Select(i => "{\"x\":" + i * 10 + ",\"y\":0,\"z\":10}"))));
+            File.WriteAllText(json, pipe.Replace("GROUND", string.Join(",", Enumerable.Range(0, 29).Select(i => "{\"x\":" + i * 10 + ",\"y\":0,\"z\":10}"))));
             var main = Ui.MainWindow();
             Ui.Call(main, "bbiCalZM_ItemClick", null, null);
             var zm = Ui.Field<FrmZMCal>(main, "ZMCalInfo");
             Assert.True(zm.Visible);
-
             AnswerFile(json);
             Click(zm, "barReadData");
+            return zm;
+        }
+
+        /// <summary>the pipe read, base parameters, wall thickness 6 mm</summary>
+        FrmZMCal OpenWithThickness()
+        {
+            var zm = Open();
             Ui.Answer<FrmBasParaSetZM>(f => { Set(f, "txtHTemp", "130"); Set(f, "txtLTemp", "10"); Set(f, "txtAZTemp", "10"); Ok(f, "bntSure_Click"); });
             Click(zm, "barBasePara");
             Click(zm, "barThickCal");
@@ -121,6 +127,17 @@ namespace HpipeCAD.Tests
             Assert.Equal(new[] { "J2-ANC1", "126.49", "轴向外压波纹补偿器" }, new[] { 0, 1, 4 }.Select(c => Cell(zm, "gridBCQCal", 0, c)));
             Assert.Equal(130, PipeBCQZM.pipeBCQZMs[0].Lc);
 
+            // elongation (T - T_install) alpha L, Q235B: supply (130-10)*0.0124*126.49 = 188.22, return 90 °C (below the table: 0.0122) 123.45
+            Click(zm, "barDatelCal");
+            Ui.Answer<FrmPipeDatelZM>(f => { Set(f, "txtGSTemp", "130"); Set(f, "txtXHTemp", "10"); Ok(f, "bntSure_Click"); });
+            Ui.Call(zm, "gridDatelCal_CellDoubleClick", null, null);
+            Assert.Equal(new[] { "J2-ANC1", "188.22", "123.45" }, new[] { 0, 3, 4 }.Select(c => Cell(zm, "gridDatelCal", 0, c)));
+
+            // the compensator dialog offers the first RW row of DN200 PN16 taking more than 188.22 mm
+            Ui.Answer<FrmBCQCalZM>(f => Ok(f, "bntSure_Click"));
+            DoubleClick(zm, "gridBCQCal", 0);
+            Assert.Equal(new[] { "J2-ANC1(供)", "188.22", "RW16-200-200", "131.40" }, new[] { 0, 3, 5, 6 }.Select(c => Cell(zm, "gridBCQCal", 0, c)));
+
             // anchor J3 (method 1_1, compensator on L1 = J2-J3): HA = FP1 + FK1 = 1.6*45579/1000 + 0.0114*120*200*131.4/1000 = 72.93 + 35.95
             Click(zm, "barBraCal");
             Assert.Equal(new[] { "J1", "J3" }, new[] { 0, 1 }.Select(r => Cell(zm, "gridMG", r, 0)));
@@ -135,6 +152,48 @@ namespace HpipeCAD.Tests
             AnswerFile(doc);
             Click(zm, "barSaveReport");
             Assert.Contains("J2", File.ReadAllText(doc));
+            zm.Owner?.Close();
+        }
+
+        [Fact]
+        public void CompensatorAddedToTheDatabaseAndFittingsOnAHeightStep()
+        {
+            // J3 steps down 1 m (h1 1.5, h2 2.5): a node J3x is added below it
+            var zm = Open(PipeJson.Replace("\"h1\":1500,\"h2\":1500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}]", "\"h1\":1500,\"h2\":2500,\"fittings\":[{\"name\":\"固定支架\",\"offset\":0}]}]"));
+            Assert.Equal(new[] { "J3", "1.00" }, new[] { 1, 7 }.Select(c => Cell(zm, "gridBaseData", 2, c)));
+            Grid(zm, "gridBaseData").CurrentCell = Grid(zm, "gridBaseData").Rows[0].Cells[0];
+            var flat = Ui.AnswerMessage();
+            Ui.Call(zm, "toolAddNode_Click", null, EventArgs.Empty);
+            Assert.Equal("没有高差不能添加附件", flat());
+            Grid(zm, "gridBaseData").CurrentCell = Grid(zm, "gridBaseData").Rows[2].Cells[0];
+            Ui.Answer<FrmAddFitsZM>(f => { Set(f, "txtOffset", "0.5"); Ok(f, "butAdd_Click"); Ok(f, "butSure_Click"); });
+            Ui.Call(zm, "toolAddNode_Click", null, EventArgs.Empty);
+            Assert.Equal("固定支架", Cell(zm, "gridBaseData", 2, 9));
+            Assert.Equal(0.5, ZMnode.PipeNodes[2].fits.Single(u => u.Type == 1).offset);
+
+            // a sleeve compensator (friction 2.5 kN) into table RT of the shipped database, read back as the dialogs read it
+            string db = Path.Combine(Application.StartupPath, "db", "Bellow.db");
+            byte[] saved = File.ReadAllBytes(db);
+            try
+            {
+                var added = Ui.AnswerMessage();
+                Ui.Answer<FrmAddBCQ>(f =>
+                {
+                    Ui.Field<ComboBox>(f, "comTable").SelectedIndex = 2;
+                    var t = Ui.Field<TextBox[]>(f, "txts");
+                    new[] { "测试厂", "RT16-200-300", "200", "16", "2.5", "45579", "300" }.Select((v, i) => t[i].Text = v).ToList();
+                    Ok(f, "butSure_Click");
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                Click(zm, "barAddDataBase");
+                Assert.Equal("添加成功", added());
+                var rt = Ui.Field<DBOperation>(zm, "dbProject").getTTBCQ().Last();
+                Assert.Equal(new object[] { "RT16-200-300", "测试厂", 2.5, 300.0, 2 }, new object[] { rt.BCQModel, rt.Fact, rt.Fc, rt.deltx, rt.Type1 });
+            }
+            finally
+            {
+                File.WriteAllBytes(db, saved);
+            }
             zm.Owner?.Close();
         }
 

@@ -364,7 +364,7 @@ namespace RaldaVel
             try
             {
                 com = new SQLiteCommand(con);
-                string sql = @"insert or replace  into RT (PN, DN, TYPE,FN,deltx,A,Fact,user,FN) values (" + BCQ.PN + "," + BCQ.DN + ",@model," + BCQ.Fc + "," + BCQ.deltx + "," + BCQ.A + ",@fact," + BCQ.isSet + ","+BCQ.Fc+")";
+                string sql = @"insert or replace  into RT (PN, DN, TYPE,FN,deltx,A,Fact,user) values (" + BCQ.PN + "," + BCQ.DN + ",@model," + BCQ.Fc * 1000 + "," + BCQ.deltx + "," + BCQ.A + ",@fact," + BCQ.isSet + ")";
                 com.CommandText = sql;
                 com.Parameters.AddWithValue("@model", BCQ.BCQModel ?? "");
                 com.Parameters.AddWithValue("@fact", BCQ.Fact ?? "");
