@@ -198,6 +198,42 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void AnchorThrustFollowsTheCompensatorKind()
+        {
+            // anchor G1 at a 90° bend between legs of 200 m and 100 m: 1.6 MPa, 130/10 °C, 0.012 mm/m°C, A 45579 mm2, Kx 131.4 N/mm, sleeve friction 2.5 / 1.71 kN
+            var nodes = Calnode.PipeNodes;
+            var bras = pipeBracket.pipeBrackets;
+            RunPipeBase.PipeBase.SJPre = 1.6;
+            Calnode.PipeNodes = new System.Collections.Generic.List<Calnode> { new Calnode { name = "G1", angle = 90 } };
+            PipeCalBCQ Leg(double l, double fc)
+            {
+                var p = new PipeCalBCQ { L = l, GSTemp = 130, XHTemp = 10, GSPZXS = 0.012 };
+                p.BCQG.A = 45579; p.BCQG.Kx = 131.4; p.BCQG.Fc = fc;
+                return p;
+            }
+            string[] Thrust(int kind, string method)
+            {
+                var bra = new pipeBracket { SNum = "G1", BCQType = kind, calMethod = method, BCQs1 = Leg(200, 2.5), BCQs2 = Leg(100, 1.71) };
+                pipeBracket.pipeBrackets = new System.Collections.Generic.List<pipeBracket> { bra };
+                FrmGGCal.getInstance().InitBraData(bra, 0);
+                var row = Ui.Field<DataGridView>(FrmGGCal.getInstance(), "gridBra").Rows[0];
+                return new[] { 4, 5 }.Select(c => Convert.ToString(row.Cells[c].Value)).ToArray();
+            }
+            try
+            {
+                // bellows 2_5: HA = max(FP1 + FK1, (FP2 + FK2) cos90) = 72.93 + 0.012*120*200*131.4/1000 = 110.77; HR = FP2 + FK2 = 72.93 + 18.92
+                Assert.Equal(new[] { "110.77", "91.85" }, Thrust(0, "2_5"));
+                // sleeve 1_1: HA = FP1 - 0 + Fc1 - 0.7*0 = 75.43, HR = (FP2 + Fc2) sin90 = 74.64
+                Assert.Equal(new[] { "75.43", "74.64" }, Thrust(1, "1_1"));
+            }
+            finally
+            {
+                Calnode.PipeNodes = nodes;
+                pipeBracket.pipeBrackets = bras;
+            }
+        }
+
+        [Fact]
         public void FrictionFollowsTheChosenSoilModel()
         {
             var zm = OpenWithThickness();
