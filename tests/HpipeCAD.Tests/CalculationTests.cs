@@ -156,6 +156,36 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void WallIsChosenFromTheChannelListAndNotBelowTheMinimum()
+        {
+            var zm = Open();
+            Click(zm, "barThickCal");
+            string[] walls = null;
+            string min = null;
+            var refused = Ui.AnswerMessage();
+            Ui.Answer<FrmNodeTZM>(f =>
+            {
+                Ui.Field<ComboBox>(f, "comMaterial").SelectedIndex = 1;
+                walls = Ui.Field<ComboBox>(f, "comT").Items.Cast<string>().ToArray();
+                Set(f, "txtStress", "25");
+                Ok(f, "butCal_Click");
+                min = Ui.Field<Control>(f, "txtMinT").Text;
+                Ui.Field<ComboBox>(f, "comT").Text = "7";
+                Ok(f, "butSure_Click");
+                Ui.Field<ComboBox>(f, "comT").Text = "8";
+                Ok(f, "butSure_Click");
+            });
+            DoubleClick(zm, "gridThickCal", 0);
+            // Q235B (ThkM2 of DN200); CalminT = 1.6*219/(2*25*0.9 + 1.28) = 7.57, with the 5 % tolerance 7.95
+            Assert.Equal(new[] { "6", "7", "8", "9", "10", "11", "12" }, walls);
+            Assert.Equal("7.95", min);
+            Assert.Equal("厚度不能小于计算壁厚", refused());
+            var pt = PipeBaseTZM.PipeTQs[0];
+            Assert.Equal(new object[] { "Q235B", 7.57, 8.0 }, new object[] { pt.Mat, pt.CalminT, pt.t });
+            zm.Owner?.Close();
+        }
+
+        [Fact]
         public void CompensatorAddedToTheDatabaseAndFittingsOnAHeightStep()
         {
             // J3 steps down 1 m (h1 1.5, h2 2.5): a node J3x is added below it
