@@ -278,7 +278,7 @@ namespace RaldaVel
             {
                 string file = Application.StartupPath + "\\res\\" + type + ".png";
                 Image map = null;
-                map = Image.FromFile(file);
+                map = Image.FromStream(System.IO.File.OpenRead(file));
                 pbPreview.Image = map;
                 pbPreview.SizeMode = PictureBoxSizeMode.StretchImage;
             }

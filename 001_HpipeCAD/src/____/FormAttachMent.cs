@@ -70,7 +70,7 @@ namespace RaldaVel
             {
                 int row = Convert.ToInt32(i / 7), col = i % 7;// 判断行列
                 string ipath = imgsPath[i];
-                all = Image.FromFile(ipath);
+                all = Image.FromStream(System.IO.File.OpenRead(ipath));
                 pb = new PictureBox();
                 pb.Width = 64; // 设置宽度
                 pb.Height = 64;//设置高度
@@ -81,7 +81,7 @@ namespace RaldaVel
                     pb.BorderStyle = BorderStyle.FixedSingle;
                     var name = ipath.Substring(0, ipath.IndexOf(".png"));
                     string imgPath = (name + "_sel.png");
-                    pb.Image = Image.FromFile(imgPath);
+                    pb.Image = Image.FromStream(System.IO.File.OpenRead(imgPath));
                     name = name.Substring(name.LastIndexOf("\\") + 1);
                     cbbBlockName.Text = name;
                 }
@@ -105,7 +105,7 @@ namespace RaldaVel
             {
                 PictureBox pb = con as PictureBox;
                 pb.BorderStyle = BorderStyle.FixedSingle;
-                pb.Image = Image.FromFile(pb.Name);
+                pb.Image = Image.FromStream(System.IO.File.OpenRead(pb.Name));
             }
             // 处理点击的内容
             PictureBox cPb = sender as PictureBox;
@@ -113,7 +113,7 @@ namespace RaldaVel
             path = cPb.Name.ToString();
             dir = path.Substring(0, path.IndexOf(".png"));
             nameSel = dir + "_sel.png";
-            cPb.Image = Image.FromFile(nameSel);
+            cPb.Image = Image.FromStream(System.IO.File.OpenRead(nameSel));
             dir = dir.Substring(dir.LastIndexOf("\\") + 1);
             cbbBlockName.Text = dir;
         }

@@ -360,7 +360,7 @@ namespace RaldaVel
 							}
 						}
 					}
-					Marshal.ReleaseComObject(mxDrawResbufClass);
+					if (Marshal.IsComObject(mxDrawResbufClass)) Marshal.ReleaseComObject(mxDrawResbufClass);
 					mxDrawResbufClass = null;
 					this.pInfo.Hide();
 					this.isBack = false;
