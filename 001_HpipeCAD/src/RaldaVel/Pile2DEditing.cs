@@ -361,7 +361,7 @@ namespace RaldaVel
                 while (true)
                 {
                     MxDrawSelectionSet ss = new MxDrawSelectionSetClass();
-                    ss.Select(MCAD_McSelect.kAllSelect, null, null, BuildFilterOfPile());
+                    ss.Select(MCAD_McSelect.mcSelectionSetUserSelect, null, null, BuildFilterOfPile());
 
                     if (ss.Count <= 0)
                         return;

@@ -24,6 +24,7 @@ namespace RaldaVel
             this.elevationType = "";
             this.basicSize = 0;
             this.dist = 0;
+            this.size = "";
             this.thickness = 0;
             this.offset = 0;
             this.elevation = 0;

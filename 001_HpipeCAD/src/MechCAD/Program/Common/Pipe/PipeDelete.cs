@@ -66,8 +66,6 @@ namespace RaldaVel
                         if (pipe.connect != null && pipe.connect.children != null)
                         {
                             pipe.connect.children.Remove(pipe);//先剔除
-                            string msg;
-                            Node2DEditing.DeleteNodeAt(mxDrawX, pipe.connect, true, out msg);
                         }
                         if (Pipes.dwgPipes.pipe2ZD.ContainsKey(pipe))//如果是支吊架管线，需要首先删除对应的支吊架
                         {
@@ -91,8 +89,6 @@ namespace RaldaVel
             if (pipe.connect != null && pipe.connect.children != null)
             {
                 pipe.connect.children.Remove(pipe);//先剔除
-                string msg;
-                Node2DEditing.DeleteNodeAt(mxDrawX, pipe.connect, true, out msg);
             }
             if (Pipes.dwgPipes.pipe2ZD.ContainsKey(pipe))//如果是支吊架管线，需要首先删除对应的支吊架
             {
@@ -127,7 +123,7 @@ namespace RaldaVel
 
             //删除数据
             Pipes.dwgPipes.pipes.Remove(pipe);
-            var horizonal = Pipes.dwgPipes.id2pipe.First(n => n.Value == pipe).Key;
+            var horizonal = Pipes.dwgPipes.id2pipe.FirstOrDefault(n => n.Value == pipe).Key;
             if (horizonal != null)
             {
                 mxDraw.Erase(horizonal.id);

@@ -121,7 +121,7 @@ namespace RaldaVel
                     ObjectId m_PlineId = new ObjectId(m_Pline.ObjectID);
                     m_Pline.Layer = Pipes.dwgPipes.layer["热力管道"];
                     m_Pline.colorIndex = (MCAD_COLOR)40;
-                    m_Pline.LineType = "Continous";
+                    m_Pline.LineType = "Continuous";
                     pipe.name = info.txbPipeName.Text.Trim();
                     pipe.medium = info.cbbMedium.Text;
                     pipe.temperature = Convert.ToDouble(info.m_edtT.Text.Trim());

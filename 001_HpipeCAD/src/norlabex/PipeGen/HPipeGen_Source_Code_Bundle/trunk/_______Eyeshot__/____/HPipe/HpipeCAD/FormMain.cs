@@ -397,7 +397,7 @@ namespace RaldaVel
 				this.curPline = currentSpace.AddPolyline2(this.curPts, Pipes.dwgPipes.pipewidth * InsertFrame.GetScale());
 				this.curPline.Layer = Pipes.dwgPipes.layer["热力管道"];
 				this.curPline.colorIndex = (MCAD_COLOR)40;
-				this.curPline.LineType = "Continous";
+				this.curPline.LineType = "Continuous";
 				this.curPt = mxDrawPoint;
 				node3 = this.CreateNode(mxDrawPoint);
 				this.curNodes.Last<Node>().material = node3.material;
