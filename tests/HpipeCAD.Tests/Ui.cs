@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -15,8 +16,13 @@ namespace HpipeCAD.Tests
         public static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 
+        static readonly List<EventHandler> pending = new List<EventHandler>();
+
         public static FormMain MainWindow()
         {
+            // answers left over from an earlier test would take this test's dialogs
+            foreach (var h in pending) Application.Idle -= h;
+            pending.Clear();
             var form = new FormMain();
             form.Show();
             Application.DoEvents();
@@ -32,8 +38,10 @@ namespace HpipeCAD.Tests
                 var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && match(x));
                 if (f == null) return;
                 Application.Idle -= h;
+                pending.Remove(h);
                 act(f);
             };
+            pending.Add(h);
             Application.Idle += h;
         }
 
