@@ -182,6 +182,53 @@ namespace HpipeCAD.Tests
             Assert.Equal(new[] { 0.0, 100, 200 }, Profile().Select(n => n.Mileage));
         }
 
+        /// <summary>a pick on the first text (its middle) or curve (its start) of the profile block `id`</summary>
+        MxDrawInput On(long id)
+        {
+            var b = (MxDrawBlockReference)zd.ObjectIdToObject(id);
+            for (var it = b.BlockTableRecord.NewIterator(); !it.Done(); it.Step(true, true))
+            {
+                var e = it.GetEntity();
+                if (e is MxDrawText || e is MxDrawCurve)
+                {
+                    e.GetBoundingBox(out MxDrawPoint lo, out MxDrawPoint hi);
+                    var p = e is MxDrawCurve c ? c.GetStartPoint() : new MxDrawPoint { x = (lo.x + hi.x) / 2, y = (lo.y + hi.y) / 2 };
+                    return MxDrawInput.Pick(p.x + b.Position.x, p.y + b.Position.y);
+                }
+            }
+            return null;
+        }
+
+        double Width(long id)
+        {
+            ((MxDrawEntity)zd.ObjectIdToObject(id)).GetBoundingBox(out MxDrawPoint lo, out MxDrawPoint hi);
+            return hi.x - lo.x;
+        }
+
+        T Zd<T>(string name) => Ui.Field<T>(Pipes.dwgPipes.pipe2ZD[main], name);
+
+        [Fact]
+        public void CheckRoomIsEditedAndDeleted()
+        {
+            CreateProfile();
+            Ui.Answer<FormCheckRoom>(f => f.DialogResult = DialogResult.OK);
+            Run(zd, CommandId.CI_AddCheckRoom, NodeAt(1));
+            var room = Zd<Dictionary<long, CheckRoom>>("id2CheckRoom").Single();
+            double width = Width(room.Key);
+
+            // 编辑: the right side made 4 m, the room drawn 6.5 m wide instead of 5
+            Ui.Answer<FormCheckRoom>(f => { f.Right = 4; ((Button)f.AcceptButton).PerformClick(); });
+            Run(zd, CommandId.CI_MoveCheckRoom, On(room.Key));
+            Assert.Equal(4, main.nodes[1].checkrooms.Single().right);
+            room = Zd<Dictionary<long, CheckRoom>>("id2CheckRoom").Single();
+            Assert.Equal(6.5 / 5, Width(room.Key) / width, 9);
+
+            // 删除
+            Run(zd, CommandId.CI_DelCheckRoom, On(room.Key));
+            Assert.Empty(main.nodes[1].checkrooms);
+            Assert.Empty(Zd<Dictionary<long, CheckRoom>>("id2CheckRoom"));
+        }
+
         static string Post(string url, string body, string contentType, out HttpStatusCode status)
         {
             var req = (HttpWebRequest)WebRequest.Create(url);
