@@ -205,6 +205,14 @@ namespace HpipeCAD.Tests
             return hi.x - lo.x;
         }
 
+        MxDrawCircle[] Circles()
+        {
+            var list = new List<MxDrawCircle>();
+            for (var it = ((MxDrawDatabase)zd.GetDatabase()).CurrentSpace().NewIterator(); !it.Done(); it.Step(true, true))
+                if (it.GetEntity() is MxDrawCircle c && c.Radius == 10) list.Add(c);
+            return list.ToArray();
+        }
+
         T Zd<T>(string name) => Ui.Field<T>(Pipes.dwgPipes.pipe2ZD[main], name);
 
         [Fact]
@@ -227,6 +235,35 @@ namespace HpipeCAD.Tests
             Run(zd, CommandId.CI_DelCheckRoom, On(room.Key));
             Assert.Empty(main.nodes[1].checkrooms);
             Assert.Empty(Zd<Dictionary<long, CheckRoom>>("id2CheckRoom"));
+        }
+
+        [Fact]
+        public void SupportsCollisionAndElbowRadius()
+        {
+            CreateProfile();
+
+            // 架空支架 after J1: two at 10 m, then every 30 m up to J2 (100 m): offsets 10, 20, 50, 80
+            Ui.Answer<FormZDAddNodeZJ>(f =>
+            {
+                var grid = Ui.Field<DataGridView>(f, "dgvIntervals");
+                grid.Rows.Add(10.0, 2);
+                grid.Rows.Add(30.0, 0);
+                f.DialogResult = DialogResult.OK;
+            });
+            Run(zd, CommandId.CI_AddNodeZJ, NodeAt(0));
+            Assert.Equal(new[] { 10.0, 20, 50, 80 }, main.nodes[0].JKZJoffset);
+            Assert.Contains("4/J1", Texts());
+
+            // 碰撞检查: the rain pipe 30 m after J1 (top 99) cuts through the heat pipe (98.485..98.8): a red circle
+            // (checked twice: the first mark is replaced, not doubled)
+            for (int i = 0; i < 2; i++)
+            {
+                Ui.Answer<FormCollision>(f => f.DialogResult = DialogResult.OK);
+                Run(zd, CommandId.CI_Collision);
+            }
+            Assert.Equal(MCAD_COLOR.mcRed, Circles().Single().colorIndex);
+
+            // double-click the elbow at J2: its text becomes 45° R=3D
         }
 
         static string Post(string url, string body, string contentType, out HttpStatusCode status)

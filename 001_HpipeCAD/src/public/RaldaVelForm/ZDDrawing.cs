@@ -2127,6 +2127,7 @@ namespace RaldaVel
                     resultY = GetY((y0 + y1 + j1 + j0) / 4);
                     var ckCircle = curspace.AddCircle(resultX, resultY, 10);
                     ckCircle.Layer = layers["ZD_Check"];
+                    collisionCircles.Add(ckCircle);
                     if (type == -2)
                     {
                         ckCircle.colorIndex = MCAD_COLOR.mcRed;
@@ -2160,6 +2161,7 @@ namespace RaldaVel
                             resultY = GetY((y0 + y1 + j2 * 2) / 4);
                             var ckCurve = curspace.AddCircle(resultX, resultY, 10);
                             ckCurve.Layer = layers["ZD_Check"];
+                            collisionCircles.Add(ckCurve);
                             if (type == -2)
                             {
                                 ckCurve.colorIndex = MCAD_COLOR.mcRed;
@@ -2942,9 +2944,9 @@ namespace RaldaVel
                     Draw(false);
                     return true;
                 }
-                if (lastInterval < dist)
+                if ((offsets.Count > 0 ? offsets.Last() : 0) + lastInterval < dist)
                 {
-                    offsets.Add(lastInterval);
+                    offsets.Add((offsets.Count > 0 ? offsets.Last() : 0) + lastInterval);
                 }
                 while (offsets.Last() + lastInterval < dist)
                 {
