@@ -83,6 +83,8 @@ namespace HpipeCAD.Tests
             var branch = DrawPipe("G1-1", new[] { "J3", "J3-1" }, 100, 100, 150, 150);
             main.nodes[2].children.Add(branch);
             branch.connect = main.nodes[2];
+            main.nodes[1].pile.angle = 90;   // the plan's elbow at J2
+            main.nodes[1].pile.radius = 1.5;
             main.nodes[0].crosses.Add(new Cross { name = "雨水", type = "600", elevationType = "管顶", offset = 30, elevation = 99 });
             var space = ((MxDrawDatabase)plan.GetDatabase()).CurrentSpace();
             for (int x = -50; x <= 250; x += 50)
@@ -213,6 +215,17 @@ namespace HpipeCAD.Tests
             return list.ToArray();
         }
 
+        /// <summary>the first entity inside a profile block that matches, and the block</summary>
+        T Find<T>(Func<T, bool> match, out MxDrawBlockReference block) where T : MxDrawEntity
+        {
+            for (var it = ((MxDrawDatabase)zd.GetDatabase()).CurrentSpace().NewIterator(); !it.Done(); it.Step(true, true))
+                if ((block = it.GetEntity() as MxDrawBlockReference) != null)
+                    for (var inner = block.BlockTableRecord.NewIterator(); !inner.Done(); inner.Step(true, true))
+                        if (inner.GetEntity() is T t && match(t)) return t;
+            block = null;
+            return null;
+        }
+
         T Zd<T>(string name) => Ui.Field<T>(Pipes.dwgPipes.pipe2ZD[main], name);
 
         [Fact]
@@ -263,7 +276,13 @@ namespace HpipeCAD.Tests
             }
             Assert.Equal(MCAD_COLOR.mcRed, Circles().Single().colorIndex);
 
-            // double-click the elbow at J2: its text becomes 45° R=3D
+            // double-click the elbow text at J2 (90° R=1.5D): made R=3D
+            var text = Find<MxDrawText>(t => t.TextString.Contains(" R="), out MxDrawBlockReference elbow);
+            Assert.Equal("90%%D R=1.5D", text.TextString);
+            text.GetBoundingBox(out MxDrawPoint lo, out MxDrawPoint hi);
+            Ui.Answer<FormPileEdit>(f => { Ui.Field<TextBox>(f, "txbMultiple").Text = "3"; ((Button)f.AcceptButton).PerformClick(); });
+            Ui.Call(form, "dwgViewZD_MouseEvent", zd, new AxMxDrawXLib._DMxDrawXEvents_MouseEventEvent(4, (lo.x + hi.x) / 2, (lo.y + hi.y) / 2));
+            Assert.Equal("90%%D  R=3D", text.TextString);
         }
 
         static string Post(string url, string body, string contentType, out HttpStatusCode status)
