@@ -184,6 +184,14 @@ namespace HpipeCAD.Tests
             Assert.Equal(new[] { 0.0, 100, 200 }, Profile().Select(n => n.Mileage));
         }
 
+        string[] LayoutTexts()
+        {
+            zd.SetCurrentLayout("纵断");
+            var texts = Texts();
+            zd.SetCurrentLayout("模型");
+            return texts;
+        }
+
         /// <summary>a pick on the first text (its middle) or curve (its start) of the profile block `id`</summary>
         MxDrawInput On(long id)
         {
@@ -283,6 +291,31 @@ namespace HpipeCAD.Tests
             Ui.Answer<FormPileEdit>(f => { Ui.Field<TextBox>(f, "txbMultiple").Text = "3"; ((Button)f.AcceptButton).PerformClick(); });
             Ui.Call(form, "dwgViewZD_MouseEvent", zd, new AxMxDrawXLib._DMxDrawXEvents_MouseEventEvent(4, (lo.x + hi.x) / 2, (lo.y + hi.y) / 2));
             Assert.Equal("90%%D  R=3D", text.TextString);
+        }
+
+        [Fact]
+        public void LayoutMakesASheetPerFrameWithItsLegend()
+        {
+            CreateProfile();
+            plan.InsertBlock(InsertFrame.frameDwg, "图框");
+            foreach (var (x, scale) in new[] { (-10.0, 0.3), (50.0, 0.4) })   // frames around J1-J2 and J2-J3
+            {
+                var clip = ((MxDrawDatabase)plan.GetDatabase()).CurrentSpace().InsertBlock(x, -10, "Clip_A3", scale, 0);
+                Pipes.dwgPipes.frame.Add(new ObjectId(clip.ObjectID));
+            }
+
+            // 自动分图: a profile sheet per frame on the layout 纵断
+            Ui.Answer<FormZDLayoutSetting>(f => f.DialogResult = DialogResult.OK);
+            Run(zd, CommandId.CI_CreateLayoutZD);
+            var sheets = Pipes.dwgPipes.finalZDs;
+            Assert.Equal(new[] { "0,100", "100,200" }, sheets.Select(z => string.Join(",", Ui.Field<List<ZDNode>>(z, "nodes").Select(n => n.Mileage))));
+
+            Assert.Contains("200.000", LayoutTexts());
+            Assert.DoesNotContain("图  例", LayoutTexts());
+
+            // 图例
+            Run(zd, CommandId.CI_AddLabelZD);
+            Assert.Contains("图  例", LayoutTexts());
         }
 
         static string Post(string url, string body, string contentType, out HttpStatusCode status)
