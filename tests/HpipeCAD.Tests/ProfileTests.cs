@@ -27,6 +27,7 @@ namespace HpipeCAD.Tests
             FormMain.httpUrl = server.Prefixes.First();
             Pipes.dwgPipes = new Pipes();   // a fresh program's drawing data
             form = Ui.MainWindow();
+            typeof(FormMain).Assembly.GetType("RaldaVel.Program").GetField("_MainForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, form);   // as Main sets it
             plan = Ui.Field<AxMxDrawX>(form, "dwgview");
             zd = Ui.Field<AxMxDrawX>(form, "dwgViewZD");
         }
@@ -316,6 +317,41 @@ namespace HpipeCAD.Tests
             // 图例
             Run(zd, CommandId.CI_AddLabelZD);
             Assert.Contains("图  例", LayoutTexts());
+        }
+
+        [Fact]
+        public void GroundEditsChangeTheGroundAndDesignLines()
+        {
+            CreateProfile();
+
+            // 现状高程: the ground point 25 m after J1 raised by 1 m; after 现状地形 (refresh) and 生成纵断 the profile's ground line follows
+            Ui.Answer<FormGround>(f =>
+            {
+                var row = Ui.Field<DataGridView>(f, "dgvPoints").Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[1].Value == "25");
+                row.Cells[2].Value = "101.25";
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            Run(plan, CommandId.CI_EditGroundZD, MxDrawInput.Pick(25, 0));
+            Run(plan, CommandId.CI_CreateLandform, MxDrawInput.String("R"));
+            Run(plan, CommandId.CI_CreateLayoutZD, MxDrawInput.Pick(25, 0), MxDrawInput.Enter());
+            Assert.Equal(101.25, Zd<List<double[]>>("currentGroundLine").Single(p => p[0] == 25)[1], 9);
+
+            // 设计高程: the grid filled from the terrain (calNodeGroundLevel), J2 raised to 102: the design line and J2's cover follow
+            string[] fetched = null;
+            Ui.Answer<FormDesignGroundLevel>(f =>
+            {
+                var grid = Ui.Field<DataGridView>(f, "dgvData");
+                grid.Rows[0].Cells[1].Value = grid.Rows[1].Cells[1].Value = "0";
+                Ui.Call(f, "btnGetCurrentGdl_Click", null, EventArgs.Empty);
+                fetched = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
+                grid.Rows[1].Cells[1].Value = "102";
+                Ui.Field<Button>(f, "btnOK").PerformClick();
+            });
+            Run(plan, CommandId.CI_EditPlanningGroundline, MxDrawInput.Pick(25, 0));
+            Assert.Equal(new[] { "100.0000", "101.0000", "103.0000" }, fetched);
+            Assert.Equal(102, Profile()[1].DesignGroundLevel, 9);
+            Assert.Equal(new[] { 100.0, 102, 103 }, Zd<List<double[]>>("designGroundLine").Select(p => p[1]), new Tol(1e-9));
+            Assert.Equal(2500, main.nodes[1].h1, 9);
         }
 
         static string Post(string url, string body, string contentType, out HttpStatusCode status)
