@@ -46,7 +46,7 @@ namespace RaldaVel
             resBuf1.AddStringEx(Pipes.dwgPipes.layer["ZD_pipe_sketch"], 8);
             MxDrawSelectionSet sSet = new MxDrawSelectionSetClass();
             sSet.SelectAtPoint(pt, resBuf1);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(resBuf1);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(resBuf1)) System.Runtime.InteropServices.Marshal.ReleaseComObject(resBuf1);
             resBuf1 = null;
             if (sSet.Count < 1)
                 return;
