@@ -26,6 +26,8 @@ namespace HpipeCAD.Tests
         {
             FormMain.httpUrl = server.Prefixes.First();
             Pipes.dwgPipes = new Pipes();   // a fresh program's drawing data
+            // the fitting picker is one per process and a main window closed by an earlier test disposes it
+            typeof(FormAttachMent).GetField("frmAttach", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             form = Ui.MainWindow();
             typeof(FormMain).Assembly.GetType("RaldaVel.Program").GetField("_MainForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, form);   // as Main sets it
             plan = Ui.Field<AxMxDrawX>(form, "dwgview");
@@ -193,7 +195,7 @@ namespace HpipeCAD.Tests
             return texts;
         }
 
-        /// <summary>a pick on the first text (its middle) or curve (its start) of the profile block `id`</summary>
+        /// <summary>a pick on the first text (its middle) or curve (30% along) of the profile block `id`, zoomed in there</summary>
         MxDrawInput On(long id)
         {
             var b = (MxDrawBlockReference)zd.ObjectIdToObject(id);
@@ -203,7 +205,8 @@ namespace HpipeCAD.Tests
                 if (e is MxDrawText || e is MxDrawCurve)
                 {
                     e.GetBoundingBox(out MxDrawPoint lo, out MxDrawPoint hi);
-                    var p = e is MxDrawCurve c ? c.GetStartPoint() : new MxDrawPoint { x = (lo.x + hi.x) / 2, y = (lo.y + hi.y) / 2 };
+                    var p = e is MxDrawCurve c ? c.GetPointAtDist2(c.GetLength2() * 0.3) : new MxDrawPoint { x = (lo.x + hi.x) / 2, y = (lo.y + hi.y) / 2 };
+                    zd.ZoomWindow(p.x + b.Position.x - 1, p.y + b.Position.y - 1, p.x + b.Position.x + 1, p.y + b.Position.y + 1);   // zoomed in, as a user would
                     return MxDrawInput.Pick(p.x + b.Position.x, p.y + b.Position.y);
                 }
             }
@@ -352,6 +355,32 @@ namespace HpipeCAD.Tests
             Assert.Equal(102, Profile()[1].DesignGroundLevel, 9);
             Assert.Equal(new[] { 100.0, 102, 103 }, Zd<List<double[]>>("designGroundLine").Select(p => p[1]), new Tol(1e-9));
             Assert.Equal(2500, main.nodes[1].h1, 9);
+        }
+
+        [Fact]
+        public void AttachmentsAreAddedMovedCopiedAndDeleted()
+        {
+            CreateProfile();
+            var drawing = Pipes.dwgPipes.pipe2ZD[main];
+            double y = Zd<MxDrawPolyline>("pipeLine").GetPointAt(1).y;
+            MxDrawInput At(double mileage) => MxDrawInput.Point((double)Ui.Call(drawing, "GetX", mileage), y);
+            Dictionary<long, Fitting> Fits() => Zd<Dictionary<long, Fitting>>("id2Fitting");
+
+            // 增加: the picker's first block 30 m after J1, on the profile and on the plan pipe
+            Run(zd, CommandId.CI_AddAttachment, At(30));
+            var fit = main.nodes[0].fittings.Single();
+            Assert.Equal(30, fit.offset, 6);
+            Assert.Single(Fits());
+            Assert.IsType<MxDrawBlockReference>(plan.ObjectIdToObject(fit.plane.id));
+
+            // 移动 it 10 m on; 复制 it 20 m on; 删除 the first
+            Run(zd, CommandId.CI_MoveFitting, On(Fits().Single().Key), MxDrawInput.Enter(), At(30), At(40));
+            Assert.Equal(40, main.nodes[0].fittings.Single().offset, 6);
+            Run(zd, CommandId.CI_CopyFitting, On(Fits().Single().Key), MxDrawInput.Enter(), At(40), At(60));
+            Assert.Equal(new[] { 40.0, 60 }, main.nodes[0].fittings.Select(f => f.offset).OrderBy(o => o), new Tol(1e-6));
+            Run(zd, CommandId.CI_DelFitting, On(Fits().First(f => f.Value.offset < 50).Key), MxDrawInput.Enter());
+            Assert.Equal(60, main.nodes[0].fittings.Single().offset, 6);
+            Assert.Single(Fits());
         }
 
         static string Post(string url, string body, string contentType, out HttpStatusCode status)

@@ -2661,11 +2661,12 @@ namespace RaldaVel
                 Fitting2DEditing.MoveFittingAt_200601(mxPlane, selFits, curPosition, planePipe, newPosition, planePipe);
                 foreach (long id in ids)
                 {
-                    mxPlane.Erase(id);
+                    mxdraw.Erase(id);
                 }
             }
 
-            DrawAttachment();
+            Erase();
+            Draw(false);
             return true;
         }
 
