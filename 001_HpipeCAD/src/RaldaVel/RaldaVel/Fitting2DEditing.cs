@@ -606,7 +606,7 @@ namespace RaldaVel
                         node.fittings.Remove(fitting);
                         newTailNode.fittings.Add(fitting);
 
-                        if (blkRef.GetBlockName().Contains("大小头"))
+                        if (blkRef.GetBlockName().Contains("异径接头"))
                         {
                             AdjustPipeFitting(mxDraw, toPipe, preNode, fitting);
                         }
@@ -662,7 +662,7 @@ namespace RaldaVel
                             newNode.fittings.Insert(index, fitting);
                         }
 
-                        if (blkRef.GetBlockName().Contains("大小头"))
+                        if (blkRef.GetBlockName().Contains("异径接头"))
                         {
                             AdjustPipeFitting(mxDraw, toPipe, preNode, fitting);
                         }
@@ -730,7 +730,7 @@ namespace RaldaVel
                         newFitting.plane = new ObjectId(newBlkRef.ObjectID);
                         existNode.fittings.Add(newFitting);
 
-                        if (oldBlkRef.GetBlockName().Contains("大小头"))
+                        if (oldBlkRef.GetBlockName().Contains("异径接头"))
                         {
                             AdjustPipeFitting(mxDraw, toPipe, preNode, newFitting);
                         }
@@ -780,7 +780,7 @@ namespace RaldaVel
                         int index = IndexOf(preNode, newFitting.offset);
                         preNode.fittings.Insert(index, newFitting);
 
-                        if (oldBlkRef.GetBlockName().Contains("大小头"))
+                        if (oldBlkRef.GetBlockName().Contains("异径接头"))
                         {
                             AdjustPipeFitting(mxDraw, toPipe, preNode, newFitting);
                         }
@@ -847,7 +847,7 @@ namespace RaldaVel
             {
                 MxDrawBlockReference blkRef = mxDraw.ObjectIdToObject(fitting.plane.id) as MxDrawBlockReference;
                 string name = blkRef.GetBlockName();
-                if (name.Contains("大小头") || name.Contains("补偿器")|| name.Contains("翻弯")|| name.Contains("复式拉杆"))
+                if (name.Contains("异径接头") || name.Contains("补偿器")|| name.Contains("竖向翻身")|| name.Contains("复式拉杆"))
                 {
                     if (StaticFunctions.ConvertToPointXY(blkRef.Position).DistanceTo(StaticFunctions.ConvertToPointXY(node.vertex.position))>0.1)
                     {
@@ -866,7 +866,7 @@ namespace RaldaVel
                         return;
                     }
 
-                    if (name.Contains("大小头"))
+                    if (name.Contains("异径接头"))
                     {
                         if (node.section.diameter < preNode.section.diameter)
                         {
