@@ -240,6 +240,20 @@ namespace HpipeCAD.Tests
             Assert.Equal(7, main.nodes[0].section.index);
         }
 
+        [Fact]
+        public void DoubleClickOnAPileDimensionEditsItsBend()
+        {
+            Drawing();
+            typeof(FormMain).Assembly.GetType("RaldaVel.Program").GetField("_MainForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, form);   // as Main sets it
+            Click("bbiMileageDim", MxDrawInput.Enter());
+            var bend = Get<MxDrawBlockReference>(main.nodes[2].pile.dimension);
+            Ui.Answer<FormPileEdit>(f => { f.m_name = "R3"; f.m_angle = 30; f.m_multiple = 3; f.DialogResult = DialogResult.OK; });
+            var message = Ui.AnswerMessage();       // the profile is rebuilt afterwards: no terrain here
+            Ui.Call(form, "dwgview_MouseEvent", cad, new _DMxDrawXEvents_MouseEventEvent(4, bend.Position.x, bend.Position.y));
+            Assert.Equal(new[] { "X=200.000", "Y=250.000", "30%%D  R=3D", "R3" }, Texts(bend));
+            Assert.Equal(3, main.nodes[2].pile.radius);
+        }
+
         // ---- rules
 
         [Fact]
