@@ -64,9 +64,12 @@ namespace AxMxDrawXLib
     public delegate void _DMxDrawXEvents_CustomEntity_getGripPointsEventHandler(object sender, _DMxDrawXEvents_CustomEntity_getGripPointsEvent e);
     public delegate void _DMxDrawXEvents_CustomEntity_moveGripPointsAtEventHandler(object sender, _DMxDrawXEvents_CustomEntity_moveGripPointsAtEvent e);
 
-    public enum MxDrawInputKind { Point, Pick, Text, Enter, Cancel, Window }
+    public enum MxDrawInputKind { Point, Pick, Text, Enter, Cancel, Window, RightClick, Menu }
 
-    /// <summary>one answer to a prompt: a point, a pick at a point (the entity found there), a string, Enter, a cancel, a window</summary>
+    /// <summary>
+    /// one answer to a prompt: a point, a pick at a point (the entity found there), a string, Enter, a cancel, a window;
+    /// or a right-click at a point and the caption of the popup menu item picked then
+    /// </summary>
     public class MxDrawInput
     {
         public MxDrawInputKind Kind;
@@ -79,6 +82,8 @@ namespace AxMxDrawXLib
         public static MxDrawInput Enter() { return new MxDrawInput { Kind = MxDrawInputKind.Enter }; }
         public static MxDrawInput Cancel() { return new MxDrawInput { Kind = MxDrawInputKind.Cancel }; }
         public static MxDrawInput Window(double x1, double y1, double x2, double y2) { return new MxDrawInput { Kind = MxDrawInputKind.Window, X = x1, Y = y1, X2 = x2, Y2 = y2 }; }
+        public static MxDrawInput RightClick(double x, double y) { return new MxDrawInput { Kind = MxDrawInputKind.RightClick, X = x, Y = y }; }
+        public static MxDrawInput Menu(string caption) { return new MxDrawInput { Kind = MxDrawInputKind.Menu, Text = caption }; }
     }
 
     public class AxMxDrawX : UserControl, System.ComponentModel.ISupportInitialize
@@ -264,10 +269,44 @@ namespace AxMxDrawXLib
         }
 
         public void StopAllCommand() { Input.Clear(); }
-        public void SetEventRet(int ret) { }
+        int eventRet;
+        public void SetEventRet(int ret) { eventRet = ret; }
         public void SetEventRetEx(object ret) { }
         public object CustomEventParam() { return customEventParam; }
-        public void TrackPopupMenu(double x, double y, string menuFile) { }
+
+        /// <summary>
+        /// menu file: one item a line, "caption=command". The picked item (a Menu answer at the head of the input queue,
+        /// else a click in the menu shown at the point) runs its registered command at once, leaving the waiting prompt as it is;
+        /// other commands go to SendStringToExecute ("ESC")
+        /// </summary>
+        public void TrackPopupMenu(double x, double y, string menuFile)
+        {
+            var items = System.IO.File.ReadAllLines(menuFile).Select(l => l.Split('=')).Where(a => a.Length == 2).ToList();
+            Action<string> run = cmd =>
+            {
+                if (commands.TryGetValue(cmd.Trim(), out int id)) ImplementCommandEvent?.Invoke(this, new _DMxDrawXEvents_ImplementCommandEventEvent(id));
+                else SendStringToExecute(cmd.Trim());
+                Changed();
+            };
+            if (Input.Count > 0 && Input.Peek().Kind == MxDrawInputKind.Menu)
+            {
+                var item = items.FirstOrDefault(a => a[0].Trim() == Input.Dequeue().Text);
+                if (item != null) run(item[1]);
+                return;
+            }
+            if (!IsHandleCreated) return;
+            var menu = new ContextMenuStrip();
+            foreach (var a in items) menu.Items.Add(a[0].Trim(), null, (s, e) => run(a[1]));
+            menu.Show(this, Point.Round(ToScreen(x, y)));
+        }
+
+        /// <summary>a right-click: MouseEvent (3); true when the handler kept it to itself (SetEventRet(1))</summary>
+        bool RightClick(double x, double y)
+        {
+            eventRet = 0;
+            MouseEvent?.Invoke(this, new _DMxDrawXEvents_MouseEventEvent(3, x, y));
+            return eventRet == 1;
+        }
         public void Prompt(string s) { if (s != null) Prompts.Add(s); }
 
         /// <summary>
@@ -331,7 +370,8 @@ namespace AxMxDrawXLib
 
         /// <summary>
         /// the next answer without taking it; when the queue is empty inside the program's message loop and the control
-        /// is shown, waits for the user (left click = pick, right click or Enter = Enter, Escape = cancel)
+        /// is shown, waits for the user (left click = pick, right click or Enter = Enter, Escape = cancel); a right-click
+        /// (clicked or queued) raises MouseEvent first and answers Enter only when the handler neither kept it nor answered
         /// </summary>
         internal MxDrawInput PeekInput()
         {
@@ -341,6 +381,16 @@ namespace AxMxDrawXLib
                 Focus();
                 try { while (Input.Count == 0 && !IsDisposed && Visible) { Application.DoEvents(); System.Threading.Thread.Sleep(15); } }
                 finally { waiting = false; preview.Clear(); Invalidate(); }
+            }
+            while (Input.Count > 0 && Input.Peek().Kind == MxDrawInputKind.RightClick)
+            {
+                var r = Input.Dequeue();
+                int n = Input.Count;
+                if (RightClick(r.X, r.Y) || Input.Count != n) continue;
+                var rest = Input.ToArray();
+                Input.Clear();
+                Input.Enqueue(MxDrawInput.Enter());
+                foreach (var i in rest) Input.Enqueue(i);
             }
             return Input.Count > 0 ? Input.Peek() : null;
         }
@@ -520,8 +570,7 @@ namespace AxMxDrawXLib
             if (e.Button == MouseButtons.Left && waiting) Input.Enqueue(MxDrawInput.Pick(x, y));
             if (e.Button != MouseButtons.Right) return;
             int n = Input.Count;
-            MouseEvent?.Invoke(this, new _DMxDrawXEvents_MouseEventEvent(3, x, y));
-            if (waiting && Input.Count == n) Input.Enqueue(MxDrawInput.Enter());
+            if (!RightClick(x, y) && waiting && Input.Count == n) Input.Enqueue(MxDrawInput.Enter());
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)

@@ -102,6 +102,16 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void RightClickUndoDropsTheLastPoint()
+        {
+            Empty();
+            DrawPipe("bbiDrawMainPipe", "1", "J0", P(0, 0), P(100, 0), P(160, 60), MxDrawInput.RightClick(160, 60), MxDrawInput.Menu("回退"), P(160, 200), Esc);
+            var pline = Pline(PipeNamed("1"));
+            Assert.Equal(new[] { 0.0, 0, 100, 0, 160, 200 }, Enumerable.Range(0, pline.NumVerts).SelectMany(i => new[] { pline.GetPointAt(i).x, pline.GetPointAt(i).y }));
+            Assert.Equal(new[] { "J0", "J1", "J2" }, Names(PipeNamed("1")));
+        }
+
+        [Fact]
         public void BranchNeedsTheProfileAndExtendingAddsNodes()
         {
             Drawn();
