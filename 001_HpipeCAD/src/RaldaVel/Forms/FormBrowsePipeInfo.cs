@@ -8,7 +8,7 @@ namespace RaldaVel
     /// <summary>
     /// 管线数据查看：以树形列出管线、节点及其数据
     /// </summary>
-    public class FormBrowsePipeInfo : Form
+    public class FormBrowsePipeInfo : FormModeless
     {
         private static FormBrowsePipeInfo formBrowse = null;
 
@@ -117,16 +117,6 @@ namespace RaldaVel
             if (node == null || dwgview == null || node.vertex == null || node.vertex.position == null)
                 return;
             dwgview.ZoomCenter(node.vertex.position.x, node.vertex.position.y);
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            base.OnFormClosing(e);
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
         }
 
         #region 界面

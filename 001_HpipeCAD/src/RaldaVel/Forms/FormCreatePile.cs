@@ -7,7 +7,7 @@ namespace RaldaVel
     /// <summary>
     /// 按间距批量布设桩点：桩间距（命令进行时显示）
     /// </summary>
-    public class FormCreatePile : Form
+    public class FormCreatePile : FormModeless
     {
         private static FormCreatePile instance = null;
 
@@ -46,16 +46,6 @@ namespace RaldaVel
                     throw new Exception("请输入有效的桩间距！");
                 }
                 return space;
-            }
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            base.OnFormClosing(e);
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
             }
         }
 

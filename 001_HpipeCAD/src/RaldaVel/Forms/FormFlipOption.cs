@@ -7,7 +7,7 @@ namespace RaldaVel
     /// <summary>
     /// 附件翻转方式（翻转附件命令进行时显示）
     /// </summary>
-    public class FormFlipOption : Form
+    public class FormFlipOption : FormModeless
     {
         private static FormFlipOption formFlip = null;
 
@@ -38,16 +38,6 @@ namespace RaldaVel
         public bool IsVertFlip()
         {
             return rbVert.Checked;
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            base.OnFormClosing(e);
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
         }
 
         #region 界面

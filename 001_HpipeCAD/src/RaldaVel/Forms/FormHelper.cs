@@ -5,6 +5,22 @@ using System.Windows.Forms;
 namespace RaldaVel
 {
     /// <summary>
+    /// 命令进行时显示的非模态窗口：用户关闭时只隐藏
+    /// </summary>
+    public class FormModeless : Form
+    {
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+    }
+
+    /// <summary>
     /// 对话框布局辅助：标签 + 控件逐行排列，确定/取消按钮，数值读取
     /// </summary>
     internal static class FormHelper

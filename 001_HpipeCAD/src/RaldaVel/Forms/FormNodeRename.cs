@@ -6,7 +6,7 @@ namespace RaldaVel
     /// <summary>
     /// 增删节点时是否重新编号（节点命令进行时显示）
     /// </summary>
-    public class FormNodeRename : Form
+    public class FormNodeRename : FormModeless
     {
         private static FormNodeRename instance = null;
 
@@ -38,16 +38,6 @@ namespace RaldaVel
         public bool IsRename
         {
             get { return chkRename.Checked; }
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            base.OnFormClosing(e);
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-            }
         }
 
         #region 界面
