@@ -76,7 +76,8 @@ namespace MxDrawXLib
             return a < 0 ? a + 2 * Math.PI : a;
         }
 
-        public double AngleToXyPlan(MxDrawVector3d v) { return AngleTo(v); }
+        /// <summary>angle from v to this vector in plan, 0 to 2π (the callers rotate by it from v's direction to this one)</summary>
+        public double AngleToXyPlan(MxDrawVector3d v) { return v.AngleTo(this); }
 
         /// <summary>angle from the X axis in plan, 0 to 2π</summary>
         public double Angle()

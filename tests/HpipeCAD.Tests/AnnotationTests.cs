@@ -112,6 +112,7 @@ namespace HpipeCAD.Tests
             Assert.Contains("R4", Texts(pile));
             var cross = (MxDrawBlockReference)cad.ObjectIdToObject(main.nodes[3].crosses[0].dimension.id);
             Assert.Contains("给水φ300", Texts(cross));
+            Assert.Equal(250, cross.Position.y, 6);     // read from bottom to top: hung on the dash's upper end
             Assert.NotEmpty(main.nodes[0].symbol);
             var flow = (MxDrawBlockReference)cad.ObjectIdToObject(main.nodes[0].pipedim[0].id);
             Assert.Equal(new[] { "DN200 供", "DN200 回" }, Texts(flow));

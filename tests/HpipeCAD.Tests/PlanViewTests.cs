@@ -242,6 +242,7 @@ namespace HpipeCAD.Tests
             Click("bbiAddAttachment", Pick(x, y), P(x, y), Esc);
         }
 
+        MxDrawBlockReference Block(Fitting f) => (MxDrawBlockReference)cad.ObjectIdToObject(f.plane.id);
         static Fitting[] Fittings() => Pipes.dwgPipes.pipes.SelectMany(p => p.nodes).SelectMany(n => n.fittings).ToArray();
 
         [Fact]
@@ -256,14 +257,17 @@ namespace HpipeCAD.Tests
 
             Click("bbiCopyAttachment", Pick(20, 0), Enter, P(0, 0), P(160, 60), Esc);       // base J0, to J2
             Assert.Equal(20, main.nodes[2].fittings.Single().offset, 6);
+            Assert.Equal(System.Math.PI / 2, Block(main.nodes[2].fittings.Single()).Rotation, 6);   // faces along J2-J3
 
             var valve = main.nodes[0].fittings.Single();
             Click("bbiFlipFitting", Pick(20, 0), Enter, Esc);
             Assert.True(valve.hasVertFlip || valve.hasParaFlip);
 
-            Click("bbiMoveAttachment", Pick(20, 0), Enter, P(0, 0), P(160, 60), Esc);
+            double flipped = Block(valve).Rotation;
+            Click("bbiMoveAttachment", Pick(20, 0), Enter, P(0, 0), P(120, 20), Esc);      // base J0, to a point of J1-J2 (45°)
             Assert.Contains(valve, main.nodes[2].fittings);
             Assert.Empty(main.nodes[0].fittings);
+            Assert.Equal(0, System.Math.IEEERemainder(Block(valve).Rotation - flipped - System.Math.PI / 4, 2 * System.Math.PI), 6);   // turned from J0-J1 (0°) to 45°
 
             Click("bbiDelAttachment", Pick(160, 80), Enter, Esc);
             Assert.Equal(2, Fittings().Length);

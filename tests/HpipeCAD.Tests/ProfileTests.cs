@@ -279,6 +279,15 @@ namespace HpipeCAD.Tests
             Assert.Equal(new[] { 10.0, 20, 50, 80 }, main.nodes[0].JKZJoffset);
             Assert.Contains("4/J1", Texts());
 
+            // 架空支架 after J2 with only a repeat interval as long as J2-J3 (100 m): none there
+            Ui.Answer<FormZDAddNodeZJ>(f =>
+            {
+                Ui.Field<DataGridView>(f, "dgvIntervals").Rows.Add(100.0, 0);
+                f.DialogResult = DialogResult.OK;
+            });
+            Run(zd, CommandId.CI_AddNodeZJ, NodeAt(1));
+            Assert.Empty(main.nodes[1].JKZJoffset);
+
             // 碰撞检查: the rain pipe 30 m after J1 (top 99) cuts through the heat pipe (98.485..98.8): a red circle
             // (checked twice: the first mark is replaced, not doubled)
             for (int i = 0; i < 2; i++)
@@ -373,14 +382,15 @@ namespace HpipeCAD.Tests
             Assert.Single(Fits());
             Assert.IsType<MxDrawBlockReference>(plan.ObjectIdToObject(fit.plane.id));
 
-            // 移动 it 10 m on; 复制 it 20 m on; 删除 the first
+            // 移动 it 10 m on; 复制 it 20 and 30 m on; 删除 the first
             Run(zd, CommandId.CI_MoveFitting, On(Fits().Single().Key), MxDrawInput.Enter(), At(30), At(40));
             Assert.Equal(40, main.nodes[0].fittings.Single().offset, 6);
-            Run(zd, CommandId.CI_CopyFitting, On(Fits().Single().Key), MxDrawInput.Enter(), At(40), At(60));
-            Assert.Equal(new[] { 40.0, 60 }, main.nodes[0].fittings.Select(f => f.offset).OrderBy(o => o), new Tol(1e-6));
+            Run(zd, CommandId.CI_CopyFitting, On(Fits().Single().Key), MxDrawInput.Enter(), At(40), At(60), At(70));
+            Assert.Equal(new[] { 40.0, 60, 70 }, main.nodes[0].fittings.Select(f => f.offset).OrderBy(o => o), new Tol(1e-6));
+            Assert.Equal(3, Fits().Count);
             Run(zd, CommandId.CI_DelFitting, On(Fits().First(f => f.Value.offset < 50).Key), MxDrawInput.Enter());
-            Assert.Equal(60, main.nodes[0].fittings.Single().offset, 6);
-            Assert.Single(Fits());
+            Assert.Equal(new[] { 60.0, 70 }, main.nodes[0].fittings.Select(f => f.offset).OrderBy(o => o), new Tol(1e-6));
+            Assert.Equal(2, Fits().Count);
         }
 
         static string Post(string url, string body, string contentType, out HttpStatusCode status)

@@ -2667,6 +2667,8 @@ namespace RaldaVel
 
             Erase();
             Draw(false);
+            ids.Clear();    // the redrawn blocks of the picked fittings, for the next point of 复制
+            ids.AddRange(selFits.Where(fitting2id.ContainsKey).Select(f => fitting2id[f]));
             return true;
         }
 
@@ -2949,7 +2951,7 @@ namespace RaldaVel
                 {
                     offsets.Add((offsets.Count > 0 ? offsets.Last() : 0) + lastInterval);
                 }
-                while (offsets.Last() + lastInterval < dist)
+                while (offsets.LastOrDefault() + lastInterval < dist)
                 {
                     offsets.Add(offsets.Last() + lastInterval);
                 }
