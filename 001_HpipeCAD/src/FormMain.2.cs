@@ -320,7 +320,11 @@ namespace RaldaVel
 
         private void bbiUserRegist_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor.example/register.html");
+            //Mono下由桌面的默认程序打开
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "http://www.vendor.example/register.html");
+            else
+                System.Diagnostics.Process.Start("http://www.vendor.example/register.html");
         }
         private void bbiUserLogIn_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {

@@ -98,6 +98,30 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void InsertFrameAlignedToAPickedPipeTurnsWithItsSegment()
+        {
+            Drawing(frames: false);
+            // while the command waits for the point (inside a message loop, as in the program): 选取对齐管线,
+            // a pick on J2-J3 (45°), the frame's point, then Esc twice
+            var host = new Form();
+            var start = new Timer { Interval = 20 };
+            var user = new Timer { Interval = 20 };
+            start.Tick += (s, e) => { start.Stop(); Click("bbiLayFrame"); host.Close(); };
+            user.Tick += (s, e) =>
+            {
+                if (!Ui.Field<bool>(cad, "waiting")) return;
+                user.Stop();
+                Ui.Field<Button>(Ui.Field<InsertFrame>(form, "formInsertFrame"), "catchButton").PerformClick();
+                foreach (var i in new[] { MxDrawInput.Pick(200, 150), MxDrawInput.Point(0, 0), MxDrawInput.Cancel(), MxDrawInput.Cancel() })
+                    cad.Input.Enqueue(i);
+            };
+            host.Shown += (s, e) => { start.Start(); user.Start(); };
+            Application.Run(host);
+            var clip = (MxDrawBlockReference)cad.ObjectIdToObject(Pipes.dwgPipes.frame.Single().id);
+            Assert.Equal(System.Math.PI / 4, clip.Rotation, 6);
+        }
+
+        [Fact]
         public void OneClickDimensionsNodesPilesCrossingsSectionsAndFlow()
         {
             Drawing();

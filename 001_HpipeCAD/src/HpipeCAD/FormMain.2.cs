@@ -51,7 +51,7 @@ namespace RaldaVel
             MxDrawXLib.MxDrawSelectionSet pSet = new MxDrawXLib.MxDrawSelectionSet();
             pSet.Select(MxDrawXLib.MCAD_McSelect.mcSelectionSetCrossing, ptLB2, ptTR2, layer2nodes);
 
-            Marshal.ReleaseComObject(layer2nodes);
+            if (Marshal.IsComObject(layer2nodes)) Marshal.ReleaseComObject(layer2nodes);
             layer2nodes = null;
 
             if (pSet.Count < 1)
@@ -206,7 +206,7 @@ namespace RaldaVel
             MxDrawXLib.MxDrawSelectionSet pSet = new MxDrawXLib.MxDrawSelectionSet();
 
             pSet.SelectByPolygon(MxDrawXLib.MCAD_McSelect.mcSelectionSetCrossingPolygon, rect, layer2nodes);
-            Marshal.ReleaseComObject(layer2nodes);
+            if (Marshal.IsComObject(layer2nodes)) Marshal.ReleaseComObject(layer2nodes);
             layer2nodes = null;
 
             if (pSet.Count < 1)
