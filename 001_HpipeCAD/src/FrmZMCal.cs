@@ -560,27 +560,27 @@ namespace RaldaVel
         {
             AddControlToPage(TabWY);
             gridWY.Rows.Clear();
-            gridWY.Rows.Add(5);
-            gridWY.Rows[0].Cells[0].Value = "1";
-            gridWY.Rows[0].Cells[1].Value = "0.00";
-            gridWY.Rows[0].Cells[2].Value = "-";
-            gridWY.Rows[0].Cells[3].Value = "-";
-            gridWY.Rows[1].Cells[0].Value = "2";
-            gridWY.Rows[1].Cells[1].Value = "38.31";
-            gridWY.Rows[1].Cells[2].Value = "167.64";
-            gridWY.Rows[1].Cells[3].Value = "103.25";
-            gridWY.Rows[2].Cells[0].Value = "3";
-            gridWY.Rows[2].Cells[1].Value = "78.61";
-            gridWY.Rows[2].Cells[2].Value = "170.39";
-            gridWY.Rows[2].Cells[3].Value = "-";
-            gridWY.Rows[3].Cells[0].Value = "4";
-            gridWY.Rows[3].Cells[1].Value = "120.48";
-            gridWY.Rows[3].Cells[2].Value = "168.39";
-            gridWY.Rows[3].Cells[3].Value = "54.35";
-            gridWY.Rows[4].Cells[0].Value = "5";
-            gridWY.Rows[4].Cells[1].Value = "170.57";
-            gridWY.Rows[4].Cells[2].Value = "-";
-            gridWY.Rows[4].Cells[3].Value = "-";
+            foreach (Calpipe Cpipe in Calpipes)
+            {
+                for (int i = 0; i < Cpipe.PipeNodes.Count; i++)
+                {
+                    //位移同位移计算：节点所在管段(起点为首段)及距管段起点的长度
+                    int iL = Math.Max(i, 1);
+                    double ddL = models[Calpipes.IndexOf(Cpipe)].GetDeltald(iL - 1, Cpipe.PipeNodes[i].LC - Cpipe.PipeNodes[iL - 1].LC) * 1000;
+                    ZMnode znode = Cpipe.Nodes[i];
+                    string br = "-";
+                    if (znode.angle > 0 && (180 - znode.angle) >= 2)
+                    {
+                        //参数同弯头应力计算；Gz即最小摩擦力，pho取土壤密度，umin取最小摩擦系数，H取前后节点埋深的平均值
+                        PipeBaseTZM pipe = PipeBaseTZM.PipeTQs.Where(u => u.DN == znode.DN).ToList()[0];
+                        FFBase sp = FFBase.FFBases.Where(u => u.DN == znode.DN).ToList()[0];
+                        double H = (ZMnode.PipeNodes[znode.index - 2].h2 + ZMnode.PipeNodes[znode.index].h1) / 2;
+                        br = Cal_lmax(pipe.PZXS, pipe.Mol, ZMRunPipeBase.PipeBase.HTemp, ZMRunPipeBase.PipeBase.AZTemp, 0.30, sp.rho, sp.MinFFXS,
+                            H, znode.WHGDo, ZMRunPipeBase.PipeBase.SJPre, pipe.Do, pipe.t, pipe.Mat == "20#" ? 245 : pipe.Mat == "Q235B" ? 235 : 0).ToString("F2");
+                    }
+                    gridWY.Rows.Add(znode.name, znode.LC.ToString("F2"), Math.Abs(ddL).ToString("F2"), br);
+                }
+            }
         }
 
         /// <summary>

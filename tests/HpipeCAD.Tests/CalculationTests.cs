@@ -61,9 +61,9 @@ namespace HpipeCAD.Tests
         }
 
         /// <summary>the pipe read, base parameters, wall thickness 6 mm</summary>
-        FrmZMCal OpenWithThickness()
+        FrmZMCal OpenWithThickness(string pipe = PipeJson)
         {
-            var zm = Open();
+            var zm = Open(pipe);
             Ui.Answer<FrmBasParaSetZM>(f => { Set(f, "txtHTemp", "130"); Set(f, "txtLTemp", "10"); Set(f, "txtAZTemp", "10"); Ok(f, "bntSure_Click"); });
             Click(zm, "barBasePara");
             Click(zm, "barThickCal");
@@ -153,6 +153,47 @@ namespace HpipeCAD.Tests
             Click(zm, "barSaveReport");
             Assert.Contains("J2", File.ReadAllText(doc));
             zm.Owner?.Close();
+        }
+
+        [Fact]
+        public void ElbowArmTableFollowsThePipe()
+        {
+            string[][] Arms(string pipe)
+            {
+                var zm = OpenWithThickness(pipe);
+                Click(zm, "barFFCal");
+                for (int r = 0; r < Grid(zm, "gridFF").Rows.Count; r++)
+                {
+                    Ui.Answer<FrmPipeFF>(f => Ok(f, "butSure_Click"));
+                    DoubleClick(zm, "gridFF", r);
+                }
+                Click(zm, "barSoilParaCal");
+                Ui.Answer<FrmBCQSZM>(f => Ok(f, "btnSure_Click"));
+                Click(zm, "barZDCal");
+                Click(zm, "barJDCal");
+                var rows = Grid(zm, "gridWY").Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
+                zm.Owner?.Close();
+                return rows;
+            }
+            var first = Arms(PipeJson);
+            // J2, DN200 20# (Do 219, wall 6), casing 315, depth 1.5 m, soil 1800 kg/m3, mu min 0.2; Cal_lmax by hand:
+            // Fpm = Pd di / 2 delta, dT = min(t1 - t0, (1.3 sigma_s - (1 - v) Fpm) / alpha E), Gz = pi rho g mu (H + Dc/2) Dc, l = (alpha E dT - v Fpm) W / Gz
+            double Fpm = 1.6 * 207 / 2 / 6, aE = 1.14e-5 * 181000, W = Math.PI * (0.219 * 0.219 - 0.207 * 0.207) / 4;
+            double dT = Math.Min(130 - 10, (1.3 * 245 - 0.7 * Fpm) / aE);
+            double Gz = Math.PI * 1800 * 9.8 * 0.2 * (1.5 + 0.315 / 2) * 0.315;
+            // (1.14e-5*181000*120 - 0.3*27.6) * 4014.9e-6 m2 / 5786.9 N/m = 166.05 m; displacement as the 位移 job gives for J2
+            Assert.Equal(new[] { "J2", "80.00", "92.71", ((aE * dT - 0.3 * Fpm) * W * 1e6 / Gz).ToString("F2") }, first[1]);
+            Assert.Equal(new[] { "J1", "-", "J3", "-" }, new[] { first[0][0], first[0][3], first[2][0], first[2][3] });
+
+            // DN300 (casing 450, depth 1.8 m), anchors K1 and K4, bends K2 and K3
+            string Node(string name, int x, int y, string fit) => "{\"name\":\"" + name + "\",\"vertex\":{\"position\":{\"x\":" + x + ",\"y\":" + y +
+                ",\"z\":0}},\"section\":{\"diameter\":300,\"name\":\"DN300\",\"dw\":450},\"h1\":1800,\"h2\":1800,\"fittings\":[" + fit + "]}";
+            string anchor = "{\"name\":\"固定支架\",\"offset\":0}";
+            var second = Arms(PipeJson.Substring(0, PipeJson.IndexOf("{\"name\"")) + string.Join(",", Node("K1", 0, 0, anchor), Node("K2", 60, 0, ""),
+                Node("K3", 60, 100, ""), Node("K4", 160, 100, anchor)) + PipeJson.Substring(PipeJson.IndexOf("],\"currentGndLine\"")));
+            Assert.Equal(new[] { "K1", "K2", "K3", "K4" }, second.Select(r => r[0]));
+            Assert.Equal(new[] { "-", "-" }, new[] { second[0][3], second[3][3] });
+            Assert.All(new[] { 1, 2, 3 }, c => Assert.NotEqual(first[1][c], second[1][c]));
         }
 
         [Fact]

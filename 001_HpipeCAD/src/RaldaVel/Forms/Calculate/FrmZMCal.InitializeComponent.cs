@@ -90,7 +90,7 @@ namespace RaldaVel
             this.gridZD = NewGrid("gridZD", "节点", "里程(m)", "平面转角(°)", "备注", "空间转角(°)");
             this.listZD = new ListBox();
 
-            this.gridMG = NewGrid("gridMG", "管段", "DN", "外径(mm)", "壁厚(mm)", "最大轴向力(kN)", "平均埋深(m)", "稳定性");
+            this.gridMG = NewGrid("gridMG", "管段", "DN", "外径(mm)", "壁厚(mm)", "最大轴向力(MN)", "平均埋深(m)", "稳定性");
             this.gridMG.ContextMenuStrip = this.conBracketMenu;
 
             this.gridWT = NewGrid("gridWT", "节点", "里程(m)", "转角(°)", "曲率半径", "许用应力(MPa)", "计算应力(MPa)",
