@@ -2667,7 +2667,7 @@ namespace RaldaVel
 
             Erase();
             Draw(false);
-            ids.Clear();    // the redrawn blocks of the picked fittings, for the next point of 复制
+            ids.Clear();    // 重绘后所选附件的新图块，供复制的下一个插入点使用
             ids.AddRange(selFits.Where(fitting2id.ContainsKey).Select(f => fitting2id[f]));
             return true;
         }
