@@ -265,7 +265,7 @@ namespace RaldaVel
             this.DrawDimRotated(c, cy + section.Dw / 2, c + section.Dw / 2, cover1, c + section.Dw / 2 + 400, (cy + section.Dw / 2 + cover1) / 2, cy + section.Dw / 2 - cover1, true);
             if (Math.Abs(section.H) > 0)
                 this.DrawDimAligned(c + section.Dw / 2, cover2, 0, cover1 - cover2, 400, 0, cover1 - cover2);
-            this.DrawDimRotated(c + postW, cy - section.Dw / 2 + section.L3, c + section.Dw / 2, cover2, c + section.Dw / 2 + 400, (cy - section.Dw / 2 + section.L3 + cover2) / 2, markD + section.L1 + section.L2, true);
+            this.DrawDimRotated(c + postW, cy - section.Dw / 2 + section.L3, c + section.Dw / 2, cover2, c + section.Dw / 2 + 400, (cy - section.Dw / 2 + section.L3 + cover2) / 2, cover2 - (cy - section.Dw / 2 + section.L3), true);
             this.DrawDimRotated(c + postW, cy - section.Dw / 2 + section.L3, c, cy + section.Dw / 2, c + section.Dw / 2 + 600, cy + section.L3 / 2, section.Dw - section.L3, true);
 
             this.mxdraw.DrawCADColorIndex = 0; // reset to default
