@@ -376,6 +376,8 @@ namespace RaldaVel
         public static void ReversePline(MxDrawPolyline pline)
         {
             double prevBulge = 0.0;
+            double prevStartWidth = 0.0;
+            double prevEndWidth = 0.0;
             int front = 0;
             int back = pline.NumVerts - 1;
             int half = pline.NumVerts / 2;
@@ -390,16 +392,23 @@ namespace RaldaVel
                 double backBulge = pline.GetBulgeAt(back - 1);
                 double backStartWidth;
                 double backEndWidth;
-                pline.GetWidthsAt(back, out backStartWidth, out backEndWidth);
+                pline.GetWidthsAt(back - 1, out backStartWidth, out backEndWidth);
                 pline.SetPointAt(front, backPoint);
                 pline.SetBulgeAt(front, -backBulge);
                 pline.SetWidthsAt(front, backEndWidth, backStartWidth);
                 pline.SetPointAt(back, frontPoint);
                 pline.SetBulgeAt(back, -prevBulge);
-                pline.SetWidthsAt(back, frontEndWidth, frontStartWidth);
+                pline.SetWidthsAt(back, prevEndWidth, prevStartWidth);
                 prevBulge = frontBulge;
+                prevStartWidth = frontStartWidth;
+                prevEndWidth = frontEndWidth;
                 front++;
                 back--;
+            }
+            if (front == back && front > 0)
+            {
+                pline.SetBulgeAt(front, -prevBulge);
+                pline.SetWidthsAt(front, prevEndWidth, prevStartWidth);
             }
         }
         public static bool IsErased(long idObj)
