@@ -1144,6 +1144,8 @@ namespace RaldaVel
                 {
                     double bfrSrcDist = bfrNode.vertex.position.DistanceTo(ptTmp);
                     double bfrUserDist = bfrNode.vertex.position.DistanceTo(node.vertex.position);
+                    int nodePileCount = node.piles.Count;
+                    int nodeCrossCount = node.crosses.Count;
                     //桩
                     for (int i = bfrNode.piles.Count - 1; i >= 0; i--)
                     {
@@ -1155,7 +1157,7 @@ namespace RaldaVel
                             node.piles.Add(p);
                         }
                     }
-                    for (int i = node.piles.Count - 1; i >= 0; i--)
+                    for (int i = nodePileCount - 1; i >= 0; i--)
                     {
                         Pile p = node.piles[i];
                         if (p.offset + bfrSrcDist < bfrUserDist)
@@ -1180,7 +1182,7 @@ namespace RaldaVel
                             node.crosses.Add(c);
                         }
                     }
-                    for (int i = node.crosses.Count - 1; i >= 0; i--)
+                    for (int i = nodeCrossCount - 1; i >= 0; i--)
                     {
                         Cross c = node.crosses[i];
                         if (c.offset + bfrSrcDist < bfrUserDist)
@@ -1607,6 +1609,8 @@ namespace RaldaVel
                 {
                     double bfrSrcDist = bfrNode.vertex.position.DistanceTo(ptTmp);
                     double bfrUserDist = bfrNode.vertex.position.DistanceTo(node.vertex.position);
+                    int nodePileCount = node.piles.Count;
+                    int nodeCrossCount = node.crosses.Count;
                     //桩
                     for (int i = bfrNode.piles.Count - 1; i >= 0; i--)
                     {
@@ -1618,7 +1622,7 @@ namespace RaldaVel
                             node.piles.Add(p);
                         }
                     }
-                    for (int i = node.piles.Count - 1; i >= 0; i--)
+                    for (int i = nodePileCount - 1; i >= 0; i--)
                     {
                         Pile p = node.piles[i];
                         if (p.offset + bfrSrcDist < bfrUserDist)
@@ -1643,7 +1647,7 @@ namespace RaldaVel
                             node.crosses.Add(c);
                         }
                     }
-                    for (int i = node.crosses.Count - 1; i >= 0; i--)
+                    for (int i = nodeCrossCount - 1; i >= 0; i--)
                     {
                         Cross c = node.crosses[i];
                         if (c.offset + bfrSrcDist < bfrUserDist)
@@ -1836,6 +1840,8 @@ namespace RaldaVel
             MxDrawPoint pt2 = node.vertex.position;
             node.vertex.position = ptDest;
             double dist = preNode.vertex.position.DistanceTo(pt2);
+            int nodePileCount = node.piles.Count;
+            int nodeCrossCount = node.crosses.Count;
             //preNode 桩和交叉更改
             for (int i = preNode.piles.Count - 1; i >= 0; i--)
             {
@@ -1847,7 +1853,7 @@ namespace RaldaVel
                     node.piles.Add(c);
                 }
             }
-            for (int i = node.piles.Count - 1; i >= 0; i--)
+            for (int i = nodePileCount - 1; i >= 0; i--)
             {
                 Pile c = node.piles[i];
                 if (c.offset + dist < len1)
@@ -1871,7 +1877,7 @@ namespace RaldaVel
                     node.crosses.Add(c);
                 }
             }
-            for (int i = node.crosses.Count - 1; i >= 0; i--)
+            for (int i = nodeCrossCount - 1; i >= 0; i--)
             {
                 Cross c = node.crosses[i];
                 if (c.offset + dist < len1)
@@ -1993,6 +1999,8 @@ namespace RaldaVel
             MxDrawPoint pt2 = node.vertex.position;
             node.vertex.position = ptDest;
             double dist = preNode.vertex.position.DistanceTo(pt2);
+            int nodePileCount = node.piles.Count;
+            int nodeCrossCount = node.crosses.Count;
             //preNode 桩和交叉更改
             for (int i = preNode.piles.Count - 1; i >= 0; i--)
             {
@@ -2004,7 +2012,7 @@ namespace RaldaVel
                     node.piles.Add(c);
                 }
             }
-            for (int i = node.piles.Count - 1; i >= 0; i--)
+            for (int i = nodePileCount - 1; i >= 0; i--)
             {
                 Pile c = node.piles[i];
                 if (c.offset + dist < len1)
@@ -2028,7 +2036,7 @@ namespace RaldaVel
                     node.crosses.Add(c);
                 }
             }
-            for (int i = node.crosses.Count - 1; i >= 0; i--)
+            for (int i = nodeCrossCount - 1; i >= 0; i--)
             {
                 Cross c = node.crosses[i];
                 if (c.offset + dist < len1)
