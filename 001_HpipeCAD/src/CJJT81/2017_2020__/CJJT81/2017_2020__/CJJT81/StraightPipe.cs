@@ -214,7 +214,7 @@ namespace CJJT81
         {
             sumphi += End.phi;
             var matrix = new System.Windows.Media.Matrix();
-            matrix.Rotate(sumphi);
+            matrix.Rotate(sumphi * 180 / Math.PI);
             var lengthfromPipeStart = length;
             if (!IsFirst && HasStagnationPoint)
             {
