@@ -192,7 +192,7 @@ namespace RaldaVel
                         vecdistance.RotateBy(MathX.AsRadian(angle), CVector3d.ZAxis);
                         CPoint3d newpoint = new CPoint3d(pt);                        
                         newpoint -= vecdistance;
-                        worldDraw.DrawBlockReference(newpoint.x, newpoint.y, "Clip_" + blockName, scale, angle);
+                        worldDraw.DrawBlockReference(newpoint.x, newpoint.y, "Clip_" + blockName, scale, angle * Math.PI / 180);
                     }
                 }
                 else // 动态预览时前后鼠标可能不会指向同一个点, 会导致一闪而过的情况
