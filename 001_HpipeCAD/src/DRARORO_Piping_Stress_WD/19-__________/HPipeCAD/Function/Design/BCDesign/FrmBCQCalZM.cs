@@ -513,9 +513,10 @@ namespace RaldaVel
 
         private void txtLLF_G_TextChanged(object sender, EventArgs e)//附加端点热伸长量 △2
         {
-            double LL_G = Convert.ToDouble(txtLL_G.Text);
+            double LL_G, LLF_G;
+            if (!double.TryParse(txtLL_G.Text, out LL_G)) return;
 
-            double LLF_G = Convert.ToDouble(txtLLF_G.Text);
+            if (!double.TryParse(txtLLF_G.Text, out LLF_G)) return;
 
             txtLLZ_G.Text = (LL_G + LLF_G).ToString("F2");
 
@@ -523,9 +524,10 @@ namespace RaldaVel
 
         private void txtLLF_H_TextChanged(object sender, EventArgs e)
         {
-            double LL_H = Convert.ToDouble(txtLL_H.Text);
+            double LL_H, LLF_H;
+            if (!double.TryParse(txtLL_H.Text, out LL_H)) return;
 
-            double LLF_H = Convert.ToDouble(txtLLF_H.Text);
+            if (!double.TryParse(txtLLF_H.Text, out LLF_H)) return;
 
             txtLLZ_H.Text = (LL_H + LLF_H).ToString("F2");
 
@@ -533,18 +535,20 @@ namespace RaldaVel
 
         private void txtLL_G_TextChanged(object sender, EventArgs e)//热伸长量  △1
         {
-            double LL_G = Convert.ToDouble(txtLL_G.Text);
+            double LL_G, LLF_G;
+            if (!double.TryParse(txtLL_G.Text, out LL_G)) return;
 
-            double LLF_G = Convert.ToDouble(txtLLF_G.Text);
+            if (!double.TryParse(txtLLF_G.Text, out LLF_G)) return;
 
             txtLLZ_G.Text = (LL_G + LLF_G).ToString("F2");
         }
 
         private void txtLL_H_TextChanged(object sender, EventArgs e)
         {
-            double LL_H = Convert.ToDouble(txtLL_H.Text);
+            double LL_H, LLF_H;
+            if (!double.TryParse(txtLL_H.Text, out LL_H)) return;
 
-            double LLF_H = Convert.ToDouble(txtLLF_H.Text);
+            if (!double.TryParse(txtLLF_H.Text, out LLF_H)) return;
 
             txtLLZ_H.Text = (LL_H + LLF_H).ToString("F2");
         }
