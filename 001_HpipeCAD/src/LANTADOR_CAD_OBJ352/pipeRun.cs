@@ -84,7 +84,7 @@ namespace RaldaVel
             HA = Math.Max((FP1 + FC) * Math.Cos(((180 - Angle) * Math.PI) / 180), FP2 + FC2) +
                       N;
 
-            HR = (FP2 + FC2 + FF2) * Math.Sin(((180 - Angle) * Math.PI) / 180);
+            HR = (FP1 + FC + FF1) * Math.Sin(((180 - Angle) * Math.PI) / 180);
 
 
             HA1 = FP1 + FC + FF1;

@@ -284,7 +284,7 @@ namespace RaldaVel
             K3 = tempax2 - 0.5 * tempin2;
             K5 = tempax3 - 0.7 * tempin3;
             HA = K3 + K42 + K5;
-            HR = (FK2 + FF2 + FP2) * Math.Sin((180 - angle) * Math.PI / 180);
+            HR = (FK1 + FF1 + FP1) * Math.Sin((180 - angle) * Math.PI / 180);
             HAS = SJXS * K42;
             HRS = SJXS * FP1 * Math.Sin((180 - angle) * Math.PI / 180);
         }
