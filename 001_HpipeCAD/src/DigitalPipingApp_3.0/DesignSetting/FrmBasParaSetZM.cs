@@ -27,7 +27,7 @@ namespace RaldaVel
             txtLTemp.Text = PipeBase.LTemp.ToString();
             txtAZTemp.Text = PipeBase.AZTemp.ToString();
             txtSYXS.Text = PipeBase.SYPre.ToString();
-            txtSYXS.Text = PipeBase.SJPre.ToString();
+            txtSYXS.Text = PipeBase.SYXS.ToString();
 
 
             ComSJPre.Items.Clear();
@@ -43,11 +43,18 @@ namespace RaldaVel
         {
 
   
-            PipeBase.HTemp = Convert.ToDouble(txtHTemp.Text);
-            PipeBase.LTemp = Convert.ToDouble(txtLTemp.Text);
-            PipeBase.AZTemp = Convert.ToDouble(txtAZTemp.Text);
-            PipeBase.SJPre = Convert.ToDouble(ComSJPre.Text);
-            PipeBase.SYXS = Convert.ToDouble(txtSYXS.Text);
+            double hTemp, lTemp, azTemp, sjPre, syxs;
+            if (!double.TryParse(txtHTemp.Text, out hTemp) || !double.TryParse(txtLTemp.Text, out lTemp)
+                || !double.TryParse(txtAZTemp.Text, out azTemp) || !double.TryParse(ComSJPre.Text, out sjPre)
+                || !double.TryParse(txtSYXS.Text, out syxs))
+            {
+                return;
+            }
+            PipeBase.HTemp = hTemp;
+            PipeBase.LTemp = lTemp;
+            PipeBase.AZTemp = azTemp;
+            PipeBase.SJPre = sjPre;
+            PipeBase.SYXS = syxs;
             PipeBase.SYPre = PipeBase.SJPre * PipeBase.SYXS;
 
             Close();
@@ -56,7 +63,7 @@ namespace RaldaVel
 
         private void ComSJPre_SelectedIndexChanged(object sender, EventArgs e)
         {
-            txtSYXS.Text = (Convert.ToDouble(ComSJPre.Text) * 1.25).ToString();
+            txtSYPre.Text = (Convert.ToDouble(ComSJPre.Text) * 1.25).ToString();
 
         }
 
