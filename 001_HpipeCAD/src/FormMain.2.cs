@@ -247,6 +247,10 @@ namespace RaldaVel
             sset.Select2(MxDrawXLib.MCAD_McSelect.mcSelectionSetUserSelect, null, null, null, filter);
 
             MessageBox.Show("选择了" + sset.Count + "个实体");
+            if (sset.Count <= 0)
+            {
+                return;
+            }
             objid = sset.Item(0).ObjectID;
             this.dwgview.Hide(objid);
         }
