@@ -27,6 +27,7 @@ namespace RaldaVel
         private static extern bool InternetGetConnectedState(ref int dwFlag, int dwReserved);
 
         System.IO.FileStream m_fileLocker;//用来锁文件防止被删除或改名
+        private bool m_saveAsDone = false;
 
         public string userName;
 
@@ -402,12 +403,6 @@ namespace RaldaVel
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if(!string.IsNullOrEmpty(userprofile.token))
-            {
-                string retstring = StaticFunctions.Delete(httpUrl + "auth/token/logout",userprofile.token);
-                Console.WriteLine("dele" + retstring);
-            }
-           
             SaveSettings();
 
 
@@ -418,6 +413,12 @@ namespace RaldaVel
             {
                 e.Cancel = true;
                 return;
+            }
+
+            if(!string.IsNullOrEmpty(userprofile.token))
+            {
+                string retstring = StaticFunctions.Delete(httpUrl + "auth/token/logout",userprofile.token);
+                Console.WriteLine("dele" + retstring);
             }
 
             if (dwgview.IsRuningCommand(ref cmdName))
@@ -509,7 +510,7 @@ namespace RaldaVel
 
             if (hasZDPipe)
             {
-                string zdfilename = filename.Substring(filename.LastIndexOf("\\") + 1, filename.IndexOf(".dwg") - filename.LastIndexOf("\\") - 1) + "_纵断.dwg";
+                string zdfilename = filename.Substring(filename.LastIndexOf("\\") + 1, filename.IndexOf(".dwg", StringComparison.OrdinalIgnoreCase) - filename.LastIndexOf("\\") - 1) + "_纵断.dwg";
                 zdfilename = filename.Substring(0, filename.LastIndexOf("\\") + 1) + zdfilename;
                 dwgViewZD.SaveDwgFile(zdfilename);
             }
@@ -528,6 +529,10 @@ namespace RaldaVel
                     if (curFileName == "")
                     {
                         DoSaveAs();
+                        if (!m_saveAsDone)
+                        {
+                            return false;
+                        }
                     }
                     else
                     {
@@ -557,7 +562,8 @@ namespace RaldaVel
             dlgFileOpen.FileName = defaultName;
             dlgFileOpen.DefaultExt = "dwg";
             dlgFileOpen.Filter = "dwg项目|*.dwg";
-            if (dlgFileOpen.ShowDialog() == DialogResult.OK)
+            m_saveAsDone = dlgFileOpen.ShowDialog() == DialogResult.OK;
+            if (m_saveAsDone)
             {
                 DoSave(dlgFileOpen.FileName);
                 string version = "HpipeCAD(" + dlgFileOpen.FileName + ")";
