@@ -399,6 +399,8 @@ namespace RaldaVel
                         PipeBCQ bH = new PipeBCQ();
                         this.BCQ_E.BCQH = bH;
 
+                        bH.DN = BCQ_E.DN;
+                        bH.PN = BCQ_E.PN;
                         bH.pipeType = 1;
                         bH.deta = System.Convert.ToDouble(this.txtLLZ_H.Text);
                         bH.detaf = System.Convert.ToDouble(this.txtLLF_H.Text);
@@ -511,18 +513,20 @@ namespace RaldaVel
         }
         private void CalDateZ()
         {
-            double LL1 = System.Convert.ToDouble(txtLL1_G.Text);
-            double LL2 = System.Convert.ToDouble(txtLL2_G.Text);
-            double deltF = System.Convert.ToDouble(txtLLF_G.Text);
+            double LL1, LL2, deltF;
+            if (!double.TryParse(txtLL1_G.Text, out LL1)) return;
+            if (!double.TryParse(txtLL2_G.Text, out LL2)) return;
+            if (!double.TryParse(txtLLF_G.Text, out deltF)) return;
             double angle = System.Convert.ToDouble(this.txtAngle.Text);
 
             this.txtLLZ_G.Text = (Math.Sqrt(Math.Pow(LL1, 2) + Math.Pow(LL2, 2) - 2 * (LL1 * LL2 * Math.Cos((angle / 180) * Math.PI))) + deltF).ToString("F2");
         }
         private void CalDateH()
         {
-            double LL1 = System.Convert.ToDouble(txtLL1_H.Text);
-            double LL2 = System.Convert.ToDouble(txtLL2_H.Text);
-            double deltF = System.Convert.ToDouble(txtLLF_H.Text);
+            double LL1, LL2, deltF;
+            if (!double.TryParse(txtLL1_H.Text, out LL1)) return;
+            if (!double.TryParse(txtLL2_H.Text, out LL2)) return;
+            if (!double.TryParse(txtLLF_H.Text, out deltF)) return;
             double angle = System.Convert.ToDouble(this.txtAngle.Text);
             this.txtLLZ_H.Text = (Math.Sqrt(Math.Pow(LL1, 2) + Math.Pow(LL2, 2) - 2 * (LL1 * LL2 * Math.Cos((angle / 180) * Math.PI))) + deltF).ToString("F2");
         }
