@@ -200,7 +200,7 @@ namespace RaldaVel
                 }
                 else
                 {
-                    if (tempDics.Where(u => u.Key <= PipeTemp).OrderBy(u => u.Key) == null)
+                    if (tempDics.Where(u => u.Key <= PipeTemp).OrderBy(u => u.Key).ToList().Count == 0)
                     {
                         txtStress.Text = tempDics.FirstOrDefault().Value.ToString("F2");
                     }
@@ -391,7 +391,7 @@ namespace RaldaVel
                 }
                 else
                 {
-                    if (tempDics.Where(u => u.Key <= PipeTemp).OrderBy(u => u.Key) == null)
+                    if (tempDics.Where(u => u.Key <= PipeTemp).OrderBy(u => u.Key).ToList().Count == 0)
                     {
                         txtStress.Text = tempDics.FirstOrDefault().Value.ToString("F2");
                     }
@@ -536,10 +536,12 @@ namespace RaldaVel
         private void txtStress_TextChanged(object sender, EventArgs e)
         {
             string Material = comMaterial.Text;
-            double PipeStress = Convert.ToDouble(txtStress.Text);
+            double PipeStress, PipeDevXS, PipeDevXSs;
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
-            double PipeDevXS = Convert.ToDouble(txtPipeDevXS.Text);
-            double PipeDevXSs = Convert.ToDouble(txtPipeDevXSs.Text);
+            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs))
+            {
+                return;
+            }
             double PipeHans = 0;
             if (Material == "20#")
             {
@@ -566,10 +568,12 @@ namespace RaldaVel
         private void txtPipeDevXSs_TextChanged(object sender, EventArgs e)
         {
             string Material = comMaterial.Text;
-            double PipeStress = Convert.ToDouble(txtStress.Text);
+            double PipeStress, PipeDevXS, PipeDevXSs;
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
-            double PipeDevXS = Convert.ToDouble(txtPipeDevXS.Text);
-            double PipeDevXSs = Convert.ToDouble(txtPipeDevXSs.Text);
+            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs))
+            {
+                return;
+            }
             double PipeHans = 0;
             if (Material == "20#")
             {
@@ -622,10 +626,12 @@ namespace RaldaVel
         private void txtPipeDevXS_TextChanged(object sender, EventArgs e)
         {
             string Material = comMaterial.Text;
-            double PipeStress = Convert.ToDouble(txtStress.Text);
+            double PipeStress, PipeDevXS, PipeDevXSs;
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
-            double PipeDevXS = Convert.ToDouble(txtPipeDevXS.Text);
-            double PipeDevXSs = Convert.ToDouble(txtPipeDevXSs.Text);
+            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs))
+            {
+                return;
+            }
             double PipeHans = 0;
             if (Material == "20#")
             {
