@@ -359,7 +359,7 @@ namespace RaldaVel
                 double L0 = (Lc1 + Lc2) / 2;//管段长度 Lc1和Lc2是计算值
                 if (Lc1 == Lc2)
                 {
-                    Nb = (1 + CM) * (alpha * E * A * (t1 - t2) * 1e8 - 1.0 / 2 * (dFmin * L0))
+                    Nb = (1 + CM) * (alpha * E * A * (t1 - t2) * 1e6 - 1.0 / 2 * (dFmin * L0))
                         / (1 + CM + A * Math.Pow(Math.Tan(phi / 2), 2) / (2 * Math.Pow(k, 3) * Ip * L0));
                 }
                 else
