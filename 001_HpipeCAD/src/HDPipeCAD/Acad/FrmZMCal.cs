@@ -172,7 +172,7 @@ namespace RaldaVel
                                 }
                                 else if (cf.offset < 0)
                                 {
-                                    sp.FixedPositions.Add((sp.length - cf.offset));
+                                    sp.FixedPositions.Add((sp.length + cf.offset));
                                 }
                             }
                         }
@@ -182,7 +182,7 @@ namespace RaldaVel
                         if (cpipe.PipeNodes[i].Type == 2)
                         {
                             ZMnode znode2 = ZMnode.PipeNodes.Where(p => p.index == cpipe.PipeNodes[i - 1].index).ToList()[0];
-                            ZMnode znode2_next = ZMnode.PipeNodes.Where(p => p.flag != znode2.flag).ToList()[0];
+                            ZMnode znode2_next = ZMnode.PipeNodes.Where(p => p.index > znode2.index && p.flag != znode2.flag).ToList()[0];
                             pipe_name = znode2_next.name;
                         }
                         PipeFF pf = PipeFF.FFs.Where(p => p.PipeName == pipe_name).ToList()[0];
