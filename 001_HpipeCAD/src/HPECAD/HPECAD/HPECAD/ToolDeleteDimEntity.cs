@@ -204,7 +204,9 @@ namespace RaldaVel
                         }
 
                         CPoint3d position = new CPoint3d(target);
-                        CVector3d dir = CVector3d.FromXYNormalize(position, pipe.nodes[index + 1].vertex.position);
+                        CVector3d dir = index + 1 < pipe.nodes.Count
+                            ? CVector3d.FromXYNormalize(position, pipe.nodes[index + 1].vertex.position)
+                            : -CVector3d.FromXYNormalize(position, pipe.nodes[index - 1].vertex.position);
                         ClearBlockTableRecordAndReference(blockId);
 
                         if ((kind & 1) == 1)
