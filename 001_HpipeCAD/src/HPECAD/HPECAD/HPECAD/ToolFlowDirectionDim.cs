@@ -59,7 +59,7 @@ namespace RaldaVel
             for (int i = 0; i < pipe.nodes.Count - 1; ++i)
             {
                 var node = pipe.nodes[i];
-                if (node.pipedim.Count > 0)
+                if (node.pipedim.Count > 0 && frame.PointInPolygon(CPoint3d.WcsToUcs(node.vertex.position).x, CPoint3d.WcsToUcs(node.vertex.position).y))
                 {
                     foreach(var id in node.pipedim)
                     {
