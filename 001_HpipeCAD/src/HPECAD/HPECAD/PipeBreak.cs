@@ -244,7 +244,7 @@ namespace RaldaVel
 
                     databaseIterator.Step(true, true);
                 }
-                return points.Count < 2 ? null : points;
+                return points.Count < 1 ? null : points;
             }
             catch (Exception)
             {

@@ -3047,7 +3047,7 @@ namespace RaldaVel
                     }
                     iterator.Step(true, true);
                 }
-                if (result.Count < 2)
+                if (result.Count < 1)
                 {
                     return null;
                 }
