@@ -118,7 +118,7 @@ namespace RaldaVel
             HR = (FP1 + Fc1 + FF1) * Math.Sin((180 - Angle) * Math.PI / 180);
 
             HAS = SJXS * Math.Max(FP1 * Math.Cos((180 - Angle) * Math.PI / 180), FP2);
-            HRS = SJXS * FP2 * Math.Sin((180 - Angle) * Math.PI / 180);
+            HRS = SJXS * FP1 * Math.Sin((180 - Angle) * Math.PI / 180);
         }
         /// <summary>
         /// 3根管夹
@@ -220,7 +220,7 @@ namespace RaldaVel
             HR = (FP1 + Fc1 + FF1) * Math.Sin((180 - Angle) * Math.PI / 180);
 
             HAS = SJXS * Math.Max(FP1 * Math.Cos((180 - Angle) * Math.PI / 180), FP2);
-            HRS = SJXS * FP2 * Math.Sin((180 - Angle) * Math.PI / 180);
+            HRS = SJXS * FP1 * Math.Sin((180 - Angle) * Math.PI / 180);
         }
         /// <summary>
         /// 3根管夹
