@@ -159,6 +159,8 @@ namespace RaldaVel
                 {
                     dcbox1.Items.Add(str.ToString());
                 }
+                if (dcbox1.Items.Count == 0)
+                    return;
                 gridBCQCal.Rows[e.RowIndex].Cells[3].Value = dcbox1.Items[0].ToString();
                 string designer = gridBCQCal.Rows[e.RowIndex].Cells[3].Value.ToString();
                 //获取其他数据
