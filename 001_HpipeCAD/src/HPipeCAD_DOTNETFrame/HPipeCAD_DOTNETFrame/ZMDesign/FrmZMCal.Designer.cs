@@ -128,6 +128,7 @@ namespace RaldaVel
 		{
 			this.AddControlToPage(this.TabSoilPara);
 			this.gridSoilPara.Rows.Clear();
+			ZMPipeSoil.ZMPipeSoils.Clear();
 			for (int i = 0; i < ZMnode.PipeNodes.Count-1; i++)
 			{
 				ZMPipeSoil pipeSoil = new ZMPipeSoil();
