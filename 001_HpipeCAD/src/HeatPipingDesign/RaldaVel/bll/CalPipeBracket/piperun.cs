@@ -508,9 +508,9 @@ namespace RaldaVel
             double FFis = Math.Min(FF2, ValueF1);
             double FFx = FF - 0.7 * FFis;
             HA = FP1X + FFx + Math.Max(FK1X, FEA);
-            HR = Math.Max(fr, FP1 + FF1 + FK1);
+            HR = Math.Max(fr, FER + (FP1 + FF1 + FK1) * Math.Sin((180 - strLdir) * Math.PI / 180));
             HAS = SJXS * FP1X;
-            HRS = 0;
+            HRS = SJXS * FP1 * Math.Sin((180 - strLdir) * Math.PI / 180);
         }
     }
 }
