@@ -590,6 +590,7 @@ namespace RaldaVel
                 double.TryParse(strvs[i], out d);
                 p.Add(d);
             }
+            p.Add(len);
             return p;
         }
         /// <summary>
