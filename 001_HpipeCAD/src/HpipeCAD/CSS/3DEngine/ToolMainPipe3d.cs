@@ -884,7 +884,7 @@ namespace RaldaVel
         {
             List<Pipe3d> result = new List<Pipe3d>();
             node2vertex = new Dictionary<Node, List<Pipe3dVertex>>();
-            foreach (Pipe u in m_pipes.pipes.Where(u => u.connect == null).ToList())
+            foreach (Pipe u in m_pipes.pipes.Where(u => u.connect == null || (u.medium != "热水" && u.connect.parent.medium == "热水")).ToList())
             {
                 if (u.medium == "热水")
                 {
@@ -1321,7 +1321,11 @@ namespace RaldaVel
                 foreach (Pipe pp in nd.children)
                 {
                     if (pp.nodes == null || pp.nodes.Count < 2 || pp.medium == "热水") continue;
-                    if (node2vertex.ContainsKey(pp.nodes[0]))
+                    if (!node2vertex.ContainsKey(pp.nodes[0]))
+                    {
+                        OnCreateSinglePipe3d(pp);
+                    }
+                    if (node2vertex.ContainsKey(pp.nodes[0]) && node2vertex[pp.nodes[0]][0].parent.connect != vt)
                     {
                         Pipe3d temp = node2vertex[pp.nodes[0]][0].parent;
                         if (vt.branch == null)
@@ -1381,9 +1385,6 @@ namespace RaldaVel
 
 
                         MxDrawLine dline = this.m_mxdraw.ObjectIdToObject(ct.dashline.id) as MxDrawLine;
-                        Point3D pt1= new Point3D(dline.StartPoint.x, dline.StartPoint.y, ct.elevation);
-                        Point3D pt2 = new Point3D(dline.EndPoint.x, dline.EndPoint.y, ct.elevation);
-                        cp.line = new Line(pt1,pt2);
                         if (dline == null)
                         {
                             v1.RotateBy(Math.PI / 2, CVector3d.ZAxis);
@@ -1391,6 +1392,9 @@ namespace RaldaVel
                         }
                         else
                         {
+                            Point3D pt1= new Point3D(dline.StartPoint.x, dline.StartPoint.y, ct.elevation);
+                            Point3D pt2 = new Point3D(dline.EndPoint.x, dline.EndPoint.y, ct.elevation);
+                            cp.line = new Line(pt1,pt2);
                             cp.direction = CVector3d.FromNormalize(dline.StartPoint, dline.EndPoint);
                         }
                         int j = 0, count1 = ct.size.Length;
