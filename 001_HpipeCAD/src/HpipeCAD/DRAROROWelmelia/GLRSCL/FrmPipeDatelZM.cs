@@ -21,18 +21,26 @@ namespace RaldaVel
         {
             if (cheData())
             {
-                BCQ_E.GSTemp = Convert.ToDouble(txtGSTemp.Text);
-                BCQ_E.HSTemp = Convert.ToDouble(txtHSTemp.Text);
-                BCQ_E.XHTemp = Convert.ToDouble(txtXHTemp.Text);
-                BCQ_E.GSPZXS = Convert.ToDouble(txtGSPZXS.Text);
-                BCQ_E.HSPZXS = Convert.ToDouble(txtHSPZXS.Text);
+                double gsTemp, hsTemp, xhTemp, gsPzxs, hsPzxs;
+                if (!double.TryParse(txtGSTemp.Text, out gsTemp) || !double.TryParse(txtHSTemp.Text, out hsTemp)
+                    || !double.TryParse(txtXHTemp.Text, out xhTemp) || !double.TryParse(txtGSPZXS.Text, out gsPzxs)
+                    || !double.TryParse(txtHSPZXS.Text, out hsPzxs))
+                {
+                    MessageBox.Show("请输入有效的数字");
+                    return;
+                }
+                BCQ_E.GSTemp = gsTemp;
+                BCQ_E.HSTemp = hsTemp;
+                BCQ_E.XHTemp = xhTemp;
+                BCQ_E.GSPZXS = gsPzxs;
+                BCQ_E.HSPZXS = hsPzxs;
                 foreach (PipeBCQZM p in PipeBCQZM.pipeBCQZMs)
                 {
-                    p.GSTemp = Convert.ToDouble(txtGSTemp.Text);
-                    p.HSTemp = Convert.ToDouble(txtHSTemp.Text);
-                    p.XHTemp = Convert.ToDouble(txtXHTemp.Text);
-                    p.GSPZXS = Convert.ToDouble(txtGSPZXS.Text);
-                    p.HSPZXS = Convert.ToDouble(txtHSPZXS.Text);
+                    p.GSTemp = gsTemp;
+                    p.HSTemp = hsTemp;
+                    p.XHTemp = xhTemp;
+                    p.GSPZXS = gsPzxs;
+                    p.HSPZXS = hsPzxs;
                 }
                 this.DialogResult = DialogResult.OK;
             }
@@ -85,7 +93,11 @@ namespace RaldaVel
                 MessageBox.Show("请先计算壁厚");
                 return;
             }
-            double temp = Convert.ToDouble(txtGSTemp.Text);
+            double temp;
+            if (!double.TryParse(txtGSTemp.Text, out temp))
+            {
+                return;
+            }
             double temp1 = 0;
             double temp2 = 0;
             double ra1 = 0;
@@ -147,7 +159,11 @@ namespace RaldaVel
                 MessageBox.Show("请先计算壁厚");
                 return;
             }
-            double temp = Convert.ToDouble(txtHSTemp.Text);
+            double temp;
+            if (!double.TryParse(txtHSTemp.Text, out temp))
+            {
+                return;
+            }
             double temp1 = 0;
             double temp2 = 0;
             double ra1 = 0;
