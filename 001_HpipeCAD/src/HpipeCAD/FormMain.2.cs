@@ -86,7 +86,9 @@ namespace RaldaVel
                     if (Math.Abs((dist1 + dist2) - dist3) < 0.001)
                     {
                         if (mPt.X >= ptStart.x && mPt.X < ptEnd.x ||
-                            mPt.X <= ptStart.x && mPt.X > ptEnd.x)
+                            mPt.X <= ptStart.x && mPt.X > ptEnd.x ||
+                            mPt.Y >= ptStart.y && mPt.Y < ptEnd.y ||
+                            mPt.Y <= ptStart.y && mPt.Y > ptEnd.y)
                         {
                             Vector2D vd = new Vector2D(ptEnd.x - ptStart.x, ptEnd.y - ptStart.y);
                             MxDrawXLib.MxDrawBlockReference newRef = spaceId.InsertBlock(pt.x, pt.y, sBlockName, 1, vd.Angle);
@@ -330,6 +332,13 @@ namespace RaldaVel
 
             int idxStart = GetNodeIndex("\n请选择起始节点");
             int idxEnd = GetNodeIndex("\n请选择终止节点");
+            if (idxStart < 0 || idxEnd < 0)
+            {
+                dwgview.StopAllTwinkeEnt();
+                isDrawCrossing = false;
+                formCrossPipeDrawing.Hide();
+                return;
+            }
             if (idxStart > idxEnd)
             {
                 int tmp = idxStart;
