@@ -194,6 +194,13 @@ namespace RaldaVel
             if (!isPositive(this.formCrossPipeDrawing, this.formCrossPipeDrawing.txbDist.Text.Trim(), "里程") ||
                 !isPositive(this.formCrossPipeDrawing, this.formCrossPipeDrawing.txbElevation.Text.Trim(), "标高"))
                 return;
+            double parsedValue;
+            if (!double.TryParse(formCrossPipeDrawing.txbBaseSize.Text.Trim(), out parsedValue) ||
+                !double.TryParse(formCrossPipeDrawing.txbThickness.Text.Trim(), out parsedValue))
+            {
+                MessageBox.Show("请输入有效的数值");
+                return;
+            }
             MxDrawDatabase dwgdb = (MxDrawDatabase)dwgview.GetDatabase();
             MxDrawBlockTableRecord dwgms = dwgdb.CurrentSpace();
             MxDrawPoint pt1 = new MxDrawPointClass();
@@ -332,6 +339,13 @@ namespace RaldaVel
             if (!isPositive(this.formCrossPipeDrawing, this.formCrossPipeDrawing.txbDist.Text.Trim(), "里程") ||
                 !isPositive(this.formCrossPipeDrawing, this.formCrossPipeDrawing.txbElevation.Text.Trim(), "标高"))
                 return;
+            double parsedValue;
+            if (!double.TryParse(formCrossPipeDrawing.txbBaseSize.Text.Trim(), out parsedValue) ||
+                !double.TryParse(formCrossPipeDrawing.txbThickness.Text.Trim(), out parsedValue))
+            {
+                MessageBox.Show("请输入有效的数值");
+                return;
+            }
             MxDrawDatabase dwgdb = (MxDrawDatabase)dwgview.GetDatabase();
             MxDrawBlockTableRecord dwgms = dwgdb.CurrentSpace();
             string newLayer = Pipes.dwgPipes.layer["交叉管线"];
