@@ -297,7 +297,7 @@ namespace RaldaVel
 
                         if (Math.Abs(y1 - y2) < 0.001)
                         {
-                            rotationPointList[j].Y = 0.05;
+                            rotationPointList[j].Y = y1 + 0.05;
                         }
                         else if (Math.Abs(y2 - y3) < 0.001)
                         {
@@ -327,7 +327,7 @@ namespace RaldaVel
 
                             if (Math.Abs(y1 - y2) < 0.001)
                             {
-                                rotationPointList[j].Y = 0.05;
+                                rotationPointList[j].Y = y1 + 0.05;
                             }
                             else if (Math.Abs(y2 - y3) < 0.001)
                             {
@@ -349,8 +349,9 @@ namespace RaldaVel
                 {
                     kkk[i].Regen(2);
                     devDept.Eyeshot.Entities.Mesh msh = kkk[i].ConvertToMesh(0, 0, devDept.Eyeshot.Entities.Mesh.natureType.Smooth, false);
-                    Pipes.dwgPipes.roadGndPoints = Public.StaticFunctions.GetMXDrawPoints(msh.Vertices).ToList();
+                    list_points.AddRange(msh.Vertices);
                 }
+                Pipes.dwgPipes.roadGndPoints = Public.StaticFunctions.GetMXDrawPoints(list_points.ToArray()).ToList();
                 MessageBox.Show("已生成三维规划道路，请打开三维视图刷新查看。");
             }
             catch (Exception)
