@@ -213,7 +213,7 @@ namespace RaldaVel
                 string name = this.dataGrid.Rows[i].Cells[0].Value.ToString();
                 double h = Convert.ToDouble(this.dataGrid.Rows[i].Cells[1].Value);
                 string[] str = name.Split('+');
-                double lc = Convert.ToDouble(str[0]) * 1000 + Convert.ToDouble(str[1]);
+                double lc = Convert.ToDouble(new string(str[0].SkipWhile(char.IsLetter).ToArray())) * 1000 + Convert.ToDouble(str[1]);
                 RoadZD roadZD = new RoadZD(i + 1, name, h, new RoadSection(), lc);
                 this.RoadZDList.Add(roadZD);
             }
@@ -286,10 +286,10 @@ namespace RaldaVel
             pointGC.Sort();
             if (pointCZ.Count > 2 && pointGC.Count > 2)
             {
-                double upperCZ = pointCZ.Find(u => u > pttext.y);
-                double downCZ = pointCZ.Where(u => u < pttext.y).Last();
-                double upperGC = pointGC.Find(u => u > gctext.y);
-                double downGC = pointGC.Where(u => u < gctext.y).Last();
+                double upperCZ = pointCZ.Where(u => u > pttext.y).DefaultIfEmpty(double.MaxValue).First();
+                double downCZ = pointCZ.Where(u => u < pttext.y).DefaultIfEmpty(double.MinValue).Last();
+                double upperGC = pointGC.Where(u => u > gctext.y).DefaultIfEmpty(double.MaxValue).First();
+                double downGC = pointGC.Where(u => u < gctext.y).DefaultIfEmpty(double.MinValue).Last();
                 lineCZ.Erase();
                 lineGC.Erase();
                 var listCZ = new List<MxDrawText>();
