@@ -185,8 +185,13 @@ namespace RaldaVel
                 MessageBox.Show("请选择计算方式");
                 return;
             }
+            if (!double.TryParse(this.comumin1.Text, out double umin1) || !double.TryParse(this.comumin2.Text, out double umin2))
+            {
+                MessageBox.Show("请输入有效的摩擦系数");
+                return;
+            }
             this.bra.LayType = this.comLoc.SelectedIndex;
-            this.bra.Fr = Convert.ToDouble(this.txtFr.Text);
+            this.bra.Fr = this.txtFr.Text.Trim() == "" ? 0.0 : Convert.ToDouble(this.txtFr.Text);
             this.bra.CalType = this.comCalType.SelectedIndex;
             this.bra.PicPath = this.labCalType.Text;
             this.bra.calMethod = Path.GetFileNameWithoutExtension(this.bra.PicPath).Replace("type", "");
@@ -196,8 +201,8 @@ namespace RaldaVel
             this.bra.Fer1 = Convert.ToDouble(this.txtFer1.Text);
             this.bra.Fea2 = Convert.ToDouble(this.txtFea2.Text);
             this.bra.Fer2 = Convert.ToDouble(this.txtFer2.Text);
-            this.bra.umin1 = Convert.ToDouble(this.comumin1.Text);
-            this.bra.umin2 = Convert.ToDouble(this.comumin2.Text);
+            this.bra.umin1 = umin1;
+            this.bra.umin2 = umin2;
             if (dbOper.SavepipeBracket(this.bra))
             {
                 (this.Owner as FrmGGCal ?? FrmGGCal.getInstance()).InitBraData(this.bra, this.rowid);
