@@ -312,7 +312,7 @@ namespace RaldaVel
             //水击力自带的水平面上的分量
 
 
-            this.HAS = this.SJXS * FP1;
+            this.HAS = this.SJXS * FP2;
 
             this.HRS = 0;
         }
@@ -458,7 +458,7 @@ namespace RaldaVel
 
             //水击力自带的水平面上的分量
 
-            this.HAS = this.SJXS * FP1;
+            this.HAS = this.SJXS * FP2;
 
             this.HRS = 0;
         }
@@ -529,7 +529,7 @@ namespace RaldaVel
 
             this.HR = (FP2 + FEA2) * Math.Sin((180 - ng) * Math.PI / 180);
 
-            this.HAS = this.SJXS * FP2;
+            this.HAS = this.SJXS * FP2 * Math.Cos((180 - ng) * Math.PI / 180);
 
             this.HRS = this.SJXS * FP2 * Math.Sin((180 - ng) * Math.PI / 180);
 
