@@ -80,12 +80,15 @@ namespace RaldaVel
             {
                 FrameObject selFrame = (FrameObject)lbFrames.Items[selectedIndex];
                 MxDrawPolyline framePoly = GetFramePoly(selFrame.Id);
-                MxDrawPoint framePointMin;
-                MxDrawPoint framePointMax;
-                framePoly.GetBoundingBox(out framePointMin, out framePointMax);
-                double blank = 10;
-                dwgview.ZoomWindow(framePointMin.x - blank, framePointMin.y - blank,
-                    framePointMax.x + blank, framePointMax.y + blank);
+                if (framePoly != null)
+                {
+                    MxDrawPoint framePointMin;
+                    MxDrawPoint framePointMax;
+                    framePoly.GetBoundingBox(out framePointMin, out framePointMax);
+                    double blank = 10;
+                    dwgview.ZoomWindow(framePointMin.x - blank, framePointMin.y - blank,
+                        framePointMax.x + blank, framePointMax.y + blank);
+                }
                 dgvPipes.Rows.Clear();
                 for (int i = 0; i < selFrame.pipes.Count; i++)
                 {
@@ -120,6 +123,10 @@ namespace RaldaVel
         private List<PipeInFrame> GetPipes(MxDrawPolyline pline)
         {
             List<PipeInFrame> rtnPipes = new List<PipeInFrame>();
+            if (pline == null)
+            {
+                return rtnPipes;
+            }
             foreach (Pipe pipe in Pipes.dwgPipes.pipes)
             {
                 bool startSet = false;
