@@ -315,6 +315,7 @@ namespace RaldaVel
                             if (pl != null && Pipes.dwgPipes.id2pipe.ContainsKey(new ObjectId(pl.ObjectID)))
                             {
                                 ptResult = CPoint3d.WcsToUcs(pl.GetClosestPointTo2(CPoint3d.UcsToWcs(ptMouse), false));
+                                break;
                             }
                         }
 
@@ -366,7 +367,7 @@ namespace RaldaVel
                     if (ss.Count <= 0)
                         return;
 
-                    Pipe parentPipe = null;
+                    List<Pipe> parentPipes = new List<Pipe>();
                     for (int i = 0; i < ss.Count; i++)
                     {
                         MxDrawCircle c = ss.Item(i) as MxDrawCircle;
@@ -381,13 +382,14 @@ namespace RaldaVel
                                 pileIds.Remove(id);
                                 mxDrawX.Erase(id.id);
 
-                                parentPipe = pileEx.ParentNode.parent;
+                                parentPipes.Add(pileEx.ParentNode.parent);
                             }
                         }
                     }
 
                     //重新计算桩号
-                    Program.MainForm.CreateZD(parentPipe);
+                    foreach (Pipe parentPipe in parentPipes.Distinct())
+                        Program.MainForm.CreateZD(parentPipe);
                 }
             }
             catch (Exception)
