@@ -171,6 +171,7 @@ namespace RaldaVel
                     {
                         ptInBlk = CPoint3d.WcsToUcs(pline.GetClosestPointTo2(CPoint3d.UcsToWcs(ptSelected), false));
                         ptInBlk = StaticFunctions.ConvertToPointXY(ptInBlk);
+                        break;
                     }
                 }
             } while (pline == null || ptInBlk == null);
@@ -279,6 +280,7 @@ namespace RaldaVel
                         {
                             ptClosest = CPoint3d.WcsToUcs(pline.GetClosestPointTo2(CPoint3d.UcsToWcs(ptSelected), false));
                             ptClosest = StaticFunctions.ConvertToPointXY(ptClosest);
+                            break;
                         }
                     }
                 } while (pline == null || ptClosest == null);
@@ -392,6 +394,7 @@ namespace RaldaVel
                     {
                         ptBase = CPoint3d.WcsToUcs(pline.GetClosestPointTo2(CPoint3d.UcsToWcs(ptSelected), false));
                         ptBase = StaticFunctions.ConvertToPointXY(ptBase);
+                        break;
                     }
                 }
             } while (pline == null || ptBase == null);
