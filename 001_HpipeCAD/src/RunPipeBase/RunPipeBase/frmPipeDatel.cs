@@ -23,12 +23,20 @@ namespace RaldaVel
         {
             if (cheData())
             {
-                DatePara.Dateparam.GSTemp = Convert.ToDouble(txtGSTemp.Text);
-                DatePara.Dateparam.HSTemp = Convert.ToDouble(txtHSTemp.Text);
-                DatePara.Dateparam.XHTemp = Convert.ToDouble(txtXHTemp.Text);
+                double gsTemp, hsTemp, xhTemp, gsPzxs, hsPzxs;
+                if (!double.TryParse(txtGSTemp.Text, out gsTemp) || !double.TryParse(txtHSTemp.Text, out hsTemp)
+                    || !double.TryParse(txtXHTemp.Text, out xhTemp) || !double.TryParse(txtGSPZXS.Text, out gsPzxs)
+                    || !double.TryParse(txtHSPZXS.Text, out hsPzxs))
+                {
+                    MessageBox.Show("请输入有效的数字");
+                    return;
+                }
+                DatePara.Dateparam.GSTemp = gsTemp;
+                DatePara.Dateparam.HSTemp = hsTemp;
+                DatePara.Dateparam.XHTemp = xhTemp;
 
-                DatePara.Dateparam.GSPZXS = Convert.ToDouble(txtGSPZXS.Text);
-                DatePara.Dateparam.HSPZXS = Convert.ToDouble(txtHSPZXS.Text);
+                DatePara.Dateparam.GSPZXS = gsPzxs;
+                DatePara.Dateparam.HSPZXS = hsPzxs;
                 if (dbOper.SaveBCQDataBase(DatePara.Dateparam))
                     this.DialogResult = DialogResult.OK;
             }
