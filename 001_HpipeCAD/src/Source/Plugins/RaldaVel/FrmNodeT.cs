@@ -52,7 +52,8 @@ namespace RaldaVel
                 Q.tXSType = 1;
                 Q.tXSs = Convert.ToDouble(txtPipeDevXSs.Text);
             }
-            Q.MinT = Convert.ToDouble(txtMinT.Text);
+            double parsedMinT;
+            Q.MinT = double.TryParse(txtMinT.Text, out parsedMinT) ? parsedMinT : 0;
             if (Q.MinT <= 0)
             {
                 MessageBox.Show("请计算最小壁厚");
