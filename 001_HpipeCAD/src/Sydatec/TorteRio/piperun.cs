@@ -252,7 +252,7 @@ namespace RaldaVel
             temp7 = FP2 * Math.Cos((180 - ang) * Math.PI / 180);
             HA = temp5 + temp7 + temp6;
 
-            HR = (FP2 + FF2 + FK2) * Math.Cos((180 - ang) * Math.PI / 180);
+            HR = (FP2 + FF2 + FK2) * Math.Sin((180 - ang) * Math.PI / 180);
 
             HAS = SJXS * FP2 * Math.Cos((180 - ang) * Math.PI / 180);
 

@@ -47,7 +47,7 @@ namespace RaldaVel
             FFR2 = Math.Min(FF2 * Math.Cos((180 - angle) * Math.PI / 180), FF1);
             FFR1 = maxF - 0.7 * FFR2;
             HA = FFR1 + Math.Max(FEA1, FEA2) - 0.5 * Math.Min(FEA1, FEA2);
-            HR = FER1 + FER2 + FF2 * Math.Cos((180 - angle) * Math.PI / 180);
+            HR = FER1 + FER2 + FF2 * Math.Sin((180 - angle) * Math.PI / 180);
             HAS = 0;
             HRS = 0;
         }
@@ -89,7 +89,7 @@ namespace RaldaVel
             FFR2 = Math.Min(FF1 * Math.Cos((180 - angle) * Math.PI / 180), FF2);
             FFR1 = maxF - 0.7 * FFR2;
             HA = FFR1 + Math.Max(FEA1, FEA2) - 0.5 * Math.Min(FEA1, FEA2);
-            HR = FER1 + FER2 + FF1 * Math.Cos((180 - angle) * Math.PI / 180);
+            HR = FER1 + FER2 + FF1 * Math.Sin((180 - angle) * Math.PI / 180);
             HAS = 0;
             HRS = 0;
         }
