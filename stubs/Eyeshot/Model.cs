@@ -65,6 +65,7 @@ namespace devDept.Eyeshot
         }
 
         public event SelectionChangedEventHandler SelectionChanged;
+        public event EventHandler<WorkCompletedEventArgs> WorkCompleted;
 
         public EntityList Entities { get; }
         public LayerKeyedCollection Layers { get; } = new LayerKeyedCollection();
@@ -134,10 +135,11 @@ namespace devDept.Eyeshot
             Entities.Clear();
         }
 
-        /// <summary>runs the work unit at once</summary>
+        /// <summary>runs the work unit at once, then raises WorkCompleted</summary>
         public void StartWork(WorkUnit work)
         {
             work.DoWork();
+            WorkCompleted?.Invoke(this, new WorkCompletedEventArgs(work));
         }
     }
 

@@ -23,6 +23,7 @@ namespace RaldaVel
         {
             mxDrawX = ctrl;
             view3d = view;
+            view3d.WorkCompleted += view3d_WorkCompleted;
         }
 
         public void Show()
@@ -133,7 +134,7 @@ namespace RaldaVel
             devDept.Geometry.IndexTriangle[] cTris;
             cDlny.Triangulate(out cPnts, out cTris);
 
-            devDept.Eyeshot.Entities.Mesh cMsh = new devDept.Eyeshot.Entities.Mesh(g_Pts, cTris);
+            devDept.Eyeshot.Entities.Mesh cMsh = new devDept.Eyeshot.Entities.Mesh(cPnts, cTris);
             cMsh.EdgeStyle = devDept.Eyeshot.Entities.Mesh.edgeStyleType.Sharp;
             view3d.Entities.Add(cMsh, 0, System.Drawing.Color.FromArgb(127, System.Drawing.Color.LightGreen));
             #endregion
