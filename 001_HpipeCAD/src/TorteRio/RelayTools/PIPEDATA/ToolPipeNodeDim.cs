@@ -175,6 +175,10 @@ namespace RaldaVel
                 case 1:
                     {
                         var dim2 = m_mxdraw.ObjectIdToObject(next.dimension.id) as MxDrawDimAligned;
+                        if (dim2 == null)
+                        {
+                            break;
+                        }
                         line.StartPoint = dim2.XLine1Point;
                         line.EndPoint = dim2.XLine2Point;
                         var vt2 = CVector3d.From(line.GetClosestPointTo2(dim2.DimLinePoint, true), dim2.DimLinePoint);
