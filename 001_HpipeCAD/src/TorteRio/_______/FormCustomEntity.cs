@@ -187,6 +187,7 @@ namespace RaldaVel
 
                 return;
             }
+            DoDrawLeaderDim1(pWorldDraw, pCustomEntity, curPt);
         }
 
         void DoDrawLeaderDim1(MxDrawXLib.MxDrawWorldDraw pWorldDraw, MxDrawXLib.MxDrawCustomEntity pCustomEntity, MxDrawXLib.MxDrawPoint curPt)
