@@ -318,6 +318,8 @@ namespace RaldaVel
                     {
                         PipeBCQ pipe2 = new PipeBCQ();
                         BCQ_E.BCQH = pipe2;
+                        pipe2.DN = BCQ_E.DN;
+                        pipe2.PN = BCQ_E.PN;
                         pipe2.pipeType = 1;
                         pipe2.deta = Convert.ToDouble(this.txtLLZ_H.Text);
                         pipe2.detaXS = Convert.ToDouble(this.txtLLXS_H.Text);
@@ -380,7 +382,7 @@ namespace RaldaVel
                         foreach (PipeCalBCQ item in PipeCalBCQ.pipeBCQs)
                         {
                             item.BCQG.detaXS =Convert.ToDouble(this.txtLLXS_G.Text);
-                            item.BCQH.detaXS = Convert.ToDouble(this.txtLLXS_G.Text);
+                            item.BCQH.detaXS = Convert.ToDouble(this.txtLLXS_H.Text);
                         }
                     }
                     if (dbOper.SavePipeCalBCQ(BCQ_E))
@@ -884,9 +886,10 @@ namespace RaldaVel
         /// </summary>
         private void GetLLZ_G()
         {
-            double LL = Convert.ToDouble(this.txtLL_G.Text);
-            double detaf = Convert.ToDouble(this.txtLLF_G.Text);
-            double XS = Convert.ToDouble(this.txtLLXS_G.Text);
+            double LL, detaf, XS;
+            if (!double.TryParse(this.txtLL_G.Text, out LL)) return;
+            if (!double.TryParse(this.txtLLF_G.Text, out detaf)) return;
+            if (!double.TryParse(this.txtLLXS_G.Text, out XS)) return;
             
             this.txtLLZ_G.Text = (LL * XS + detaf).ToString("F2");
         }
@@ -895,9 +898,10 @@ namespace RaldaVel
         /// </summary>
         private void GetLLZ_H()
         {
-            double LL = Convert.ToDouble(this.txtLL_H.Text);
-            double detaf = Convert.ToDouble(this.txtLLF_H.Text);
-            double XS = Convert.ToDouble(this.txtLLXS_H.Text);
+            double LL, detaf, XS;
+            if (!double.TryParse(this.txtLL_H.Text, out LL)) return;
+            if (!double.TryParse(this.txtLLF_H.Text, out detaf)) return;
+            if (!double.TryParse(this.txtLLXS_H.Text, out XS)) return;
             this.txtLLZ_H.Text = (LL * XS+detaf).ToString("F2");
         }
 
@@ -905,7 +909,9 @@ namespace RaldaVel
 
         private void txtLLXS_G_TextChanged(object sender, EventArgs e)
         {
-            if(Convert.ToDouble(txtLLXS_G.Text)<1)
+            double XS;
+            if (!double.TryParse(txtLLXS_G.Text, out XS)) return;
+            if(XS<1)
             {
                 MessageBox.Show("请输入大于1的系数");
             }else
@@ -916,7 +922,9 @@ namespace RaldaVel
 
         private void txtLLXS_H_TextChanged(object sender, EventArgs e)
         {
-            if (Convert.ToDouble(txtLLXS_H.Text) < 1)
+            double XS;
+            if (!double.TryParse(txtLLXS_H.Text, out XS)) return;
+            if (XS < 1)
             {
                 MessageBox.Show("请输入大于1的系数");
             }
