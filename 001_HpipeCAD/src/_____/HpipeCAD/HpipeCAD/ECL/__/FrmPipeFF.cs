@@ -84,7 +84,8 @@ namespace RaldaVel
         private void butSure_Click(object sender, EventArgs e)
         {
             int soilModel = comSoilModel.SelectedIndex;
-            FF.SoilModelType = soilModel;
+            try
+            {
             switch (soilModel)
             {
                 case 0:
@@ -108,6 +109,18 @@ namespace RaldaVel
                     FF.SoilModel = fFCJJ1;
                     break;
             }
+            }
+            catch (FormatException ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                return;
+            }
+            catch (OverflowException ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                return;
+            }
+            FF.SoilModelType = soilModel;
             DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
@@ -221,6 +234,7 @@ namespace RaldaVel
             txtDcVU_T81.Text = fFT81.DcVU.ToString();
             txtDcVUh_T81.Text = fFT81.DcVUh.ToString();
             txtDcVD_T81.Text = fFT81.DcVD.ToString();
+            txtSpringSpacing_T81.Text = fFT81.SpringSpacing.ToString();
             txtMaxFFXS_T81.Text = fFT81.MaxFFXS.ToString();
             txtMinFFXS_T81.Text = fFT81.MinFFXS.ToString();
             txtFFAngle_T81.Text = fFT81.FFAngle.ToString();
