@@ -28,14 +28,15 @@ namespace RaldaVel
             int index = gridMG.Rows.IndexOf(gridMG.CurrentRow);
             if (index >= 0)
             {
-                pipeBracket pn = pipeBracket.pipeBrackets[index];
+                pipeBracket pn = pipeBracket.pipeBrackets.OrderBy(u => u.SNum).ToList()[index];
+                int braIndex = pipeBracket.pipeBrackets.IndexOf(pn);
                 fc.bra = pn;
-                fc.rowid = index;
+                fc.rowid = braIndex;
                 fc.SetDBOperation(dbProject);
                 DialogResult rs = fc.ShowDialog();
                 if (rs == DialogResult.OK)
                 {
-                    pipeBracket.pipeBrackets[index] = fc.bra;
+                    pipeBracket.pipeBrackets[braIndex] = fc.bra;
                     InitBraCalGrid();
                 }
             }
