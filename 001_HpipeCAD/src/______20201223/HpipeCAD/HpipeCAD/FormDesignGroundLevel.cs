@@ -91,7 +91,8 @@ namespace RaldaVel
         private double GetGridValue(int row, int col)
         {
             double value = 0;
-            double.TryParse(dgvData.Rows[row].Cells[col].Value.ToString(), out value);
+            if (!double.TryParse(Convert.ToString(dgvData.Rows[row].Cells[col].Value), out value))
+                value = selectedPipe.nodes[row].designGroundLevel;
             return value;
         }
 
@@ -163,7 +164,16 @@ namespace RaldaVel
                 string jsonObject = JsonConvert.SerializeObject(pipe);
                 CalService.CalZDData calData = new CalService.CalZDData();
                 string postResult = Public.StaticFunctions.HttpPost(FormMain.httpUrl + "Home/CalNodeGroundLevel", jsonObject);
-                desGroundLevel = JsonConvert.DeserializeObject<double>(postResult);
+                if (postResult == null)
+                    return false;
+                try
+                {
+                    desGroundLevel = JsonConvert.DeserializeObject<double>(postResult);
+                }
+                catch (JsonException)
+                {
+                    return false;
+                }
                 return true;
             }
             return false;
