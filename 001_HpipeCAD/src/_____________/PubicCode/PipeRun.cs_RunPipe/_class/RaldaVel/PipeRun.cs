@@ -80,7 +80,7 @@ namespace RaldaVel
             HR = Math.Max((FP2 + FK2 + FF2) * Math.Sin((180.0 - y) * Math.PI / 180.0), s);           //'管道对固定支架的垂直推力
             HA1 = FP1 + FK1 + FF1;
             HR1 = 0;
-            HA2 = FP2 + FK2 + FF1;
+            HA2 = FP2 + FK2 + FF2;
             HR2 = 0;
             HAS = SJXS * f;
             HRS = SJXS * FP2 * Math.Sin((180.0 - y) * Math.PI / 180.0);
@@ -159,7 +159,7 @@ namespace RaldaVel
             HR = Math.Max((FP1 + FK1 + FF1) * Math.Sin((180.0 - y) * Math.PI / 180.0), s);
             HA1 = FP1 + FK1 + FF1;
             HR1 = 0;
-            HA2 = FP2 + FK2 + FF1;
+            HA2 = FP2 + FK2 + FF2;
             HR2 = 0;
             HAS = SJXS * f;
             HRS = SJXS * FP1 * Math.Sin((180.0 - y) * Math.PI / 180.0);
@@ -314,7 +314,7 @@ namespace RaldaVel
             HR = Math.Max((FP2 + FK2 + FF2) * Math.Sin((180.0 - t) * Math.PI / 180.0), n);           //'管道对固定支架的垂直推力
             HA1 = FP1 + FK1;
             HR1 = n;
-            HA2 = FP2 + FK2 + FF1;
+            HA2 = FP2 + FK2 + FF2;
             HR2 = 0;
 
             HAS = SJXS * f;
@@ -372,7 +372,7 @@ namespace RaldaVel
             HR = Math.Max((FP1 + FK1) * Math.Sin((180.0 - t) * Math.PI / 180.0), n);           //'管道对固定支架的垂直推力
             HA1 = FP1 + FK1;
             HR1 = n;
-            HA2 = FP2 + FK2 + FF1;
+            HA2 = FP2 + FK2 + FF2;
             HR2 = 0;
 
             HAS = SJXS * f;
