@@ -59,6 +59,7 @@ namespace RaldaVel
                 !MathX.IsEqual(this.ha, section.ha, 0.000001) ||
                 !MathX.IsEqual(this.dw, section.dw, 0.000001) ||
                 !MathX.IsEqual(this.dgw, section.dgw, 0.000001) ||
+                !MathX.IsEqual(this.L2, section.L2, 0.000001) ||
                 !MathX.IsEqual(this.b, section.b, 0.000001))
                 return false;
             return true;
