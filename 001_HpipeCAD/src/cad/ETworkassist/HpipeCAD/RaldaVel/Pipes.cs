@@ -261,7 +261,7 @@ namespace RaldaVel
 
             MxDrawXLib.MxDrawDictionary project = root.GetAt(name, false) as MxDrawXLib.MxDrawDictionary;
             if (project == null)
-                return true;
+                return false;
 
             // Settings ---------------------------------------------------------------
             MxDrawXLib.MxDrawDictionary options = project.GetAt("Options", false) as MxDrawXLib.MxDrawDictionary;
