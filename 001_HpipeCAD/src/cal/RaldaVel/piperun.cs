@@ -59,7 +59,7 @@ namespace RaldaVel
             HR = Math.Max(FR, (FP2Y + FK2Y) + FER);
             
             HAS = SJXS * FP2X;
-            HRS = FP2Y;
+            HRS = SJXS * FP2Y;
         }
         private void Calc_20b(int type, double FEA,double FER)  //经过20#管件连接但支架不设置在弯头上    25.2 推力计算
         {
@@ -535,7 +535,7 @@ namespace RaldaVel
 
             double FF1Y =   FF1 * Math.Sin((180 - Angle) * Math.PI / 180);
 
-            HA = FP + FF1Y + FK;
+            HA = FP + FF1 * Math.Cos((180 - Angle) * Math.PI / 180) + FK;
             HR = Math.Max((FP1Y + FK1Y + FF1Y), FER);
 
             HA1 = FP1 + FK1 + FF1;
