@@ -77,7 +77,7 @@ namespace RaldaVel
             LoadSection(index);
 
             string secDwg1 = new DirectoryInfo(Application.StartupPath).FullName + @"\blk\道路横截面1.dwg";
-            switch (index)
+            switch (comSelType.SelectedIndex)
             {
                 case 0:
                     secDwg1 = new DirectoryInfo(Application.StartupPath).FullName + @"\blk\道路横截面1.dwg";
@@ -275,9 +275,9 @@ namespace RaldaVel
             RoadZD info = node.Tag as RoadZD;
             if (info != null)
             {
-                if(info.re.types == 0)
+                if(info.re == null || info.re.types == 0)
                 {
-                    comSelType.SelectedIndex = info.re.types;
+                    comSelType.SelectedIndex = 0;
                     LoadSection(1, info.re);
                 }
                 else
@@ -331,6 +331,7 @@ namespace RaldaVel
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
+            RoadZDList.Clear();
             foreach(TreeNode node in treeViewLC.Nodes[0].Nodes)
             {
                 RoadZD zd = node.Tag as RoadZD;
