@@ -1021,8 +1021,8 @@ namespace RaldaVel
             HAmax = Math.Max(Fc2, Fc1 * Math.Cos((180 - Angle) * Math.PI / 180));
             HAmin = Math.Min(Fc2, Fc1 * Math.Cos((180 - Angle) * Math.PI / 180));
 
-            var HAs1 = Math.Max(FP1, FP2 * Math.Cos((180 - Angle) * Math.PI / 180));
-            var HAs2 = Math.Max(Fc1, Fc2 * Math.Cos((180 - Angle) * Math.PI / 180));
+            var HAs1 = Math.Max(FP2, FP1 * Math.Cos((180 - Angle) * Math.PI / 180));
+            var HAs2 = Math.Max(Fc2, Fc1 * Math.Cos((180 - Angle) * Math.PI / 180));
             HA = HAs1 + HAs2 + F21;
 
             double r = (FP1 + Fc1 + FF1) * Math.Sin((180 - Angle) * Math.PI / 180);
