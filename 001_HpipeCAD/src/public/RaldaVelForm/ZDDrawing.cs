@@ -820,6 +820,7 @@ namespace RaldaVel
                                     break;
                                 }
                             }
+                            ptIndex = Math.Max(1, Math.Min(ptIndex, pipe.currentGndLine.Count - 1));
                             double curCurrentGroundLevel = 0;
                             double prevGroundLevel = pipe.currentGndLine[ptIndex - 1].z;
                             double nextGroundLevel = pipe.currentGndLine[ptIndex].z;
@@ -2084,7 +2085,12 @@ namespace RaldaVel
                 bool up = crossPipe.LevelIsTop;
                 double dw = crossPipe.Size[0];
                 double w = crossPipe.Size.Count == 2 ? crossPipe.Size[1] : dw;
-                double m = nodes[crossPipe.NodeNo].Mileage + crossPipe.Offset;
+                int crossIdx = GetNodeIndex(crossPipe.NodeNo);
+                if (crossIdx < 0 || (crossIdx == 0 && crossPipe.Offset < 0) || (crossIdx == nodes.Count - 1 && crossPipe.Offset > 0))
+                {
+                    continue;
+                }
+                double m = nodes[crossIdx].Mileage + crossPipe.Offset;
                 double y0 = up ? crossPipe.Level : crossPipe.Level + crossPipe.BasicSize + w;
                 double y1 = up ? (crossPipe.Level - w - crossPipe.BasicSize) : crossPipe.Level;
                 double x1 = m - dw / 2;
@@ -2092,18 +2098,18 @@ namespace RaldaVel
                 int curNodeIdx, nextNodeIdx;
                 if (crossPipe.Offset > 0)
                 {
-                    curNodeIdx = crossPipe.NodeNo;
-                    nextNodeIdx = crossPipe.NodeNo + 1;
+                    curNodeIdx = crossIdx;
+                    nextNodeIdx = crossIdx + 1;
                 }
                 else if (crossPipe.Offset < 0)
                 {
-                    curNodeIdx = crossPipe.NodeNo - 1;
-                    nextNodeIdx = crossPipe.NodeNo;
+                    curNodeIdx = crossIdx - 1;
+                    nextNodeIdx = crossIdx;
                 }
                 else
                 {
-                    curNodeIdx = crossPipe.NodeNo;
-                    nextNodeIdx = crossPipe.NodeNo;
+                    curNodeIdx = crossIdx;
+                    nextNodeIdx = crossIdx;
                 }
                 ZDNode curNode = nodes[curNodeIdx];
                 ZDNode nextNode = nodes[nextNodeIdx];
@@ -2142,7 +2148,7 @@ namespace RaldaVel
                 checkSet.Add(nextNodeIdx);
                 foreach (int nodeIndex in checkSet)
                 {
-                    foreach (CheckRoom cr in pipe.nodes[nodeIndex].checkrooms)
+                    foreach (CheckRoom cr in pipe.nodes[nodeIndex + startNode].checkrooms)
                     {
                         var node = nodes[nodeIndex];
                         double m2 = node.Mileage;
