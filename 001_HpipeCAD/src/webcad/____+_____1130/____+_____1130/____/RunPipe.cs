@@ -516,7 +516,7 @@ namespace RaldaVel
             double F3t = Fcmax - 0.7 * Fcmin;
 
             HA = F1t + F2t + F3t;
-            HR = (FP1 + Fc1) * Math.Sin((180 - Angle) * Math.PI / 180);
+            HR = (FP1 + Fc1 + FF1) * Math.Sin((180 - Angle) * Math.PI / 180);
             HAS = SJXS * F1t;
             HRS = SJXS * FP1 * Math.Sin((180 - Angle) * Math.PI / 180);
         }
