@@ -18,6 +18,14 @@ namespace Public
             }
         }
 
+        public override void DetachEditingControl()
+        {
+            ComboBox cbx = DataGridView != null ? DataGridView.EditingControl as ComboBox : null;
+            if (cbx != null)
+                cbx.Validating -= comboBox_Validating;
+            base.DetachEditingControl();
+        }
+
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
             if (value != null && value.ToString().Trim() != string.Empty)
