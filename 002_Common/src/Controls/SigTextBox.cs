@@ -149,6 +149,7 @@ namespace Public.Controls
                 if (prefix != null && prefix.Trim() != "")
                 {
                     IsNumber = InputSelection.character;
+                    this.prefix = value;
                     mostValue.Maximum = 0;
                     mostValue.Minimal = 0;
                     this.Text = prefix;
@@ -373,7 +374,7 @@ namespace Public.Controls
 				}
                 this.MostValueCheck();
 			}
-			else if( this.isNumber == InputSelection.none && Text != null)
+			else if( this.isNumber != InputSelection.number && Text != null)
 			{
                 if (Text != null && prefix != null && Text.Length > prefix.Length)
                 {
