@@ -25,7 +25,9 @@ namespace Public.Controls
             if (str.IndexOf(dot) > 0)
             {
                 string strFormat = string.Format("f{0}", precision);
-                str = dValue.ToString(strFormat).TrimEnd(c1); //去掉后面无用的零
+                str = dValue.ToString(strFormat);
+                if (str.IndexOf(dot) > 0)
+                    str = str.TrimEnd(c1); //去掉后面无用的零
                 str = str.TrimEnd(dot);//如小数点后全是零，则去掉小数点
             }
 
@@ -48,7 +50,7 @@ namespace Public.Controls
                     b = false;                    
                     continue;
                 }
-                else if (!char.IsDigit(str[i]))
+                else if (!char.IsDigit(str[i]) && !(i == 0 && str[i] == '-'))
                 {
 					if(i==1&&!b){
 						str1 ="";
