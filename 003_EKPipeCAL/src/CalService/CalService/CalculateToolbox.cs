@@ -1543,7 +1543,7 @@ namespace CalService
             double Sigmapt = Pd * rbi / deltaBellow;
             double Sigmacal = Sigmabt + 0.5 * Sigmapt;
             double Sigmaall = 3 * Sigma;
-            bool resultb = Sigmacon > Sigmacal;
+            bool resultb = Condition != "迭代失败" && Sigmacon > Sigmacal;
 
             jcc.projectData.Values["RD"] = RD.ToString("F4");
             jcc.projectData.Values["R"] = R.ToString("F4");
@@ -1933,6 +1933,9 @@ namespace CalService
             double Kzb1 = Fzb1 / zb1 / 0.001;
 
             Fybm = Fybm < Fzb2m ? Fybm : Fzb2m;
+            Kybm = Fybm / yb;
+            Fyb = Fybm * L;
+            Kyb = Fyb / yb / 0.001;
             #endregion
             #region 赋值
             jcc.projectData.Values["K0T"] = K0T.ToString("F4");
@@ -2409,7 +2412,7 @@ namespace CalService
                     cc = item.c;
                     d = item.d;
                     e = item.e;
-                    if (phi < item.phiy)
+                    if (phi < item.phiy && paramL.type == 0)
                     {
                         a = a * phi / (item.phiy);
                         b = b * phi / (item.phiy);
