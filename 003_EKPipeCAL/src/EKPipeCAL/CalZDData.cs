@@ -145,7 +145,7 @@ namespace CalService
                 //获取两点的距离
                 if (i > 0)
                 {
-                    double _2ptDist = nodes[i-1].position.DistanceTo(nodes[i].position);
+                    double _2ptDist = nodes[i-1].position.DistanceTo(nodes[i].position) / pipe.baseScale / 1000.0;
                     pileLen += _2ptDist;
                     //获取起终点间的点和地面高程
                     for (; idr < pipe.gndPts.lst_GroundPt.Count; idr++)
@@ -161,7 +161,7 @@ namespace CalService
                             devDept.Geometry.Point3D pNext = pipe.gndPts.lst_GroundPt[idr + 1];
                             double dx1 = p.X - pNext.X;
                             double dy1 = p.Y - pNext.Y;
-                            double dd1 = Math.Sqrt(dx1 * dx1 + dy1 * dy1);
+                            double dd1 = Math.Sqrt(dx1 * dx1 + dy1 * dy1) / pipe.baseScale / 1000.0;
                             dGMile += dd1;
                         }
                     }
