@@ -60,6 +60,17 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void GroundUnderASegmentIsInTheMileageOfTheNodesAtAnyPlaneScale()
+        {
+            var json = Request();
+            json.baseScale = 0.002;     // 1:500
+            var zd = JsonConvert.DeserializeObject<JsonZDPipe>(new CalZDData().cal(JsonConvert.SerializeObject(json)));
+            Assert.Equal(new[] { 0.0, 50, 100 }, zd.zdNodes.Select(n => n.Mileage).ToArray(), new Tol(1e-9));
+            Assert.Equal(11, zd.zdNodes[1].CurPipeGroundLevels.Count);
+            Assert.Equal(50, zd.zdNodes[1].CurPipeGroundLevels.Last()[0], 9);
+        }
+
+        [Fact]
         public void DesignLevelSetOnANodeIsKept()
         {
             var json = Request();
