@@ -129,6 +129,23 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void SoilSpringsOfTheALAAndPRCIModels()
+        {
+            var jcc = Input();
+            jcc.projectData.Values["phiy"] = "22.5";
+            var v = Run(jcc, CalculateType.ALAModelCal);
+            Assert.Equal((2.399 + 3.332) / 2, D(v, "a"), 4);      // between the rows for 20 and 25 degrees
+            Assert.Equal((0.439 + 0.839) / 2, D(v, "b"), 4);
+
+            jcc = Input();
+            jcc.projectData.Values["phiz2"] = "5";                 // bearing below the lateral force: Fybm is capped
+            v = Run(jcc, CalculateType.PRCIModelCal);
+            Assert.Equal(D(v, "Fzb2m"), D(v, "Fybm"));
+            Assert.Equal(D(v, "Fybm") / D(v, "yb"), D(v, "Kybm"), 3);
+            Assert.Equal(D(v, "Fybm") * 100, D(v, "Fyb"), 1);
+        }
+
+        [Fact]
         public void ThermalElongationAndInsulation()
         {
             Assert.Equal(73.8, D(Run(Input(), CalculateType.DitchThermalElongationCal), "deltaL"), 3);   // 12.3e-6*(130-10)*50 m
