@@ -98,6 +98,8 @@ namespace HpipeCAD.Tests
             Assert.Equal("3798.30", Cell(zm, "gridFF", 1, 5));
 
             Click(zm, "barSoilParaCal");
+            Click(zm, "barSoilParaCal");   // a second run lists the two segments once
+            Assert.Equal(2, ZMPipeSoil.ZMPipeSoils.Count);
             Ui.Answer<FrmBCQSZM>(f => Ok(f, "btnSure_Click"));
             Click(zm, "barZDCal");
             // the last leg (200 m) is longer than Lmin = Na / Fmax = 126.49 m: anchored from 80 + 126.49 on
@@ -152,6 +154,16 @@ namespace HpipeCAD.Tests
             AnswerFile(doc);
             Click(zm, "barSaveReport");
             Assert.Contains("J2", File.ReadAllText(doc));
+            zm.Owner?.Close();
+
+            // anchors K1 (first on the pipe) and J3 are listed by name: editing the row of J3 edits J3 and keeps K1
+            zm = OpenWithThickness(PipeJson.Replace("J1", "K1"));
+            Click(zm, "barBraCal");
+            Grid(zm, "gridMG").CurrentCell = Grid(zm, "gridMG").Rows[0].Cells[0];
+            Ui.Answer<FrmCalBracket>(f => { Ui.Field<Label>(f, "labCalType").Text = "type1_1.png"; Ok(f, "bntSure_Click"); });
+            Ui.Call(zm, "EditBraMenu_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "K1", "J3" }, pipeBracket.pipeBrackets.Select(b => b.SNum));
+            Assert.Equal("1_1", pipeBracket.pipeBrackets[1].calMethod);
             zm.Owner?.Close();
         }
 
