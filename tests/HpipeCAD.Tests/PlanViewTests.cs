@@ -339,6 +339,17 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void MovingANodeBackCarriesThePilesAndCrossingsItPasses()
+        {
+            var nodes = Line3();
+            nodes[0].piles.Add(new Pile { name = "P", offset = 40 });
+            nodes[0].crosses.Add(new Cross { offset = 45 });
+            Assert.True(Node2DEditing.MoveNodeRandom(cad, nodes[1], P2(30, 0), out string msg, new devDept.Geometry.Point3D[0]));
+            Assert.Equal(10, nodes[1].piles.Single().offset, 6);       // J1 now at 30
+            Assert.Equal(15, nodes[1].crosses.Single().offset, 6);
+        }
+
+        [Fact]
         public void ReducerAtNodeTurnsToTheSmallerDiameterAndBreakPointsFollowTheBlock()
         {
             var nodes = Line3();
