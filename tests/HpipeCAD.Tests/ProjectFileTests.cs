@@ -254,6 +254,14 @@ namespace HpipeCAD.Tests
             cad.OpenDwgFile(path);
             Assert.True(Pipes.LoadFromDwgFile(cad));
             Assert.Equal(built, Model(cad));
+
+            root = cad.GetDatabase().GetNamedObjectsDictionary();
+            root.Remove(root.NewIterator().Name());         // no project dictionary at all
+            cad.SaveDwgFile(path);
+            cad = new AxMxDrawX();
+            cad.OpenDwgFile(path);
+            Assert.True(Pipes.LoadFromDwgFile(cad));
+            Assert.Equal(built, Model(cad));
         }
     }
 }
