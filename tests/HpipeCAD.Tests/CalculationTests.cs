@@ -336,6 +336,12 @@ namespace HpipeCAD.Tests
             Assert.Equal(ff[1].dFmin, ff[1].dFmax);                  // ALA: one axial resistance
             Assert.Equal(ff[0].dFmax, ff[2].dFmax, 6);               // modified T81: same axial friction as CJJ/T81
             Assert.Single(FFBase.FFBases);                           // the segment's soil data replaced, not added
+            // the modified T81 model's spring spacing comes back into the dialog: confirming again keeps it
+            Ui.Answer<FrmPipeFF>(f => { Set(f, "txtSpringSpacing_T81", "12"); Ok(f, "butSure_Click"); });
+            DoubleClick(zm, "gridFF", 0);
+            Ui.Answer<FrmPipeFF>(f => Ok(f, "butSure_Click"));
+            DoubleClick(zm, "gridFF", 0);
+            Assert.Equal(12, ((FFT81)PipeFF.FFs[0].SoilModel).SpringSpacing);
         }
     }
 }
