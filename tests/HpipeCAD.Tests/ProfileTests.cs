@@ -364,6 +364,16 @@ namespace HpipeCAD.Tests
             Assert.Equal(102, Profile()[1].DesignGroundLevel, 9);
             Assert.Equal(new[] { 100.0, 102, 103 }, Zd<List<double[]>>("designGroundLine").Select(p => p[1]), new Tol(1e-9));
             Assert.Equal(2500, main.nodes[1].h1, 9);
+
+            // a level mistyped (not a number) leaves that node's level and cover as they were
+            double h1 = main.nodes[2].h1;
+            Ui.Answer<FormDesignGroundLevel>(f =>
+            {
+                Ui.Field<DataGridView>(f, "dgvData").Rows[2].Cells[1].Value = "1o3";
+                Ui.Field<Button>(f, "btnOK").PerformClick();
+            });
+            Run(plan, CommandId.CI_EditPlanningGroundline, MxDrawInput.Pick(25, 0));
+            Assert.Equal(new[] { 103, h1 }, new[] { main.nodes[2].designGroundLevel, main.nodes[2].h1 });
         }
 
         [Fact]
