@@ -264,6 +264,24 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void ASteamBranchIsDrawnIn3D()
+        {
+            var form = Start();
+            var c = AddPipe("C", 0, 60, 20, 60, 40, 60);
+            var d = AddPipe("D", 20, 60, 20, 80);
+            c.medium = d.medium = "蒸汽";
+            c.nodes[1].children.Add(d);
+            d.connect = c.nodes[1];
+            foreach (var n in d.nodes)
+                n.leftBottomLevel = n.rightBottomLevel = 97;
+            Ui.Call(form, "bbiMainPipe3D_ItemClick", null, null);
+            var lines = View3d(form).Entities.Where(e => e.LayerName == "pipe").OfType<Brep>()
+                .Select(e => Ui.Field<Curve>(e, "Path")).OfType<devDept.Eyeshot.Entities.Line>();
+            Assert.Contains(lines, l => Math.Abs(l.EndPoint.Y - 80) < 1e-6);                // the branch D reaches its end
+            form.Close();
+        }
+
+        [Fact]
         public void ViewOptionsShowTheViewsAndAreKeptWithTheSettings()
         {
             UseFreshSettings();
