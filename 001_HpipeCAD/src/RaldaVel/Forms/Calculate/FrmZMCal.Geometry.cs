@@ -19,21 +19,21 @@ namespace RaldaVel
     {
         public const double EPS = 1E-06;
         public const double PI = Math.PI;
-        public static bool IsZero(double val, double tol = 1E-06)
+        public static bool IsZero(double val, double tol = EPS)
         {
             return Math.Abs(val) < tol;
         }
-        public static bool IsEqual(double val1, double val2, double tol = 1E-06)
+        public static bool IsEqual(double val1, double val2, double tol = EPS)
         {
             return MathX.IsZero(val1 - val2, tol);
         }
         public static double AsDegree(double radian)
         {
-            return radian / 3.1415926535897931 * 180.0;
+            return radian / PI * 180.0;
         }
         public static double AsRadian(double degree)
         {
-            return degree / 180.0 * 3.1415926535897931;
+            return degree / 180.0 * PI;
         }
         public static string IncreaseString(string text, char stop = '\0', int mix = 7)
         {
