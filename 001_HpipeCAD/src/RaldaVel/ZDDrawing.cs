@@ -246,7 +246,7 @@ namespace RaldaVel
         {
             for (int i = 0; i < designGroundLine.Count; ++i)
             {
-                if (Math.Abs(designGroundLine[i][1] - 10000) > 0.001)
+                if (Math.Abs(designGroundLine[i][1] - 10000) > Epsilon)
                 {
                     return true;
                 }
@@ -789,7 +789,7 @@ namespace RaldaVel
                         pileIndex++;
                         //判断两侧桩号是否重合
                         bool noneedShowLeft = false;
-                        if (Math.Abs(pile.offset - nodes[i + 1].Mileage + nodes[i].Mileage) < 0.001)
+                        if (Math.Abs(pile.offset - nodes[i + 1].Mileage + nodes[i].Mileage) < Epsilon)
                         {
                             noneedShowLeft = true;
                         }
@@ -2336,7 +2336,7 @@ namespace RaldaVel
                     {
                         foreach (var item in pipe.designGndLine)
                         {
-                            if (Math.Abs(item.x - nextNode.Mileage) < 0.001)  //根据桩号判断更改gndline
+                            if (Math.Abs(item.x - nextNode.Mileage) < Epsilon)  //根据桩号判断更改gndline
                             {
                                 item.x = node.Mileage + node.Dist;
                             }
@@ -2467,7 +2467,7 @@ namespace RaldaVel
                 {
                     foreach (var item in pipe.designGndLine)
                     {
-                        if (Math.Abs(item.x - nextNode.Mileage) < 0.001)
+                        if (Math.Abs(item.x - nextNode.Mileage) < Epsilon)
                         {
                             item.x = node.Mileage + node.Dist;
                         }
