@@ -29,8 +29,8 @@ namespace RaldaVel
             linker.Initialize(exe, dir);
         }
 
-        //本底数据管道分支猪蚤点计算
-        private void CalZD() //计算猪蚤点系例
+        //本底数据管道分支驻点计算
+        private void CalZD() //计算驻点系例
         {
             //开始计算
             this.AddControlToPage(TabZD);   //生成 计算结果 页面
