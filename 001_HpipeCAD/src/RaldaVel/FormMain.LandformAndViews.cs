@@ -23,22 +23,22 @@ namespace RaldaVel
             MxDrawUtilityClass mxUtility = new MxDrawUtilityClass();
 
             //获取当前空间
-            MxDrawBlockTableRecordIterator it = ((IMxDrawBlockTableRecord)(((IMxDrawDatabase)((IMxDrawApplication)mxApp).WorkingDatabase()).CurrentSpace())).NewIterator();
+            MxDrawBlockTableRecordIterator it = mxApp.WorkingDatabase().CurrentSpace().NewIterator();
             if (it == null)
                 return false;
 
             //遍历图元
             List<MxDrawEntity> list = new List<MxDrawEntity>();
-            while (!((IMxDrawBlockTableRecordIterator)it).Done())
+            while (!it.Done())
             {
-                MxDrawEntity ent = ((IMxDrawBlockTableRecordIterator)it).GetEntity();
+                MxDrawEntity ent = it.GetEntity();
                 if (ent != null)
                 {
                     //图层
-                    if (((IMxDrawEntity)ent).Layer == gndEntLayer || ((IMxDrawEntity)ent).Layer == gndEntLayerPlus)
+                    if (ent.Layer == gndEntLayer || ent.Layer == gndEntLayerPlus)
                         list.Add(ent);
                 }
-                ((IMxDrawBlockTableRecordIterator)it).Step(true, true);
+                it.Step(true, true);
             }
 
             view3d.Clear();
@@ -57,16 +57,16 @@ namespace RaldaVel
                     if (ent is MxDrawBlockReference)
                     {
                         MxDrawBlockReference acblkent = (MxDrawBlockReference)ent;
-                        MxDrawPoint mXDrawPoint = ((IMxDrawBlockReference)acblkent).Position;
-                        blx = ((IMxDrawPoint)mXDrawPoint).x;
-                        bly = ((IMxDrawPoint)mXDrawPoint).y;
-                        if (((IMxDrawBlockReference)acblkent).AttributeCount > 0)
+                        MxDrawPoint mXDrawPoint = acblkent.Position;
+                        blx = mXDrawPoint.x;
+                        bly = mXDrawPoint.y;
+                        if (acblkent.AttributeCount > 0)
                         {
-                            MxDrawAttribute pAtt = ((IMxDrawBlockReference)acblkent).AttributeItem(0);
+                            MxDrawAttribute pAtt = acblkent.AttributeItem(0);
                             
-                            if(System.Text.RegularExpressions.Regex.IsMatch(((IMxDrawAttribute)pAtt).TextString, "^[+-]?\\d*[.]?\\d*$")&& ((IMxDrawAttribute)pAtt).TextString != "")//包含数字切不为空
+                            if(System.Text.RegularExpressions.Regex.IsMatch(pAtt.TextString, "^[+-]?\\d*[.]?\\d*$")&& pAtt.TextString != "")//包含数字切不为空
                             {
-                                blz = Convert.ToDouble(((IMxDrawAttribute)pAtt).TextString);
+                                blz = Convert.ToDouble(pAtt.TextString);
                                 m_eval_avg = m_eval_avg + blz;//用来计算高程平均值
                                 Point3D pt = new Point3D(blx, bly, blz);
                                 points.Add(pt);
@@ -78,12 +78,12 @@ namespace RaldaVel
                     {
 
                         MxDrawText acTextent = (MxDrawText)ent;
-                        MxDrawPoint mmXDrawPoint = ((IMxDrawText)acTextent).Position;
-                        blx = ((IMxDrawPoint)mmXDrawPoint).x;
-                        bly = ((IMxDrawPoint)mmXDrawPoint).y;
-                        if (System.Text.RegularExpressions.Regex.IsMatch(((IMxDrawText)acTextent).TextString, "^[+-]?\\d*[.]?\\d*$") && ((IMxDrawText)acTextent).TextString != "")//包含数字切不为空
+                        MxDrawPoint mmXDrawPoint = acTextent.Position;
+                        blx = mmXDrawPoint.x;
+                        bly = mmXDrawPoint.y;
+                        if (System.Text.RegularExpressions.Regex.IsMatch(acTextent.TextString, "^[+-]?\\d*[.]?\\d*$") && acTextent.TextString != "")//包含数字切不为空
                         {
-                            blz = Convert.ToDouble(((IMxDrawText)acTextent).TextString);
+                            blz = Convert.ToDouble(acTextent.TextString);
                             m_eval_avg = m_eval_avg + blz;//用来计算高程平均值
                             Point3D pt = new Point3D(blx, bly, blz);
                             points.Add(pt);
@@ -233,28 +233,28 @@ namespace RaldaVel
             mxUtility.Prompt("\n选择地面标高:");
             mxSelectionSet.Select(MCAD_McSelect.mcSelectionSetUserSelect, null, null, null);
             //选择一个图元
-            string gndEntLayer = ((IMxDrawEntity)((IMxDrawSelectionSet)mxSelectionSet).Item(0)).Layer;
+            string gndEntLayer = mxSelectionSet.Item(0).Layer;
 
             MxDrawApplicationClass mxApp = new MxDrawApplicationClass();
             MxDrawUtilityClass mxUtility2 = new MxDrawUtilityClass();
 
             //获取当前空间
-            MxDrawBlockTableRecordIterator it = ((IMxDrawBlockTableRecord)(((IMxDrawDatabase)((IMxDrawApplication)mxApp).WorkingDatabase()).CurrentSpace())).NewIterator();
+            MxDrawBlockTableRecordIterator it = mxApp.WorkingDatabase().CurrentSpace().NewIterator();
             if (it == null)
                 return;
 
             //遍历图元
             List<MxDrawEntity> list = new List<MxDrawEntity>();
-            while (!((IMxDrawBlockTableRecordIterator)it).Done())
+            while (!it.Done())
             {
-                MxDrawEntity ent = ((IMxDrawBlockTableRecordIterator)it).GetEntity();
+                MxDrawEntity ent = it.GetEntity();
                 if (ent != null)
                 {
                     //图层
-                    if (((IMxDrawEntity)ent).Layer == gndEntLayer)
+                    if (ent.Layer == gndEntLayer)
                         list.Add(ent);
                 }
-                ((IMxDrawBlockTableRecordIterator)it).Step(true, true);
+                it.Step(true, true);
             }
 
             view3d.Clear();
@@ -273,13 +273,13 @@ namespace RaldaVel
                     if (ent is MxDrawBlockReference)
                     {
                         MxDrawBlockReference acblkent = (MxDrawBlockReference)ent;
-                        MxDrawPoint mXDrawPoint = ((IMxDrawBlockReference)acblkent).Position;
-                        blx = ((IMxDrawPoint)mXDrawPoint).x;
-                        bly = ((IMxDrawPoint)mXDrawPoint).y;
-                        if (((IMxDrawBlockReference)acblkent).AttributeCount > 0)
+                        MxDrawPoint mXDrawPoint = acblkent.Position;
+                        blx = mXDrawPoint.x;
+                        bly = mXDrawPoint.y;
+                        if (acblkent.AttributeCount > 0)
                         {
-                            MxDrawAttribute pAtt = ((IMxDrawBlockReference)acblkent).AttributeItem(0);
-                            blz = System.Convert.ToDouble(((IMxDrawAttribute)pAtt).TextString);
+                            MxDrawAttribute pAtt = acblkent.AttributeItem(0);
+                            blz = System.Convert.ToDouble(pAtt.TextString);
                             m_eval_avg = m_eval_avg + blz;//用来计算高程平均值
                             Point3D pt = new Point3D(blx, bly, blz);
                             points.Add(pt);
@@ -289,15 +289,15 @@ namespace RaldaVel
                     {
 
                         MxDrawText acTextent = (MxDrawText)ent;
-                        MxDrawPoint mmXDrawPoint = ((IMxDrawText)acTextent).Position;
-                        blx = ((IMxDrawPoint)mmXDrawPoint).x;
-                        bly = ((IMxDrawPoint)mmXDrawPoint).y;
-                        string txt = ((IMxDrawText)acTextent).TextString;
+                        MxDrawPoint mmXDrawPoint = acTextent.Position;
+                        blx = mmXDrawPoint.x;
+                        bly = mmXDrawPoint.y;
+                        string txt = acTextent.TextString;
                         double num = -1;
                         double.TryParse(txt, out num);
                         if (num > 0.001)    //系统能将字符串转换成数字
                         {
-                            blz = Convert.ToDouble(((IMxDrawText)acTextent).TextString);
+                            blz = Convert.ToDouble(acTextent.TextString);
                             m_eval_avg = m_eval_avg + blz;//用来计算高程平均值
                             Point3D pt = new Point3D(blx, bly, blz);
                             points.Add(pt);
