@@ -65,12 +65,7 @@ namespace MxDrawXLib
         }
     }
 
-    public interface IMxDrawSelectionSet
-    {
-        MxDrawEntity Item(int i);
-    }
-
-    public class MxDrawSelectionSet : IMxDrawSelectionSet
+    public class MxDrawSelectionSet
     {
         internal List<MxDrawEntity> ents = new List<MxDrawEntity>();
 

@@ -5,14 +5,7 @@ using System.Collections.Generic;
 
 namespace MxDrawXLib
 {
-    public interface IMxDrawPoint
-    {
-        double x { get; set; }
-        double y { get; set; }
-        double z { get; set; }
-    }
-
-    public class MxDrawPoint : IMxDrawPoint
+    public class MxDrawPoint
     {
         public double x { get; set; }
         public double y { get; set; }
