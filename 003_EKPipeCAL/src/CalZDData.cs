@@ -22,7 +22,7 @@ namespace CalService
             pt.y = (pp as devDept.Geometry.Point2D).Y;
             pt.z = pp.Z;
 
-            CallFunction _cf = new CallFunction();
+            GroundElevation _cf = new GroundElevation();
 
             MxDrawXLib.MxDrawPoint reptPt = _cf.Get_PipeNodeVertexOnGround(jsonPipe.gndPts.g_Pts.ToList(), pt);
             return JsonConvert.SerializeObject(reptPt.z);

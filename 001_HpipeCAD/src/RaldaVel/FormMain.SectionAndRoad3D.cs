@@ -87,7 +87,7 @@ namespace RaldaVel
             MxDrawXLib.MxDrawEntity road = ss.Item(0);
 
             List<devDept.Geometry.Point3D> roadPoints = new List<devDept.Geometry.Point3D>();
-            CalService.CallFunction CF = new CalService.CallFunction();
+            CalService.GroundElevation CF = new CalService.GroundElevation();
             if (road is MxDrawXLib.MxDrawPolyline)
             {
                 MxDrawXLib.MxDrawPolyline mpl = (MxDrawXLib.MxDrawPolyline)road;
@@ -344,7 +344,7 @@ namespace RaldaVel
                 this.view3d.Invalidate();
                 this.view3d.Refresh();
                 List<devDept.Geometry.Point3D> list_points = new List<devDept.Geometry.Point3D>();
-                CalService.CallFunction CF = new CalService.CallFunction();
+                CalService.GroundElevation CF = new CalService.GroundElevation();
                 for (int i = 0; i < kkk.Count(); i++)
                 {
                     kkk[i].Regen(2);

@@ -373,7 +373,7 @@ namespace RaldaVel
 
         private double GetNodeGndLevel(Node node)
         {
-            return new CallFunction().Get_PipeNodeVertexOnGround(StaticFunctions.GetdevDeptPoints(pipe.currentGndNetVertex), node.vertex.position).z;
+            return new GroundElevation().Get_PipeNodeVertexOnGround(StaticFunctions.GetdevDeptPoints(pipe.currentGndNetVertex), node.vertex.position).z;
         }
 
         bool LeftOfLine(MxDrawPoint ptStart, MxDrawPoint ptEnd, MxDrawPoint ptCompare)

@@ -8,9 +8,9 @@ using devDept.Geometry;
 
 namespace CalService
 {
-    public class CallFunction
+    public class GroundElevation
     {
-        public CallFunction()
+        public GroundElevation()
         {
 
         }
