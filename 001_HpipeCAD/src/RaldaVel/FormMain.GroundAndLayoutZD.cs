@@ -332,16 +332,7 @@ namespace RaldaVel
             MxDrawXLib.MxDrawDatabase dbZD = (MxDrawXLib.MxDrawDatabase)dwgViewZD.GetDatabase();
             ZDDrawing.InitFinalOrg();
 
-            //清空纵断绘图区
-            dwgViewZD.MakeCurrentOcx();
-            MxDrawXLib.MxDrawSelectionSet ss = new MxDrawXLib.MxDrawSelectionSet();
-            ss.Select(MCAD_McSelect.mcSelectionSetAll, null, null, null);
-            for (int i = 0; i < ss.Count; i++)
-            {
-                ss.Item(i).Erase();
-            }
             var zdList = Pipes.dwgPipes.finalZDs;
-            zdList.Clear();
 
             FormZDLayoutSetting frm = new FormZDLayoutSetting();
             frm.dwgview = dwgview;
@@ -349,6 +340,15 @@ namespace RaldaVel
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 {
+                    //清空纵断绘图区
+                    dwgViewZD.MakeCurrentOcx();
+                    MxDrawXLib.MxDrawSelectionSet ss = new MxDrawXLib.MxDrawSelectionSet();
+                    ss.Select(MCAD_McSelect.mcSelectionSetAll, null, null, null);
+                    for (int i = 0; i < ss.Count; i++)
+                    {
+                        ss.Item(i).Erase();
+                    }
+                    zdList.Clear();
 
                     foreach (PipeInFrame zdpipe in frm.zdPipeLayouts)
                     {
@@ -372,11 +372,11 @@ namespace RaldaVel
                     }
                 }
 
-            }
-            var zdIndex = zdList.Count;
-            if (zdIndex > 0)
-            {
-                zdList.Last().CopyLegendInfo();
+                var zdIndex = zdList.Count;
+                if (zdIndex > 0)
+                {
+                    zdList.Last().CopyLegendInfo();
+                }
             }
             dwgViewZD.SetCurrentLayout("模型");
         }
