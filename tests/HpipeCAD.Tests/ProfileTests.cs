@@ -329,12 +329,24 @@ namespace HpipeCAD.Tests
             // 图例
             Run(zd, CommandId.CI_AddLabelZD);
             Assert.Contains("图  例", LayoutTexts());
+
+            // 自动分图 again, cancelled: the sheets and their drawings stay
+            Ui.Answer<FormZDLayoutSetting>(f => f.DialogResult = DialogResult.Cancel);
+            Run(zd, CommandId.CI_CreateLayoutZD);
+            Assert.Equal(2, sheets.Count);
+            Assert.Contains("200.000", LayoutTexts());
         }
 
         [Fact]
         public void GroundEditsChangeTheGroundAndDesignLines()
         {
             CreateProfile();
+
+            // 现状高程 cancelled: the design line stays as it was
+            var design = main.designGndLine;
+            Ui.Answer<FormGround>(f => f.DialogResult = DialogResult.Cancel);
+            Run(plan, CommandId.CI_EditGroundZD, MxDrawInput.Pick(25, 0));
+            Assert.Same(design, main.designGndLine);
 
             // 现状高程: the ground point 25 m after J1 raised by 1 m; after 现状地形 (refresh) and 生成纵断 the profile's ground line follows
             Ui.Answer<FormGround>(f =>

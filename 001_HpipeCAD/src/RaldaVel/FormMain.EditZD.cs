@@ -475,11 +475,11 @@ namespace RaldaVel
                 CreateGndLevels_210524(pipe);
                 pipe.needRecalZDGndLine = true;
                 dwgview.Prompt("\n......已修改现状地面线，请刷新三维地形......");
-            }
 
-            if (pipe.GndLineType == 0 || pipe.GndLineType == 3)
-            {
-                pipe.designGndLine = frm.GroundLine;
+                if (pipe.GndLineType == 0 || pipe.GndLineType == 3)
+                {
+                    pipe.designGndLine = frm.GroundLine;
+                }
             }
         }
 
