@@ -179,11 +179,11 @@ namespace RaldaVel
                 this.Sec2.WorkLevel = DesignGroundLevel - this.PipeNode.h2 / 1000 - this.Sec2.Dw + this.PipeNode.section.hg / 1000;
             }
             if (this.Sec2.IsJK()) {
-                this.Sec2.WaiHuLevel = this.Sec2.GouNeiLevel = this.Sec2.WorkLevel - this.PipeNode.section.hg / 1000;
+                this.Sec2.WaiHuLevel = this.Sec2.GouNeiLevel = this.Sec2.WorkLevel - (current_section.dw-current_section.dgw)/2 / 1000;
                 this.Sec2.ZhiJiaLevel = this.Sec2.WorkLevel - this.PipeNode.section.L2 / 1000;
             }
             else {
-                this.Sec2.WaiHuLevel = this.Sec2.GouNeiLevel = this.Sec2.WorkLevel - (current_section.dw-current_section.dgw)/2 / 1000;
+                this.Sec2.WaiHuLevel = this.Sec2.GouNeiLevel = this.Sec2.WorkLevel - this.PipeNode.section.hg / 1000;
                 this.Sec2.ZhiJiaLevel = this.Sec2.WaiHuLevel - this.PipeNode.section.L2 / 1000;
             }
             
