@@ -339,6 +339,20 @@ namespace HpipeCAD.Tests
         }
 
         [Fact]
+        public void APipeDrawnFromASegmentInsertsANodeThatTakesTheCheckRoomsPastIt()
+        {
+            var nodes = Line3();
+            var room = new CheckRoom { left = 0, right = 40 };     // 0 to 40 m after J0, its middle past 10 m
+            nodes[0].checkrooms.Add(room);
+            WithProfile(nodes[0].parent);
+            DrawPipe("bbiDrawMainPipe", "2", "K0", P(10, 0), P(10, -30), Esc);
+            var node = PipeNamed("1").nodes[1];
+            Assert.Same(node, PipeNamed("2").connect);
+            Assert.Same(room, node.checkrooms.Single());
+            Assert.Equal(new[] { 10.0, 30 }, new[] { room.left, room.right });   // still 0 to 40 m after J0
+        }
+
+        [Fact]
         public void MovingANodeBackCarriesThePilesAndCrossingsItPasses()
         {
             var nodes = Line3();

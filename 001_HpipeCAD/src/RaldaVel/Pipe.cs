@@ -624,6 +624,8 @@ namespace RaldaVel
                         CheckRoom checkroom = node1.checkrooms[j];
                         if (checkroom.Offset > distance1)
                         {
+                            checkroom.left += distance1;
+                            checkroom.right -= distance1;
                             node.checkrooms.Add(checkroom);
                             node1.checkrooms.RemoveAt(j);
                         }
