@@ -297,7 +297,7 @@ namespace RaldaVel
             FF2 = ZZ2 * MIU2 * L2 * g * 0.001;
             double FF2X = FF2 * Math.Cos((180 - Angle) * Math.PI / 180);
 
-            HA = FP + FF2 + FK;
+            HA = FP + FF2X + FK;
             HR = Math.Max((FP2Y + FF2 * Math.Sin((180 - Angle) * Math.PI / 180) + FK2Y), FER);
 
             HA1 = FP1X + FK1;
