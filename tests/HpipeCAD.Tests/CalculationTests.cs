@@ -235,6 +235,38 @@ namespace HpipeCAD.Tests
             Assert.Equal("厚度不能小于计算壁厚", refused());
             var pt = PipeBaseTZM.PipeTQs[0];
             Assert.Equal(new object[] { "Q235B", 7.57, 8.0 }, new object[] { pt.Mat, pt.CalminT, pt.t });
+
+            // the second outer diameter series (DN200 at 273 in a copy of the channel table): the minimum wall follows the diameter shown,
+            // CalminT = 1.6*273/(2*25*0.9 + 1.28) = 9.44, and the series is shown again when reopened
+            string db = Path.Combine(Application.StartupPath, "db", "Bellow.db");
+            byte[] saved = File.ReadAllBytes(db);
+            try
+            {
+                using (var con = new System.Data.SQLite.SQLiteConnection("Data Source=" + db))
+                {
+                    con.Open();
+                    new System.Data.SQLite.SQLiteCommand("update Channel set Do2=273 where DN=200", con).ExecuteNonQuery();
+                }
+                string calmin = null;
+                Ui.Answer<FrmNodeTZM>(f =>
+                {
+                    Ui.Field<RadioButton>(f, "radDo2").Checked = true;
+                    calmin = Ui.Field<Control>(f, "txtCalminT").Text;
+                    Ok(f, "butCal_Click");
+                    Ui.Field<ComboBox>(f, "comT").Text = "12";
+                    Ok(f, "butSure_Click");
+                });
+                DoubleClick(zm, "gridThickCal", 0);
+                Assert.Equal("9.44", calmin);
+                Ui.Answer<FrmNodeTZM>(f => { Ui.Field<ComboBox>(f, "comT").Text = "12"; Ok(f, "butSure_Click"); });
+                DoubleClick(zm, "gridThickCal", 0);
+                Assert.Equal(new object[] { 1, 273.0 }, new object[] { pt.DoType, pt.Do });
+            }
+            finally
+            {
+                System.Data.SQLite.SQLiteConnection.ClearAllPools();
+                File.WriteAllBytes(db, saved);
+            }
             zm.Owner?.Close();
         }
 
@@ -286,6 +318,7 @@ namespace HpipeCAD.Tests
             // anchor G1 at a 90° bend between legs of 200 m and 100 m: 1.6 MPa, 130/10 °C, 0.012 mm/m°C, A 45579 mm2, Kx 131.4 N/mm, sleeve friction 2.5 / 1.71 kN
             var nodes = Calnode.PipeNodes;
             var bras = pipeBracket.pipeBrackets;
+            var tqs = PipeBaseTQ.PipeTQs;
             RunPipeBase.PipeBase.SJPre = 1.6;
             Calnode.PipeNodes = new System.Collections.Generic.List<Calnode> { new Calnode { name = "G1", angle = 90 } };
             PipeCalBCQ Leg(double l, double fc)
@@ -294,9 +327,9 @@ namespace HpipeCAD.Tests
                 p.BCQG.A = 45579; p.BCQG.Kx = 131.4; p.BCQG.Fc = fc;
                 return p;
             }
-            string[] Thrust(int kind, string method)
+            string[] Thrust(int kind, string method, double miu = 0)
             {
-                var bra = new pipeBracket { SNum = "G1", BCQType = kind, calMethod = method, BCQs1 = Leg(200, 2.5), BCQs2 = Leg(100, 1.71) };
+                var bra = new pipeBracket { SNum = "G1", BCQType = kind, calMethod = method, BCQs1 = Leg(200, 2.5), BCQs2 = Leg(100, 1.71), umin1 = miu, umin2 = miu };
                 pipeBracket.pipeBrackets = new System.Collections.Generic.List<pipeBracket> { bra };
                 FrmGGCal.getInstance().InitBraData(bra, 0);
                 var row = Ui.Field<DataGridView>(FrmGGCal.getInstance(), "gridBra").Rows[0];
@@ -308,11 +341,16 @@ namespace HpipeCAD.Tests
                 Assert.Equal(new[] { "110.77", "91.85" }, Thrust(0, "2_5"));
                 // sleeve 1_1: HA = FP1 - 0 + Fc1 - 0.7*0 = 75.43, HR = (FP2 + Fc2) sin90 = 74.64
                 Assert.Equal(new[] { "75.43", "74.64" }, Thrust(1, "1_1"));
+                // bellows 4_26 off the bend: the second leg's friction Ff2 = 100 kg/m * 0.3 * 100 m * 9.8 / 1000 = 29.4 kN is axial only as Ff2 cos90,
+                // HA = FP1 + Ff2 cos90 + Fk1 = 110.77, HR = (FP2 + Ff2 + Fk2) sin90 = 72.93 + 29.4 + 18.92
+                PipeBaseTQ.PipeTQs = new System.Collections.Generic.List<PipeBaseTQ> { new PipeBaseTQ { ZZ = 100 } };
+                Assert.Equal(new[] { "110.77", "121.25" }, Thrust(0, "4_26", 0.3));
             }
             finally
             {
                 Calnode.PipeNodes = nodes;
                 pipeBracket.pipeBrackets = bras;
+                PipeBaseTQ.PipeTQs = tqs;
             }
         }
 

@@ -125,7 +125,8 @@ namespace RaldaVel
             }
             else
             {
-                radDo1.Checked = false;
+                radDo2.Checked = true;
+                radDo1_CheckedChanged(sender, e);
             }
             if (Q.DN <= 500)
             {
@@ -315,6 +316,8 @@ namespace RaldaVel
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
             double PipeDevXS = Convert.ToDouble(txtPipeDevXS.Text);
             double PipeDevXSs = Convert.ToDouble(txtPipeDevXSs.Text);
+            double Do;
+            double.TryParse(txtDo.Text, out Do);
             double PipeHans = 0;
             if (Material == "20#")
             {
@@ -324,7 +327,7 @@ namespace RaldaVel
             {
                 PipeHans = 0.9;
             }
-            double CalminT = PipeCoef * Q.Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
+            double CalminT = PipeCoef * Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
             txtCalminT.Text = CalminT.ToString("F2");
             double PipeCYminT = (1 + PipeDevXS) * CalminT;
             if (radXSType1.Checked)
@@ -536,9 +539,9 @@ namespace RaldaVel
         private void txtStress_TextChanged(object sender, EventArgs e)
         {
             string Material = comMaterial.Text;
-            double PipeStress, PipeDevXS, PipeDevXSs;
+            double PipeStress, PipeDevXS, PipeDevXSs, Do;
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
-            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs))
+            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs) || !double.TryParse(txtDo.Text, out Do))
             {
                 return;
             }
@@ -551,7 +554,7 @@ namespace RaldaVel
             {
                 PipeHans = 0.9;
             }
-            double CalminT = PipeCoef * Q.Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
+            double CalminT = PipeCoef * Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
             txtCalminT.Text = CalminT.ToString("F2");
             double PipeCYminT = (1 + PipeDevXS) * CalminT;
             if (radXSType1.Checked)
@@ -568,9 +571,9 @@ namespace RaldaVel
         private void txtPipeDevXSs_TextChanged(object sender, EventArgs e)
         {
             string Material = comMaterial.Text;
-            double PipeStress, PipeDevXS, PipeDevXSs;
+            double PipeStress, PipeDevXS, PipeDevXSs, Do;
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
-            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs))
+            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs) || !double.TryParse(txtDo.Text, out Do))
             {
                 return;
             }
@@ -583,7 +586,7 @@ namespace RaldaVel
             {
                 PipeHans = 0.9;
             }
-            double CalminT = PipeCoef * Q.Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
+            double CalminT = PipeCoef * Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
             txtCalminT.Text = CalminT.ToString("F2");
             double PipeCYminT = (1 + PipeDevXS) * CalminT;
             if (radXSType1.Checked)
@@ -626,9 +629,9 @@ namespace RaldaVel
         private void txtPipeDevXS_TextChanged(object sender, EventArgs e)
         {
             string Material = comMaterial.Text;
-            double PipeStress, PipeDevXS, PipeDevXSs;
+            double PipeStress, PipeDevXS, PipeDevXSs, Do;
             double PipeCoef = ZMRunPipeBase.PipeBase.SJPre;
-            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs))
+            if (!double.TryParse(txtStress.Text, out PipeStress) || !double.TryParse(txtPipeDevXS.Text, out PipeDevXS) || !double.TryParse(txtPipeDevXSs.Text, out PipeDevXSs) || !double.TryParse(txtDo.Text, out Do))
             {
                 return;
             }
@@ -641,7 +644,7 @@ namespace RaldaVel
             {
                 PipeHans = 0.9;
             }
-            double CalminT = PipeCoef * Q.Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
+            double CalminT = PipeCoef * Do / (2 * PipeStress * PipeHans + 0.8 * PipeCoef);
             txtCalminT.Text = CalminT.ToString("F2");
             double PipeCYminT = (1 + PipeDevXS) * CalminT;
             if (radXSType1.Checked)
@@ -772,6 +775,7 @@ namespace RaldaVel
             double wDo = Convert.ToDouble(txtDo.Text);
             double cweht = ch * (wDo / 2);
             txtJXT.Text = cweht.ToString("F2");
+            txtPipeDevXS_TextChanged(sender, e);
         }
     }
 }
